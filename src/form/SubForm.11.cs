@@ -1,0 +1,666 @@
+using surface;
+using java.lang;
+using kairo.unity.surface;
+using kairo.unity.ui;
+using main;
+using model;
+using java.util;
+using java.io;
+using kairo.common;
+using kairo.unity.util;
+using data;
+using gra;
+namespace form
+{
+    public partial class SubForm : MyFormBase
+    {
+        public void Draw_gameSelectCommon(kairo.unity.ui.Graphics g, int type)
+        {
+            int dy = 3;
+            int dy2 = dy * 5 - 2;
+            bool arrow_situation = true;
+            string btl_swtch = string.Empty;
+            if (type == 44)
+            {
+                btl_swtch = "选择游戏机" + (page_ + 1) + "/2";
+            }
+            else if (type == TYPE_DEVEL_NV_SELE_GAME)
+            {
+                btl_swtch = "研发游戏机";
+                arrow_situation = false;
+            }
+            else if (type == TYPE_GAMEROOM2_SELE_GAME)
+            {
+                btl_swtch = "选择适用的游戏机吧";
+                arrow_situation = false;
+            }
+            apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + dy2, 0, btl_swtch);
+            apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME - dy2 / 2, 219, TYPE_AS_RANKUP_TOWN_ANIME - dy2 / 2 + 110 + dy2);
+            if (arrow_situation)
+            {
+                Draw_titleBarArrow(g, 220, DEF_WSIZE_H1 + dy2);
+            }
+            int x = 0;
+            int y = 0;
+            int num3 = 0;
+            int num4 = 0;
+            y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER - dy2 / 2;
+            g.SetColor(SC_WINDOW_BLACK);
+            if (type == 44)
+            {
+                if (page_ == 0)
+                {
+                    g.DrawString("游戏名", 30, y);
+                    num3 = 185;
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString("消耗", num3, y);
+                }
+                else if (page_ == 1)
+                {
+                    num3 = TYPE_DEVEL_NV_NEWGAME;
+                    Draw_icon(g, num3, y - 2, 18, 6);
+                    g.DrawString(BaseGameData.PARAM_NAME[0], num3 + 18, y);
+                    num3 = TYPE_GENERATION_BONUSUP;
+                    Draw_icon(g, num3, y - 2, 18, 5);
+                    g.DrawString(BaseGameData.PARAM_NAME[1], num3 + 18, y);
+                    num3 = 169;
+                    Draw_icon(g, num3, y - 2, 18, 4);
+                    g.DrawString(BaseGameData.PARAM_NAME[2], num3 + 18, y);
+                }
+            }
+            else if (type == TYPE_DEVEL_NV_SELE_GAME)
+            {
+                if (page_ == 0)
+                {
+                    g.DrawString("种类名称", 30, y);
+                    num3 = 152;
+                    g.DrawString("研发点数", num3, y);
+                }
+                else if (page_ == 1)
+                {
+                    g.DrawString("游戏名", 30, y);
+                    num3 = TYPE_CLERK_INFO_RECRUIT;
+                    g.DrawString("容量", num3, y);
+                    num3 = 152;
+                    g.DrawString("研发点数", num3, y);
+                }
+                else if (page_ == 2)
+                {
+                    num3 = TYPE_DEVEL_NV_NEWGAME;
+                    Draw_icon(g, num3, y - 2, 18, 6);
+                    g.DrawString(BaseGameData.PARAM_NAME[0], num3 + 18, y);
+                    num3 = TYPE_GENERATION_BONUSUP;
+                    Draw_icon(g, num3, y - 2, 18, 5);
+                    g.DrawString(BaseGameData.PARAM_NAME[1], num3 + 18, y);
+                    num3 = 169;
+                    Draw_icon(g, num3, y - 2, 18, 4);
+                    g.DrawString(BaseGameData.PARAM_NAME[2], num3 + 18, y);
+                }
+            }
+            else if (type == TYPE_GAMEROOM2_SELE_GAME)
+            {
+                g.SetColor(SC_WINDOW_BLACK);
+                g.DrawString("游戏名", 30, y);
+                num3 = 160;
+                g.DrawString("研发点数", num3, y);
+            }
+            x = 30;
+            y = TYPE_TENANT_SETUP_CHANGE - dy2 / 2;
+            for (int i = this.scrollValue_; i < this.GuestList.Size(); i++)
+            {
+                int num6 = i - this.scrollValue_;
+                if (num6 >= 5)
+                {
+                    break;
+                }
+                data.GameData data = (data.GameData)this.GuestList.ElementAt(i);
+                data.BaseGameData gameData = data.GetBaseGameData();
+                num3 = x;
+                num4 = y + num6 * (0x13 + dy) + dy / 2;
+                if (i == this.select_)
+                {
+                    g.SetColor(SC_WINDOW_SELECT);
+                    g.FillRect((float)(num3 - 7), (float)((num4 - 2) - dy / 2), 0xbf, 0x10 + dy);
+                }
+                kairo.unity.surface.TouchOption opt = kairo.unity.surface.TouchOption.Create().Margin(20, 20, 10, 10);
+                opt.Flag(0x10);
+                int mode = (this.GuestList.Size() <= 5) ? 10 : 11;
+                surface.GameView.AddTouch(g, mode, num3 - 7, (num4 - 2) - dy / 2, 0xbf, 0x10 + dy, 0x20000 | i, opt);
+                if (i == this.select_)
+                {
+                    this.apdat_.resCom_.seb[0x15].Draw(g, (num3 - 9), (num4 + 8), this.apdat_.resCom_.img, -1);
+                }
+                bool flag = true;
+                if (gameData.state_ == 0)
+                {
+                    flag = false;
+                }
+                this.Draw_icon(g, num3, num4 - 2, 6, gameData.icon_);
+                g.SetColor(SC_WINDOW_BLACK);
+                if (((this.page_ == 1) && (((type == TYPE_DEVEL_NV_SELE_GAME) || (type == 44)) || (type == TYPE_GAMEROOM2_SELE_GAME))))
+                {
+                }
+                else if (((this.page_ == 0) && (type == TYPE_DEVEL_NV_SELE_GAME)))
+                {
+                    g.DrawString(gameData.name_, num3 + 0x14, num4);
+                }
+                else if (flag)
+                {
+                    g.DrawString(data.name_, num3 + 0x14, num4);
+                }
+                else
+                {
+                    g.DrawString("？？？？", num3 + 0x14, num4);
+                }
+                if (type == 44)
+                {
+                    if (this.page_ == 0)
+                    {
+                        this.apdat_.Draw_money(g, num3 + 0xb5, num4 + 1, data.GetActivityJoinCost(), 11);
+                    }
+                    else if (this.page_ == 1)
+                    {
+                        this.apdat_.DrawNumImage(g, 11, (long)data.GetParam(0), num3 + 0x40, num4 + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)data.GetParam(1), num3 + 0x7a, num4 + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)data.GetParam(2), 210, num4 + 1, 0, 4);
+                    }
+                }
+                else if (type == TYPE_DEVEL_NV_SELE_GAME)
+                {
+                    if (this.page_ == 0)
+                    {
+                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetDataParam(0), 0xc3, num4 + 1, 0, 4);
+                    }
+                    else if (this.page_ == 1)
+                    {
+                        num3 = 0x7f - 0x19;
+                        int val = data.GetDevelItemNum();
+                        int subVal = data.GetDevelCapacity();
+                        this.apdat_.Draw_divValue(g, num3, num4, (long)val, (long)subVal, 11, 2);
+                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetDataParam(0), 0xc3, num4 + 1, 0, 4);
+                    }
+                    else if (this.page_ == 2)
+                    {
+                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetParam(0), num3 + 0x40, num4 + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetParam(1), num3 + 0x7a, num4 + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetParam(2), 210, num4 + 1, 0, 4);
+                    }
+                }
+                else if (type == TYPE_GAMEROOM2_SELE_GAME)
+                {
+                    this.apdat_.DrawNumImage(g, 11, (long)gameData.GetDataParam(0), 0xcd, num4 + 1, 0, 4);
+                }
+                
+            }
+            this.apdat_.DrawVerticalScroll2(g, 221, 85 - dy2 / 2, 4, 110 + dy2, this.scrollValue_, this.GuestList.Size() - 1, 5);
+            y = 0xc9 + dy2 / 2;
+            if (type == TYPE_DEVEL_NV_SELE_GAME)
+            {
+                g.SetColor(SC_WINDOW_BLACK);
+                string str = string.Empty;
+                if (type == 44)
+                {
+                    str = "请选择游戏机";
+                }
+                else if (type == TYPE_DEVEL_NV_SELE_GAME)
+                {
+                    str = "请选择种类";
+                }
+                g.DrawString(str, 120f, y, 2);
+            }
+            else if (type == 44)
+            {
+                g.SetColor(SC_WINDOW_BLACK);
+                g.DrawString("选择使用的游戏机吧", 120f, y, 2);
+            }
+            else if (type == TYPE_GAMEROOM2_SELE_GAME)
+            {
+                data.GameData data2 = (GameData)this.GuestList.ElementAt(select_);
+                data.BaseGameData data3 = data2.GetBaseGameData();
+                kairo.unity.ui.Font objectContainer = g.GetFont(null);
+                x = 24;
+                for (int i = 0; i < 2; i++)
+                {
+                    num3 = x + TYPE_GET_OBJ_KUMAX * i;
+                    num4 = y;
+                    if (i == 0)
+                    {
+                        string str2 = "种类:";
+                        string name = data3.name_;
+                        int fontSize = main.AppData.GetLimitFontSize(g, name, TYPE_AS_RANKUP_TOWN, 12, 10);
+                        g.SetColor(SC_WINDOW_BLACK);
+                        g.DrawString2(str2, (float)num3, (float)num4);
+                        form.MyFormBase.PushFontSize(g, fontSize);
+                        g.DrawString2("<co=0064FF>" + name + "</co>", (float)(num3 + objectContainer.StringWidth(str2)), (float)(num4 + (12 - fontSize) / 2));
+                        form.MyFormBase.BackFontSize(g);
+                    }
+                    else
+                    {
+                        int num7 = 0;
+                        for (int j = 0; j < this.apdat_.guestData_.Length; j++)
+                        {
+                            data.GuestData data4 = this.apdat_.guestData_[j];
+                            if (data4.state_ == 1)
+                            {
+                                num7 += data4.gameFavor_[data3.id_];
+                            }
+                        }
+                        g.SetColor(SC_WINDOW_BLACK);
+                        g.DrawString("喜好合计:", num3, y);
+                        this.apdat_.DrawNumImageComma(g, 11, num7, ((num3 + 0x30) + 40), (num4 + 1), 0, 0, 4);
+                    }
+                }
+            }
+        }
+
+        public void Init_baseGameSelectCommon(int type)
+        {
+            this.GuestList = new java.util.Vector();
+            if (type == TYPE_DEVEL_NV_SELE_GAME)
+            {
+                for (int i = 0; i < this.apdat_.baseGameData_.Length; i++)
+                {
+                    data.BaseGameData data = this.apdat_.baseGameData_[i];
+                    if ((data.state_ == 1) && (data.playInfo_ == 1))
+                    {
+                        this.GuestList.AddElement(data);
+                    }
+                }
+            }
+            if (this.GuestList.Size() == 0)
+            {
+                kairo.unity.util.Log.Info("■SubForm.java init_baseGameSelectCommon() ｹﾞｰﾑを所持していません", null);
+                base.Pop();
+            }
+        }
+        
+        public void Update_baseGameSelectCommon(int type)
+        {
+            if (this.subForm_ != null)
+            {
+                this.subForm_ = null;
+            }
+            int num = this.GuestList.Size();
+            if (this.canvas_.CheckKeyRepeat(0x20000))
+            {
+                this.select_ = ((this.select_ - 1) + num) % num;
+            }
+            if (this.canvas_.CheckKeyRepeat(0x80000))
+            {
+                this.select_ = (this.select_ + 1) % num;
+            }
+            int length = 5;
+            if (this.scrollValue_ > this.select_)
+            {
+                this.scrollValue_ = this.select_;
+            }
+            if ((this.scrollValue_ + length) <= this.select_)
+            {
+                this.scrollValue_ = (this.select_ - length) + 1;
+            }
+            int num3 = 2;
+            if (this.canvas_.CheckKeyRepeat(0x10000))
+            {
+                this.page_ = ((this.page_ - 1) + num3) % num3;
+            }
+            if (this.canvas_.CheckKeyRepeat(0x40000))
+            {
+                this.page_ = (this.page_ + 1) % num3;
+            }
+            if (this.canvas_.CheckKeyPulse(0x100000) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(0x40)))
+            {
+                data.BaseGameData data = (data.BaseGameData)this.GuestList.ElementAt(this.select_);
+                if ((type == TYPE_DEVEL_NV_SELE_GAME) || (type == TYPE_CHARA_INFO_FAVORGAME_LIST))
+                {
+                    base.Pop();
+                }
+            }
+            else if (this.apdat_.IsPushSoftLabel(3))
+            {
+                base.Pop();
+            }
+        }
+        
+        public void Draw_baseGameSelectCommon(kairo.unity.ui.Graphics g, int type)
+        {
+            int n = 3;
+            int n2 = n * 5 - 2;
+            string windowTitle = string.Empty;
+            if (type == TYPE_CHARA_INFO_FAVORGAME_LIST)
+            {
+                windowTitle = "关注的人一览表";
+            }
+            apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + n2, 0, windowTitle);
+            apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME - n2 / 2, 219, TYPE_AS_RANKUP_TOWN_ANIME - n2 / 2 + 110 + n2);
+            int num2 = 0;
+            int y = 0;
+            int num4 = 0;
+            int num5 = 0;
+            y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER - n2 / 2;
+            g.SetColor(SC_WINDOW_BLACK);
+            if (type == TYPE_CHARA_INFO_FAVORGAME_LIST)
+            {
+                data.GuestData guestData_ = this.guestData_;
+                g.SetColor(SC_WINDOW_BLACK);
+                string str = guestData_.name_ + "喜欢的类型";
+                int num6 = 0x12 + g.GetFont(null).StringWidth(str);
+                Draw_icon(g, 120 - num6 / 2, y - 2, 0x18, guestData_.id_);
+                g.SetColor(SC_WINDOW_BLACK);
+                g.DrawString(str, (120 - num6 / 2) + 0x12, y);
+            }
+            num2 = 30;
+            y = TYPE_TENANT_SETUP_CHANGE - n2 / 2;
+            for (int i = this.scrollValue_; i < this.GuestList.Size(); i++)
+            {
+                int num8 = i - this.scrollValue_;
+                if (num8 >= 5)
+                {
+                    break;
+                }
+                data.BaseGameData data2 = (data.BaseGameData)this.GuestList.ElementAt(i);
+                num4 = num2;
+                num5 = y + num8 * (0x13 + n) + n / 2;
+                if (type == TYPE_CHARA_INFO_FAVORGAME_LIST)
+                {
+                }
+                else if (i == this.select_)
+                {
+                    g.SetColor(SC_WINDOW_SELECT);
+                    g.FillRect((float)(num4 - 7), (float)((num5 - 2) - n / 2), 0xbf, 0x10 + (n / 2));
+                }
+                kairo.unity.surface.TouchOption opt = kairo.unity.surface.TouchOption.Create().Margin(20, 20, 10, 10);
+                int mode = (this.GuestList.Size() <= 5) ? 10 : 11;
+                surface.GameView.AddTouch(g, mode, num4 - 7, (num5 - 2) - n / 2, 0xbf, 0x10 + n, 0x20000 | i, opt);
+                if (i == this.select_)
+                {
+                    this.apdat_.resCom_.seb[0x15].Draw(g, (num4 - 9), (num5 + 8), this.apdat_.resCom_.img, -1);
+                }
+                this.Draw_icon(g, num4, num5 - 2, 6, data2.icon_);
+                g.SetColor(SC_WINDOW_BLACK);
+                g.DrawString(data2.name_, num4 + 0x14, num5);
+                if (type == TYPE_CHARA_INFO_FAVORGAME_LIST)
+                {
+                    data.GuestData data3 = this.guestData_;
+                    this.apdat_.DrawNumImage(g, 11, (long)data3.gameFavor_[data2.id_], 210, num5 + 1, 0, 4);
+                }
+            }
+            this.apdat_.DrawVerticalScroll2(g, 221, 85 - n2 / 2, 4, 110 + n2, this.scrollValue_, this.GuestList.Size() - 1, 5);
+            y = 0xc9 + n2 / 2;
+            g.SetColor(SC_WINDOW_BLACK);
+            g.DrawString("就是挑战最高纪录的最高分", 120f, y, 2);
+        }
+        
+        public void Init_guestSelectCommon(int type)
+        {
+            this.GuestList = new java.util.Vector();
+            if ((type == 0x2e) || (type == 0x17))
+            {
+                for (int i = 0; i < this.apdat_.guestData_.Length; i++)
+                {
+                    data.GuestData data = this.apdat_.guestData_[i];
+                    if (data.charaType_ != 0)
+                    {
+                        continue;
+                    }
+                    if (data.state_ == 1)
+                    {
+                        this.GuestList.AddElement(data);
+                    }
+                }
+            }
+            else if (type == TYPE_GAMEROOM2_SELE_GUESTADD)
+            {
+                for (int i = 0; i < this.apdat_.guestData_.Length; i++)
+                {
+                    data.GuestData data = this.apdat_.guestData_[i];
+                    if (data.charaType_ != 0)
+                    {
+                        continue;
+                    }
+                    if (data.state_ == 1)
+                    {
+                        this.GuestList.AddElement(data);
+                    }
+                }
+                for (int i = 0; i < this.apdat_.guestData_.Length; i++)
+                {
+                    data.GuestData data = this.apdat_.guestData_[i];
+                    if (data.charaType_ != 1)
+                    {
+                        continue;
+                    }
+                    if (data.state_ == 1)
+                    {
+                        this.GuestList.AddElement(data);
+                    }
+                }
+            }
+            else if (type == TYPE_ASSO_CHALLENGE_SELE_G)
+            {
+                for (int i = 0; i < this.udat_.hscGuestAry_.Length; i++)
+                {
+                    data.GuestData item = this.apdat_.guestData_[this.udat_.hscGuestAry_[i]];
+                    this.GuestList.AddElement(item);
+                }
+            }
+            else if ((type == 0x2d) || (type == 0x4d))
+            {
+                for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
+                {
+                    data.GuestData data4 = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
+                    this.GuestList.AddElement(new java.lang.JInteger(data4.id_));
+                }
+            }
+            else if (type == 0x30)
+            {
+                for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
+                {
+                    data.GuestData data5 = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
+                    this.GuestList.AddElement(data5);
+                }
+            }
+            else if (this.type_ == TYPE_CHARA_INFO_GOODFRIEND_LIST)
+            {
+                data.GuestData data6 = this.guestData_;
+                for (int i = 0; i < this.apdat_.guestData_.Length; i++)
+                {
+                    data.GuestData data7 = this.apdat_.guestData_[i];
+                    if (((data7.charaType_ != 0) && (data7.charaType_ != 1)) || (data7.id_ == data6.id_))
+                    {
+                        continue;
+                    }
+                    if (data7.state_ == 1)
+                    {
+                        this.GuestList.AddElement(data7);
+                    }
+                }
+            }
+            else if ((type == TYPE_CLERK_MANAGE) || (type == 50))
+            {
+                for (int i = 0; i < this.apdat_.guestData_.Length; i++)
+                {
+                    data.GuestData data = this.apdat_.guestData_[i];
+                    if (data.state_ != 1)
+                    {
+                        continue;
+                    }
+                    if (data.charaType_ == 1)
+                    {
+                        this.GuestList.AddElement(data);
+                    }
+                }
+            }
+            else if (type == 80)
+            {
+                for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
+                {
+                    data.GuestData data8 = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
+                    this.GuestList.AddElement(data8);
+                }
+            }
+            if ((type == 0x2d) || (type == 0x4d))
+            {
+                this.GuestList.AddElement(new java.lang.JInteger(-1));
+                this.GuestList.AddElement(new java.lang.JInteger(-2));
+            }
+            else if ((type == 0x2e) || (type == TYPE_GAMEROOM2_SELE_GUESTADD))
+            {
+                for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
+                {
+                    data.GuestData data9 = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
+                    this.GuestList.RemoveElement(data9);
+                }
+            }
+            else if (type == 0x22)
+            {
+                java.util.Vector vector = new java.util.Vector();
+                java.util.Vector vector2 = new java.util.Vector();
+                for (int i = 0; i < this.apdat_.guestData_.Length; i++)
+                {
+                    data.GuestData data10 = this.apdat_.guestData_[i];
+                    if (data10.state_ != 1)
+                    {
+                        continue;
+                    }
+                    if (!this.tmData_.IsEntryAble(data10))
+                    {
+                        continue;
+                    }
+                    if (data10.IsTmHoliday())
+                    {
+                        continue;
+                    }
+                    vector2.Add(data10);
+                }
+                for (int i = 0; i < 2; i++)
+                {
+                    java.util.Vector vector3 = (i == 0) ? vector : vector2;
+                    for (int j = 0; j < vector3.Size(); j++)
+                    {
+                        data.GuestData data2 = (data.GuestData)vector3.ElementAt(j);
+                        data2.tempPoint_ = data2.GetTmCharaEva();
+                    }
+                    for (int j = 0; j < (vector3.Size() - 1); j++)
+                    {
+                        for (int k = vector3.Size() - 1; k > j; k--)
+                        {
+                            data.GuestData data3 = (data.GuestData)vector3.ElementAt(j);
+                            data.GuestData data12 = (data.GuestData)vector3.ElementAt(k);
+                            if (data12.tempPoint_ > data3.tempPoint_)
+                            {
+                                vector3.SetElementAt(data12, j);
+                                vector3.SetElementAt(data3, k);
+                            }
+                        }
+                    }
+                }
+                for (int i = 0; i < this.apdat_.guestData_.Length; i++)
+                {
+                    data.GuestData data13 = this.apdat_.guestData_[i];
+                    if (data13.state_ != 1)
+                    {
+                        continue;
+                    }
+                    if (!this.tmData_.IsEntryAble(data13))
+                    {
+                        continue;
+                    }
+                    if (!data13.IsTmHoliday())
+                    {
+                        continue;
+                    }
+                    vector2.Add(data13);
+                }
+                this.GuestList = new java.util.Vector();
+                for (int i = 0; i < vector.Size(); i++)
+                {
+                    this.GuestList.Add(vector.ElementAt(i));
+                }
+                for (int i = 0; i < vector2.Size(); i++)
+                {
+                    this.GuestList.Add(vector2.ElementAt(i));
+                }
+                if (this.GuestList.Size() == 0)
+                {
+                    this.apdat_.ExecEvent(0x8a, null, null);
+                }
+                int entry_type_ = this.tmData_.entry_type_;
+                int tmpIdx = (this.tmData_.entry_value_.Length <= 0) ? 0 : this.tmData_.entry_value_[0];
+                if (entry_type_ == -1)
+                {
+                    this.apdat_.ExecEvent(0x4b, null, null);
+                }
+                else
+                {
+                    string message = string.Empty;
+                    if (entry_type_ == 0)
+                    {
+                        if (this.tmData_.entry_value_.Length == 1)
+                        {
+                            message = this.apdat_.generationData_[tmpIdx].name_;
+                        }
+                        else
+                        {
+                            message = string.Empty;
+                            for (int l = 0; l < this.tmData_.entry_value_.Length; l++)
+                            {
+                                message = message + this.apdat_.generationData_[this.tmData_.entry_value_[l]].name_;
+                                if (l != (this.tmData_.entry_value_.Length - 1))
+                                {
+                                    message = message + "、";
+                                }
+                            }
+                        }
+                    }
+                    else if (entry_type_ == 1)
+                    {
+                        message = data.GuestData.GENDER_STR2[tmpIdx];
+                    }
+                    if (!this.apdat_.CheckAlreadyEvent(0x88))
+                    {
+                        this.apdat_.ExecEvent(0x88, message, null);
+                    }
+                    else
+                    {
+                        this.apdat_.ExecEvent(0x89, message, null);
+                    }
+                }
+            }
+            else if (this.type_ == 0x58)
+            {
+                data.GuestData data14 = this.guestData_;
+                for (int i = 0; i < this.GuestList.Size(); i++)
+                {
+                    data.GuestData data15 = (data.GuestData)this.GuestList.ElementAt(i);
+                    data15.tempPoint_ = data14.goodFriend_[data15.id_];
+                    if (data14.goodFriend_appearWin_[data15.id_])
+                    {
+                        data15.tempPoint_ += 0x3E8;
+                    }
+                }
+                for (int i = 0; i < (this.GuestList.Size() - 1); i++)
+                {
+                    for (int j = this.GuestList.Size() - 1; j > i; j--)
+                    {
+                        data.GuestData data16 = (data.GuestData)this.GuestList.ElementAt(i);
+                        data.GuestData data17 = (data.GuestData)this.GuestList.ElementAt(j);
+                        if (data17.tempPoint_ > data16.tempPoint_)
+                        {
+                            this.GuestList.SetElementAt(data17, i);
+                            this.GuestList.SetElementAt(data16, j);
+                        }
+                    }
+                }
+            }
+            if (this.GuestList.Size() == 0)
+            {
+                kairo.unity.util.Log.Info("■SubForm.java init_gameSelectCommon() ゲストがいません", null);
+                if ((type == 0x2e) || (type == TYPE_GAMEROOM2_SELE_GUESTADD))
+                {
+                    this.apdat_.ExecEvent(0x0f, null, null);
+                }
+                base.Pop();
+            }
+        }
+    }
+}

@@ -1,0 +1,393 @@
+using UnityEngine;
+using java.lang;
+using java.util;
+using kairo.common;
+using kairo.common.cfg;
+using kairo.unity.util;
+
+namespace form{
+public partial class SubForm : MyFormBase
+{
+    public void Update_guestSelectCommon(int type)
+	{
+		if (type == 45 || type == 77)
+		{
+			if (subForm_ != null)
+			{
+				Init_guestSelectCommon(type);
+				// A result of 0 means the child list added a companion. The list is rebuilt first,
+				// then select_ moves down one row and the 5-row window follows it.
+				if (subForm_.result_ == 0)
+				{
+					select_++;
+					// Keeps select_ inside the visible window [scrollValue_, scrollValue_+4]. For
+					// example, select_ 7 with scrollValue_ 2 gives scrollValue_ 3.
+					int num = 5;
+					if (scrollValue_ > select_)
+					{
+						scrollValue_ = select_;
+					}
+					if (scrollValue_ + num <= select_)
+					{
+						scrollValue_ = select_ - num + 1;
+					}
+				}
+				subForm_ = null;
+			}
+		}
+		else if (type == 34 && dialog_ != null)
+		{
+			if (dialog_.result_ == 0)
+			{
+				data.TMData tMData = tmData_;
+				int joinCost_ = tMData.joinCost_;
+				// The cost is checked before SubMoney. If it fails, event 7 is shown and nothing
+				// is charged.
+				if (!apdat_.ChPayMoney(joinCost_))
+				{
+					apdat_.ExecEvent(7, null, null);
+					return;
+				}
+				apdat_.SubMoney(joinCost_, 4);
+				if (tmData_ == null)
+				{
+					Log.Info("■SubForm.java update_guestSelect() ch1-1 TMData == null", null);
+				}
+				if (tMData.type_ == 1)
+				{
+					udat_.isTmJoin_exhibitionMatch_ = true;
+				}
+				udat_.tHold_[3] = tMData.id_;
+				udat_.tHold_[4] = 0;
+				// The tournament month is stored zero-based here.
+				udat_.tHold_[5] = tMData.GetTmMonth() - 1;
+				udat_.tm_[2] = tMData.id_;
+				udat_.tm_[3] = 0;
+				if (tMData.tm_[5] == 0)
+				{
+					tMData.ChangeTrophy(1);
+				}
+				// After this, tHoldList_ holds only the guest being entered.
+				if (udat_.tHoldList_.Size() > 0)
+				{
+                    udat_.tHoldList_.RemoveAllElements();
+				}
+				data.GuestData guestData = (data.GuestData)GuestList.ElementAt(select_);
+                udat_.tHoldList_.AddElement(guestData);
+				SubForm subForm = apdat_.ExecEvent(76 + guestData.tmJoinCommentId_, null, null);
+				subForm.humanCharaType_ = 1;
+				subForm.humanCharaIndex_ = guestData.id_;
+				guestData.tmInfo_[0] = 1;
+				guestData.tmInfo_[1] = 0;
+				game.TournamentManager.GetInstance().fromStartForm_ = 1;
+				udat_.Init_tm();
+				SubForm q = new SubForm(38);
+				apdat_.Push(q);
+				Pop();
+				return;
+			}
+			else
+			{
+				dialog_ = null;
+			}
+		}
+		if (type == 48)
+		{
+			// Type 48 scrolls the window directly instead of moving select_. With 8 guests num2 is
+			// 3, so scrollValue_ wraps within 0..2. With 5 guests or fewer there is no scrolling,
+			// which also avoids % 0.
+			int num2 = main.AppData.ClampMin(GuestList.Size() - 5, 0);
+			if (num2 > 0)
+			{
+				if (canvas_.CheckKeyRepeat(131072))
+				{
+					// Adding num2 before the % keeps the result non-negative, because C# % takes
+					// the sign of the dividend.
+					scrollValue_ = (scrollValue_ - 1 + num2) % num2;
+				}
+				if (canvas_.CheckKeyRepeat(524288))
+				{
+					scrollValue_ = (scrollValue_ + 1) % num2;
+				}
+			}
+			if (canvas_.CheckKeyRepeat(65536))
+			{
+				select_ = (select_ - 1 + 2) % 2;
+			}
+			if (canvas_.CheckKeyRepeat(262144))
+			{
+				select_ = (select_ + 1) % 2;
+			}
+		}
+		else
+		{
+			// The list must not be empty, because % by a size of 0 throws.
+			int size = GuestList.Size();
+			if (canvas_.CheckKeyRepeat(131072))
+			{
+				select_ = (select_ - 1 + size) % size;
+			}
+			if (canvas_.CheckKeyRepeat(524288))
+			{
+				select_ = (select_ + 1) % size;
+			}
+			int num3 = 5;
+			if (scrollValue_ > select_)
+			{
+				scrollValue_ = select_;
+			}
+			if (scrollValue_ + num3 <= select_)
+			{
+				scrollValue_ = select_ - num3 + 1;
+			}
+			// This sets the number of detail pages for each screen type. Types not listed here get
+			// 2.
+			int num4 = 2;
+			if (type == 34)
+			{
+				num4 = 3;
+			}
+			else if (type == 80)
+			{
+				num4 = 2;
+			}
+			else if (type == 45 || type == 46 || type == 23)
+			{
+				num4 = 4;
+			}
+			else if (type == 77 || type == 78)
+			{
+				num4 = 4;
+			}
+			else if (type == 88)
+			{
+				num4 = 1;
+			}
+			else if (type == 50)
+			{
+				num4 = 1;
+			}
+			if (canvas_.CheckKeyRepeat(65536))
+			{
+				page_ = (page_ - 1 + num4) % num4;
+			}
+			if (canvas_.CheckKeyRepeat(262144))
+			{
+				page_ = (page_ + 1) % num4;
+			}
+		}
+		if (canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
+		{
+			if (type == 45 || type == 77)
+			{
+                // In types 45 and 77 the list holds JInteger guest indexes. The value -1 is the
+                // "add" row and -2 is the "shuffle" row.
+                int num5 = ((java.lang.JInteger)GuestList.ElementAt(select_)).IntValue();
+				if (num5 == -1)
+				{
+					// No more than 7 companions can be added. At the limit, event 92 is shown
+					// instead of the add list.
+					if (udat_.activityCapList_.Size() >= 7)
+					{
+						apdat_.ExecEvent(92, null, null);
+						return;
+					}
+					if (type == 45)
+					{
+						subForm_ = new SubForm(46);
+					}
+					else if (type == 77)
+					{
+						subForm_ = new SubForm(78);
+					}
+					Push(subForm_);
+					return;
+				}
+				if (num5 == -2)
+				{
+					Proc_activityCapListSuffle();
+					Init_guestSelectCommon(type);
+					select_ = 0;
+					scrollValue_ = 0;
+				}
+			}
+			else
+			{
+				if (type == 46 || type == 78)
+				{
+					data.GuestData guestData2 = (data.GuestData)GuestList.ElementAt(select_);
+                    udat_.activityCapList_.AddElement(guestData2);
+					// There is a 1-in-2 chance of event 111. Otherwise gender 0 gives 112 and any
+					// other gender gives 113.
+					int num6 = game.GameUtil.Random(2);
+					int num7 = 0;
+					if (num6 == 0)
+					{
+						num7 = 0;
+					}
+					else if (guestData2.gender_ == 0)
+					{
+						num7 = 1;
+					}
+					else
+					{
+						num7 = 2;
+					}
+					SubForm subForm2 = apdat_.ExecEvent(111 + num7, null, null);
+					subForm2.humanCharaType_ = 1;
+					subForm2.humanCharaIndex_ = guestData2.id_;
+					// The parent reads this 0 and advances its selection.
+					result_ = 0;
+					Pop();
+					return;
+				}
+				if (type == 48)
+				{
+					Pop();
+					return;
+				}
+				if (type == 34)
+				{
+					data.GuestData guestData3 = (data.GuestData)GuestList.ElementAt(select_);
+					if (guestData3.IsTmHoliday())
+					{
+						// One of events 149..153 is picked at random, then event 154 names the
+						// guest.
+						SubForm subForm3 = apdat_.ExecEvent(149 + game.GameUtil.Random(5), null, null);
+						subForm3.humanCharaType_ = 1;
+						subForm3.humanCharaIndex_ = guestData3.id_;
+						apdat_.ExecEvent(154, guestData3.name_, null);
+						return;
+					}
+					if (!tmData_.IsEntryAble(guestData3))
+					{
+						string text = string.Empty;
+						// A single value shows a generation name or a gender. Several generations
+						// are joined with "、". For several gender values, only the first is shown.
+						if (tmData_.entry_value_.Length == 1)
+						{
+							text = ((tmData_.entry_type_ != 0) ? data.GuestData.GENDER_STR2[tmData_.entry_value_[0]] : apdat_.generationData_[tmData_.entry_value_[0]].name_);
+						}
+						else if (tmData_.entry_type_ == 0)
+						{
+							text = string.Empty;
+							for (int i = 0; i < tmData_.entry_value_.Length; i++)
+							{
+								text += apdat_.generationData_[tmData_.entry_value_[i]].name_;
+								if (i != tmData_.entry_value_.Length - 1)
+								{
+									text += "、";
+								}
+							}
+						}
+						else
+						{
+							text = data.GuestData.GENDER_STR2[tmData_.entry_value_[0]];
+						}
+						apdat_.ExecEvent(129, tmData_.name_ + "\t" + text, null);
+						return;
+					}
+					// The answer to this dialog is handled by the type 34 branch on a later
+					// update.
+					dialog_ = MakeDialog(guestData3.name_ + "选手<br>出场!", "出场\t重新考虑");
+					Push(dialog_);
+				}
+				else
+				{
+					if (type == 69)
+					{
+						Pop();
+						return;
+					}
+					if (type == 88)
+					{
+						Pop();
+						return;
+					}
+					if (type == 89)
+					{
+						data.GuestData guestData4 = (data.GuestData)GuestList.ElementAt(select_);
+						SubForm subForm4 = new SubForm(92);
+						subForm4.guestData_ = guestData4;
+						Push(subForm4);
+						return;
+					}
+					if (type == 80)
+					{
+						apdat_.PlayBgmMain();
+						if (!apdat_.CheckAlreadyEvent(217))
+						{
+							apdat_.ExecEvent(217, null, null);
+						}
+						Pop();
+						return;
+					}
+					if (type == 23)
+					{
+						data.GuestData guestData5 = (data.GuestData)GuestList.ElementAt(select_);
+						SubForm subForm5 = new SubForm(84);
+						subForm5.guestData_ = guestData5;
+						Push(subForm5);
+						return;
+					}
+					if (type == 50)
+					{
+						data.GuestData guestData6 = (data.GuestData)GuestList.ElementAt(select_);
+						udat_.develParam_[0] = guestData6.id_;
+						Pop();
+						return;
+					}
+				}
+			}
+		}
+		else
+		{
+			if (apdat_.IsPushSoftLabel(3))
+			{
+				udat_.RefreshNewGuest();
+				if (type == 80)
+				{
+					apdat_.PlayBgmMain();
+					if (!apdat_.CheckAlreadyEvent(217))
+					{
+						apdat_.ExecEvent(217, null, null);
+					}
+				}
+				Pop();
+				return;
+			}
+			if (apdat_.IsPushSoftLabel(19))
+			{
+				if (type == 45 || type == 77)
+				{
+                    int num8 = ((java.lang.JInteger)GuestList.ElementAt(select_)).IntValue();
+					// The sentinel rows are never removed.
+					if (num8 != -1 && num8 != -2)
+					{
+						data.GuestData guestData7 = apdat_.guestData_[num8];
+                        udat_.activityCapList_.RemoveElement(guestData7);
+						Init_guestSelectCommon(type);
+					}
+				}
+			}
+			else if (apdat_.IsPushSoftLabel(21))
+			{
+				if (type == 46 || type == 78)
+				{
+					data.GuestData guestData8 = (data.GuestData)GuestList.ElementAt(select_);
+					SubForm subForm6 = new SubForm(84);
+					subForm6.guestData_ = guestData8;
+					subForm6.isConfirm_ = true;
+					Push(subForm6);
+				}
+			}
+			else if (apdat_.IsPushSoftLabel(49))
+			{
+				SubForm subForm7 = new SubForm(35);
+				subForm7.tmData_ = tmData_;
+				Push(subForm7);
+			}
+		}
+    }
+}
+}
