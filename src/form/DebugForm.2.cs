@@ -1,5 +1,6 @@
 using kairo.unity.ui;
 using kairo.unity.surface;
+using surface = kairo.unity.surface;
 using main;
 using game;
 

@@ -1,13 +1,9 @@
 using System;
 namespace form
 {
-	using bririlin.unity.m3d4.util3d;
-	using bririlin.unity.ui;
+	using kairo.unity.m3d4.util3d;
+	using kairo.unity.ui;
 
-	using data = data;
-	using game = game;
-	using main = main;
-	using util = util;
 
 	public partial class DebugForm : MyFormBase
 	{
@@ -347,7 +343,7 @@ namespace form
 				int offy = 0;
 				int offid = 0;
 				int offid_inversion = 0;
-				bririlin.unity.ui.SpriteSheet seb = apdat_.resMapChip_.seb[mapchipData.seb_];
+				kairo.unity.ui.SpriteSheet seb = apdat_.resMapChip_.seb[mapchipData.seb_];
 				int[] rect1;
 				int[] rect2;
 				// Any exception from the sprite lookups is swallowed. Whatever offsets were
@@ -466,7 +462,7 @@ namespace form
 				int offy = 0;
 				int offid = 0;
 				int offid_inversion = 0;
-				bririlin.unity.ui.SpriteSheet seb = apdat_.resMapChip_.seb[mapchipData.seb_];
+				kairo.unity.ui.SpriteSheet seb = apdat_.resMapChip_.seb[mapchipData.seb_];
 				int[] rect1;
 				int[] rect2;
 				// As on page 11, a failed sprite lookup leaves the offsets at 0 or at their partly

@@ -1,9 +1,9 @@
 using System;
 
 using java.util;
-using bririlin.unity.util;
+using kairo.unity.util;
 using main;
-using form.data;
+using data;
 
 namespace form{
 	public partial class DebugForm : MyFormBase {

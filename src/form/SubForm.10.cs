@@ -1,11 +1,12 @@
 using System;
-using bririlin.unity.form;
-using bririlin.unity.ui;
-using bririlin.unity.surface;
-using bririlin.unity.util;
+using kairo.unity.form;
+using kairo.unity.ui;
+using kairo.unity.surface;
+using surface = kairo.unity.surface;
+using kairo.unity.util;
 using java.util;
 using main;
-using bririlin.common.cfg;
+using kairo.common.cfg;
 using data;
 
 namespace form
@@ -553,7 +554,7 @@ namespace form
                 {
                     ItemData itemData1_ = ((ItemData) GuestList.ElementAt(select_));
                                         
-                    bririlin.unity.ui.Font fo = g.GetFont(null);
+                    kairo.unity.ui.Font fo = g.GetFont(null);
                     System.String str_u = "获得赠品";
                     System.String str = System.String.Empty;
                     System.String str_u2 = System.String.Empty;

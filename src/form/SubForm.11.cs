@@ -1,15 +1,13 @@
-using surface;
+using surface = kairo.unity.surface;
 using java.lang;
 using kairo.unity.surface;
 using kairo.unity.ui;
 using main;
-using model;
 using java.util;
 using java.io;
 using kairo.common;
 using kairo.unity.util;
 using data;
-using gra;
 namespace form
 {
     public partial class SubForm : MyFormBase
@@ -113,8 +111,8 @@ namespace form
                 {
                     break;
                 }
-                data.GameData data = (data.GameData)this.GuestList.ElementAt(i);
-                data.BaseGameData gameData = data.GetBaseGameData();
+                data.GameData rowGameData = (data.GameData)this.GuestList.ElementAt(i);
+                data.BaseGameData gameData = rowGameData.GetBaseGameData();
                 num3 = x;
                 num4 = y + num6 * (0x13 + dy) + dy / 2;
                 if (i == this.select_)
@@ -146,7 +144,7 @@ namespace form
                 }
                 else if (flag)
                 {
-                    g.DrawString(data.name_, num3 + 0x14, num4);
+                    g.DrawString(rowGameData.name_, num3 + 0x14, num4);
                 }
                 else
                 {
@@ -156,13 +154,13 @@ namespace form
                 {
                     if (this.page_ == 0)
                     {
-                        this.apdat_.Draw_money(g, num3 + 0xb5, num4 + 1, data.GetActivityJoinCost(), 11);
+                        this.apdat_.Draw_money(g, num3 + 0xb5, num4 + 1, rowGameData.GetActivityJoinCost(), 11);
                     }
                     else if (this.page_ == 1)
                     {
-                        this.apdat_.DrawNumImage(g, 11, (long)data.GetParam(0), num3 + 0x40, num4 + 1, 0, 4);
-                        this.apdat_.DrawNumImage(g, 11, (long)data.GetParam(1), num3 + 0x7a, num4 + 1, 0, 4);
-                        this.apdat_.DrawNumImage(g, 11, (long)data.GetParam(2), 210, num4 + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)rowGameData.GetParam(0), num3 + 0x40, num4 + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)rowGameData.GetParam(1), num3 + 0x7a, num4 + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)rowGameData.GetParam(2), 210, num4 + 1, 0, 4);
                     }
                 }
                 else if (type == TYPE_DEVEL_NV_SELE_GAME)
@@ -174,8 +172,8 @@ namespace form
                     else if (this.page_ == 1)
                     {
                         num3 = 0x7f - 0x19;
-                        int val = data.GetDevelItemNum();
-                        int subVal = data.GetDevelCapacity();
+                        int val = rowGameData.GetDevelItemNum();
+                        int subVal = rowGameData.GetDevelCapacity();
                         this.apdat_.Draw_divValue(g, num3, num4, (long)val, (long)subVal, 11, 2);
                         this.apdat_.DrawNumImage(g, 11, (long)gameData.GetDataParam(0), 0xc3, num4 + 1, 0, 4);
                     }
@@ -260,10 +258,10 @@ namespace form
             {
                 for (int i = 0; i < this.apdat_.baseGameData_.Length; i++)
                 {
-                    data.BaseGameData data = this.apdat_.baseGameData_[i];
-                    if ((data.state_ == 1) && (data.playInfo_ == 1))
+                    data.BaseGameData baseGameData = this.apdat_.baseGameData_[i];
+                    if ((baseGameData.state_ == 1) && (baseGameData.playInfo_ == 1))
                     {
-                        this.GuestList.AddElement(data);
+                        this.GuestList.AddElement(baseGameData);
                     }
                 }
             }
@@ -309,7 +307,7 @@ namespace form
             }
             if (this.canvas_.CheckKeyPulse(0x100000) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(0x40)))
             {
-                data.BaseGameData data = (data.BaseGameData)this.GuestList.ElementAt(this.select_);
+                data.BaseGameData baseGameData = (data.BaseGameData)this.GuestList.ElementAt(this.select_);
                 if ((type == TYPE_DEVEL_NV_SELE_GAME) || (type == TYPE_CHARA_INFO_FAVORGAME_LIST))
                 {
                     base.Pop();
@@ -397,14 +395,14 @@ namespace form
             {
                 for (int i = 0; i < this.apdat_.guestData_.Length; i++)
                 {
-                    data.GuestData data = this.apdat_.guestData_[i];
-                    if (data.charaType_ != 0)
+                    data.GuestData guestData = this.apdat_.guestData_[i];
+                    if (guestData.charaType_ != 0)
                     {
                         continue;
                     }
-                    if (data.state_ == 1)
+                    if (guestData.state_ == 1)
                     {
-                        this.GuestList.AddElement(data);
+                        this.GuestList.AddElement(guestData);
                     }
                 }
             }
@@ -412,26 +410,26 @@ namespace form
             {
                 for (int i = 0; i < this.apdat_.guestData_.Length; i++)
                 {
-                    data.GuestData data = this.apdat_.guestData_[i];
-                    if (data.charaType_ != 0)
+                    data.GuestData guestData = this.apdat_.guestData_[i];
+                    if (guestData.charaType_ != 0)
                     {
                         continue;
                     }
-                    if (data.state_ == 1)
+                    if (guestData.state_ == 1)
                     {
-                        this.GuestList.AddElement(data);
+                        this.GuestList.AddElement(guestData);
                     }
                 }
                 for (int i = 0; i < this.apdat_.guestData_.Length; i++)
                 {
-                    data.GuestData data = this.apdat_.guestData_[i];
-                    if (data.charaType_ != 1)
+                    data.GuestData guestData = this.apdat_.guestData_[i];
+                    if (guestData.charaType_ != 1)
                     {
                         continue;
                     }
-                    if (data.state_ == 1)
+                    if (guestData.state_ == 1)
                     {
-                        this.GuestList.AddElement(data);
+                        this.GuestList.AddElement(guestData);
                     }
                 }
             }
@@ -479,14 +477,14 @@ namespace form
             {
                 for (int i = 0; i < this.apdat_.guestData_.Length; i++)
                 {
-                    data.GuestData data = this.apdat_.guestData_[i];
-                    if (data.state_ != 1)
+                    data.GuestData guestData = this.apdat_.guestData_[i];
+                    if (guestData.state_ != 1)
                     {
                         continue;
                     }
-                    if (data.charaType_ == 1)
+                    if (guestData.charaType_ == 1)
                     {
-                        this.GuestList.AddElement(data);
+                        this.GuestList.AddElement(guestData);
                     }
                 }
             }

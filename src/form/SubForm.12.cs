@@ -1,4 +1,3 @@
-using UnityEngine;
 using java.lang;
 using java.util;
 using kairo.common;

@@ -1,7 +1,7 @@
 using data;
 using game;
 using main;
-using surface;
+using kairo.unity.surface;
 using TouchOption = kairo.unity.surface.TouchOption;
 using JInteger = java.lang.JInteger;
 

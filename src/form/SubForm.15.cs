@@ -1,13 +1,12 @@
 using System;
 using java.io;
 using java.lang;
-using kairo.lib;
 using kairo.unity.ui;
 using kairo.unity.util;
 using data;
 using game;
 using main;
-using surface;
+using kairo.unity.surface;
 namespace form
 {
 public partial class SubForm : MyFormBase

@@ -1,13 +1,8 @@
 using System;
 using java.lang;
 using java.util;
-using kairo.unity.component;
-using kairo.unity.component.window;
-using kairo.unity.constant;
 using kairo.unity.form;
-using kairo.unity.graphics;
 using kairo.unity.util;
-using form.window;
 using data;
 using game;
 using main;

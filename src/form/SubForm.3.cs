@@ -3,6 +3,7 @@ using game;
 using kairo.unity;
 using kairo.unity.form;
 using kairo.unity.surface;
+using surface = kairo.unity.surface;
 using kairo.unity.ui;
 using java.util;
 

@@ -1,6 +1,7 @@
 using kairo;
 using kairo.unity.ui;
 using kairo.unity.surface;
+using surface = kairo.unity.surface;
 using data;
 using game;
 using java.util;
@@ -8,7 +9,7 @@ using main;
 
 namespace form
 {
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		
 		private void _draw2(Graphics g)
@@ -41,7 +42,7 @@ namespace form
 				}
 				if (!flag)
 				{
-					this.surface.GameView.AddTouch(5, 65556);
+					surface.GameView.AddTouch(5, 65556);
 				}
 			}
 			else if (this.type_ == 39)
@@ -53,10 +54,10 @@ namespace form
 				int asx = -33 + ANIMEBATTLERESULT_LISTDX;
 				int asy = -51 + ANIMEBATTLERESULT_LISTDY;
 				// rw = TYPE_CHARA_INFO - 100 / 2 + 4, that is TYPE_CHARA_INFO - 46.
-				int rw = this.TYPE_CHARA_INFO - ANIMEBATTLERESULT_LISTDY / 2 + 4;
-				this.apdat_.DrawWindow(g, 220 + asx, this.DEF_WSIZE_H1 + asy, 0, "分数奖励");
+				int rw = TYPE_CHARA_INFO - ANIMEBATTLERESULT_LISTDY / 2 + 4;
+				this.apdat_.DrawWindow(g, 220 + asx, DEF_WSIZE_H1 + asy, 0, "分数奖励");
 				// The box spans x = 35 - 10 = 25 to 25 + 169 + 20 = 214.
-				this.apdat_.DrawBox(g, 35 - ANIMEBATTLERESULT_LISTDX / 2, rw, 35 - ANIMEBATTLERESULT_LISTDX / 2 + 169 + ANIMEBATTLERESULT_LISTDX, rw + this.TYPE_ASSO_CHALLENGE_SELE_G - 15 + ANIMEBATTLERESULT_LISTDY);
+				this.apdat_.DrawBox(g, 35 - ANIMEBATTLERESULT_LISTDX / 2, rw, 35 - ANIMEBATTLERESULT_LISTDX / 2 + 169 + ANIMEBATTLERESULT_LISTDX, rw + TYPE_ASSO_CHALLENGE_SELE_G - 15 + ANIMEBATTLERESULT_LISTDY);
 				TournamentManager tm = TournamentManager.GetInstance();
 				int i6 = this.value1_;
 				TMData tMData = this.apdat_.tmData_[this.udat_.tm_[2]];
@@ -122,7 +123,7 @@ namespace form
 				int height7 = 0;
 				int width7 = 128;
 				int cx7 = cursorY + 120 - width7 / 2 + 2;
-				int cy7 = animeY + this.TYPE_GET_OBJ_FROM_AWARD_MANY - 36 - 7;
+				int cy7 = animeY + TYPE_GET_OBJ_FROM_AWARD_MANY - 36 - 7;
 				for (int j7 = 0; j7 < 4; j7++)
 				{
 					px7 = cx7;
@@ -140,7 +141,7 @@ namespace form
 					}
 					else if (j7 == 3)
 					{
-						py7 += this.TYPE_DEVEL_NV_ANIME_ITEM;
+						py7 += TYPE_DEVEL_NV_ANIME_ITEM;
 					}
 					if (j7 == 3)
 					{
@@ -190,7 +191,7 @@ namespace form
 						// resTM_ is loaded and the current power equals GetPowerMax().
 						if (j7 == 0 && tm.bp_[0] != null && this.apdat_.resTM_ != null && tm.bp_[0].powerP_[0] == tm.bp_[0].GetPowerMax())
 						{
-							g.DrawImage(this.apdat_.resTM_.img[this.TYPE_DEVEL_NV_LOCATIONTEST], (float)(px7 + 41), (float)(py7 + 1));
+							g.DrawImage(this.apdat_.resTM_.img[TYPE_DEVEL_NV_LOCATIONTEST], (float)(px7 + 41), (float)(py7 + 1));
 						}
 						else if (j7 == 2)
 						{
@@ -239,11 +240,11 @@ namespace form
 				{
 					gd = this.apdat_.guestData_[0];
 				}
-				int ddY = this.TYPE_CLERK_INFO2;
+				int ddY = TYPE_CLERK_INFO2;
 				for (int k = 0; k < 2; k++)
 				{
 					px6 = cx7 - 10;
-					py6 = cy7 + this.TYPE_GAMEROOM2_SELE_GUESTADD;
+					py6 = cy7 + TYPE_GAMEROOM2_SELE_GUESTADD;
 					if (k == 1)
 					{
 						px6 += -16;
@@ -253,11 +254,11 @@ namespace form
 					{
 						g.DrawImage(this.apdat_.resCom_.img[353], (float)(px6 - 1), (float)(py6 - 3));
 						this.Draw_icon(g, px6 + 3 + 1, py6, 24, gd.id_);
-						this.Draw_icon(g, px6 + 150 - this.TYPE_DEVEL_NV_TOP - this.TYPE_VACATION_TOP - 14, py6 - 2 + 16 + 1, 13, gd.tmUseChara_);
+						this.Draw_icon(g, px6 + 150 - TYPE_DEVEL_NV_TOP - TYPE_VACATION_TOP - 14, py6 - 2 + 16 + 1, 13, gd.tmUseChara_);
 						int t0Value = this.workI_[10];
 						int rank = GuestData.GetTmCharaRankIndex(t0Value);
-						this.Draw_icon(g, px6 + this.TYPE_GETGUEST_POPULAR_BUILD - 39, py6 + 4 - 2, 23, rank);
-						this.Draw_tmParamMeter(g, px6 + this.TYPE_GETGUEST_POPULAR_BUILD, py6 + 4, t0Value);
+						this.Draw_icon(g, px6 + TYPE_GETGUEST_POPULAR_BUILD - 39, py6 + 4 - 2, 23, rank);
+						this.Draw_tmParamMeter(g, px6 + TYPE_GETGUEST_POPULAR_BUILD, py6 + 4, t0Value);
 						// The plus value appears from page 5 on. On page 5 only, it rides a
 						// parabola built from ANIME_TBR_JT and frame_, which makes it hop into
 						// place.
@@ -274,7 +275,7 @@ namespace form
 					else
 					{
 						g.DrawImage(this.apdat_.resCom_.img[354], (float)(px6 - 4), (float)(py6 - 2));
-						g.DrawImage(this.apdat_.resCom_.img[355], (float)(px6 + this.TYPE_APLAN_TOP_FINISH), (float)(py6 + 4));
+						g.DrawImage(this.apdat_.resCom_.img[355], (float)(px6 + TYPE_APLAN_TOP_FINISH), (float)(py6 + 4));
 						string str2;
 						// When itemData_ is null the prize is the participation money drawn from
 						// workI_[9]. When it is set, value1_ 3 (or 2 in a one-match tournament)
@@ -296,19 +297,19 @@ namespace form
 							str2 = "参与奖";
 						}
 						g.SetColor(Graphics.GetColorOfRGB(254, 254, 0));
-						g.DrawString(str2, (float)(px6 + this.TYPE_APLAN_TOP_NEWVER - 1), (float)(py6 + 10), 4);
+						g.DrawString(str2, (float)(px6 + TYPE_APLAN_TOP_NEWVER - 1), (float)(py6 + 10), 4);
 						// The prize stays masked until page 9, and the button's cursor only
 						// becomes active from page 10.
 						if (this.page_ < 9)
 						{
-							int tqx = px6 + this.TYPE_ASSO_CHALLENGE_P2;
+							int tqx = px6 + TYPE_ASSO_CHALLENGE_P2;
 							int tqy = py6 + 9;
 							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString("？？？？？", (float)tqx, (float)tqy);
 						}
 						else if (this.itemData_ != null)
 						{
-							int tqx2 = px6 + this.TYPE_ASSO_CHALLENGE_P2;
+							int tqx2 = px6 + TYPE_ASSO_CHALLENGE_P2;
 							int tqy2 = py6 + 9;
 							this.Draw_icon(g, tqx2, tqy2 - 2, 3, this.itemData_.icon_);
 							g.SetColor(SC_WINDOW_BLACK);
@@ -316,7 +317,7 @@ namespace form
 						}
 						else
 						{
-							int tqx3 = px6 + this.TYPE_ASSO_CHALLENGE_P2 + 26;
+							int tqx3 = px6 + TYPE_ASSO_CHALLENGE_P2 + 26;
 							int tqy3 = py6 + 9;
 							int num2 = this.workI_[9];
 							this.Draw_icon(g, tqx3, tqy3 - 2, 18, 0);
@@ -327,24 +328,24 @@ namespace form
 				pointerY = animeY + 174 + 22 + 15;
 				bool isCursor = this.page_ >= 10;
 				this.Draw_btmMsg_touch(g, "明白", 120, pointerY - 2, isCursor, isCursor, 0);
-				this.surface.GameView.AddTouch(5, 65556);
+				surface.GameView.AddTouch(5, 65556);
 			}
 			else if (this.type_ == 40)
 			{
 				int ofx2 = 0;
-				int ofy = this.UPARROW_ADDH;
-				this.apdat_.DrawWindow(g, 220, this.DEF_WSIZE_H1 + ofy, 0, "比赛结果");
-				this.apdat_.DrawBox(g, 17, this.TYPE_AS_RANKUP_TOWN_AUTO - ofy / 2, 219, this.TYPE_AS_RANKUP_TOWN_AUTO - ofy / 2 + 110 + ofy);
+				int ofy = UPARROW_ADDH;
+				this.apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + ofy, 0, "比赛结果");
+				this.apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_AUTO - ofy / 2, 219, TYPE_AS_RANKUP_TOWN_AUTO - ofy / 2 + 110 + ofy);
 				TournamentManager tm2 = TournamentManager.GetInstance();
 				TMData tMData2 = this.apdat_.tmData_[this.udat_.tm_[2]];
 				bool isOneMatch = tMData2.IsOneMatch();
 				int i7 = this.value1_;
-				pointerY = this.TYPE_ASSO_CHALLENGE_BONUS - ofy / 2 - 1;
-				px7 = this.TYPE_DEVEL_NV_PARAMUP2;
+				pointerY = TYPE_ASSO_CHALLENGE_BONUS - ofy / 2 - 1;
+				px7 = TYPE_DEVEL_NV_PARAMUP2;
 				py7 = pointerY;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("分数", (float)px7, (float)py7);
-				this.apdat_.DrawNumImage(g, 17, (long)this.udat_.tm_[9], px7 + this.TYPE_REPORT, py7 + 1, 0, 4);
+				this.apdat_.DrawNumImage(g, 17, (long)this.udat_.tm_[9], px7 + TYPE_REPORT, py7 + 1, 0, 4);
 				int tsx = 120;
 				int tsy = 99 - ofy / 2 - 6;
 				// This screen reads playerList_[0] without the null fallback used by type 39, so
@@ -436,11 +437,11 @@ namespace form
 					GuestData gd3 = this.apdat_.guestData_[tMData2.ntmGuestData_[k2]];
 					this.Draw_icon(g, px7 + 50 - 8, py7 - 2, 25, gd3.id_);
 				}
-				px7 = this.TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				px7 = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
 				py7 = 136;
 				for (int j7 = 0; j7 < 2; j7++)
 				{
-					px7 = this.TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+					px7 = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
 					py7 = 136 + 18 * j7;
 					g.SetColor(SC_WINDOW_BLACK);
 					if (j7 == 0)
@@ -511,7 +512,7 @@ namespace form
 				g.DrawString(this.itemData_.name_, (float)(120 + sizeX / 2), (float)py7, 4);
 				pointerY = 120 + 45 + 30 + 0;
 				this.Draw_btmMsg_touch(g, "明白", 120, pointerY - 2, true, true, 0);
-				this.surface.GameView.AddTouch(2, TouchOption.Create(2));
+				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
 			else if (this.type_ == 41 || this.type_ == 42)
 			{
@@ -520,8 +521,8 @@ namespace form
 			else if (this.type_ == 43)
 			{
 				int ofy2 = 28;
-				this.apdat_.DrawWindow(g, 220, this.DEF_WSIZE_H1 + ofy2, 0, "季节事件", 0);
-				this.apdat_.DrawBox(g, 17, this.TYPE_DEVEL_NV_NEWGAME, 223, 143);
+				this.apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + ofy2, 0, "季节事件", 0);
+				this.apdat_.DrawBox(g, 17, TYPE_DEVEL_NV_NEWGAME, 223, 143);
 				ActivityData aData = this.activityData_;
 				int apCapLevel = this.udat_.activityCapData_[0];
 				GameData gData = this.udat_.GetVacanceGameData();
@@ -529,28 +530,28 @@ namespace form
 				Vector vList = this.udat_.activityCapList_;
 				int ofx3 = -3;
 				px7 = 44 + ofx3;
-				py7 = this.TYPE_DEVEL_NV_PARAMUP2;
+				py7 = TYPE_DEVEL_NV_PARAMUP2;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.SetColor(SC_WINDOW_NEW_BLACK);
 				g.DrawString(aData.name_, 120f, (float)(py7 - 4), 2);
 				int charaDx = 138;
-				this.Draw_twoFaceCharaIcon_president(g, 50, this.TYPE_ASSO_CHALLENGE_P2, py7 - 6, 1, 1);
+				this.Draw_twoFaceCharaIcon_president(g, 50, TYPE_ASSO_CHALLENGE_P2, py7 - 6, 1, 1);
 				px7 = 24;
-				py7 = this.TYPE_AS_RANKUP_TOWN_AUTO;
+				py7 = TYPE_AS_RANKUP_TOWN_AUTO;
 				for (int j7 = 0; j7 < 2; j7++)
 				{
 					px7 = 24;
-					py7 = this.TYPE_AS_RANKUP_TOWN_AUTO + 40 * j7;
+					py7 = TYPE_AS_RANKUP_TOWN_AUTO + 40 * j7;
 					bool isSele = j7 == this.select_;
 					g.DrawImage(this.apdat_.resCom_.img[348 + ((!isSele) ? 0 : 1)], (float)px7, (float)py7);
 					TouchOption op = TouchOption.Create().Margin(20, 20, 10, 10);
 					// The touch id is 131072 with the row index in the low bits. The rename field
 					// in the new-game screen uses 131073 for the same row 1.
-					this.surface.GameView.AddTouch(g, 27, px7, py7, 191, 38, 131072 | j7, op);
+					surface.GameView.AddTouch(g, 27, px7, py7, 191, 38, 131072 | j7, op);
 					g.DrawImage(this.apdat_.resCom_.img[346 + j7], (float)(px7 + 15 - 3), (float)(py7 + 15 - 2));
 					if (j7 == 0)
 					{
-						int ofceX = px7 + this.TYPE_APLAN_TOP_NEWVER - 4;
+						int ofceX = px7 + TYPE_APLAN_TOP_NEWVER - 4;
 						int ofceY = py7 + 12;
 						if (bgData != null)
 						{
@@ -569,7 +570,7 @@ namespace form
 								displayMaptip = GameMachine.GetGameDisplayModeUpdate(bgData, this.frame_);
 							}
 							MapchipData mapchipData = this.apdat_.mapchipData_[bgData.mapchipDataId_];
-							MapchipData.Draw_mapchip(g, ofceX + this.TYPE_TENANT_ITEM_ANIME - 14, ofceY - 1 + 1, 0, mapchipData, 1, displayMaptip, 0);
+							MapchipData.Draw_mapchip(g, ofceX + TYPE_TENANT_ITEM_ANIME - 14, ofceY - 1 + 1, 0, mapchipData, 1, displayMaptip, 0);
 						}
 					}
 					else
@@ -628,7 +629,7 @@ namespace form
 				}
 				pointerX = 20;
 				py7 = 145;
-				this.apdat_.DrawBox(g, pointerX, py7, pointerX + 199, py7 + this.TYPE_TENANT_INFO_ITEMSELECT - 42 + 2, 1);
+				this.apdat_.DrawBox(g, pointerX, py7, pointerX + 199, py7 + TYPE_TENANT_INFO_ITEMSELECT - 42 + 2, 1);
 				for (int j7 = 0; j7 < 3; j7++)
 				{
 					// Only the first row gets an extra 9 px. Row 1 is skipped by the continue
@@ -705,17 +706,17 @@ namespace form
 			{
 				this.Draw_guestSelectCommon(g, this.type_);
 			}
-			else if (this.type_ == this.TYPE_DEVEL_NV_TOP)
+			else if (this.type_ == TYPE_DEVEL_NV_TOP)
 			{
 				// page_ is zero-based, so page 0 reads "1/2".
 				string title = "游戏开发" + (this.page_ + 1) + "/2";
-				this.apdat_.DrawWindow(g, this.DEF_WSIZE_W8, this.DEF_WSIZE_H8, 0, title);
-				this.apdat_.DrawBox(g, 11, this.TYPE_APLAN_TOP_FINISH, 230, 195);
-				this.Draw_titleBarArrow(g, this.DEF_WSIZE_W8, this.DEF_WSIZE_H8);
+				this.apdat_.DrawWindow(g, DEF_WSIZE_W8, DEF_WSIZE_H8, 0, title);
+				this.apdat_.DrawBox(g, 11, TYPE_APLAN_TOP_FINISH, 230, 195);
+				this.Draw_titleBarArrow(g, DEF_WSIZE_W8, DEF_WSIZE_H8);
 				GameData gData2 = this.udat_.GetGameDevelGameData();
 				BaseGameData bData = gData2.GetBaseGameData();
 				GuestData dev = this.udat_.GetGameDevelDeveloperData();
-				py7 = this.TYPE_DEVEL_NV_LOCATIONTEST;
+				py7 = TYPE_DEVEL_NV_LOCATIONTEST;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("开发新游戏", 120f, (float)py7, 2);
 				int cnum = 80;
@@ -723,37 +724,37 @@ namespace form
 				if (this.page_ == 0)
 				{
 					px7 = 21;
-					py7 = this.TYPE_GETGUEST_POPULAR_BUILD;
+					py7 = TYPE_GETGUEST_POPULAR_BUILD;
 					for (int j7 = 0; j7 < 3; j7++)
 					{
 						px7 = 21;
-						py7 = this.TYPE_GETGUEST_POPULAR_BUILD;
+						py7 = TYPE_GETGUEST_POPULAR_BUILD;
 						int width8 = 0;
 						int height8 = 0;
 						if (j7 == 0)
 						{
 							px7 = 21;
-							py7 = this.TYPE_GETGUEST_POPULAR_BUILD;
-							width8 = this.TYPE_CHARA_INFO;
-							height8 = this.TYPE_AS_RANKUP_TOWN_ANIME;
+							py7 = TYPE_GETGUEST_POPULAR_BUILD;
+							width8 = TYPE_CHARA_INFO;
+							height8 = TYPE_AS_RANKUP_TOWN_ANIME;
 						}
 						else if (j7 == 1)
 						{
-							px7 = 21 + this.TYPE_CLERK_INFO_RECRUIT;
-							py7 = this.TYPE_GETGUEST_POPULAR_BUILD + 1;
-							width8 = this.TYPE_GET_OBJ_TOGATHER;
+							px7 = 21 + TYPE_CLERK_INFO_RECRUIT;
+							py7 = TYPE_GETGUEST_POPULAR_BUILD + 1;
+							width8 = TYPE_GET_OBJ_TOGATHER;
 							height8 = 40;
 						}
 						else if (j7 == 2)
 						{
-							px7 = 21 + this.TYPE_CLERK_INFO_RECRUIT;
-							py7 = this.TYPE_GETGUEST_POPULAR_BUILD + this.TYPE_DEVEL_NV_TOP;
-							width8 = this.TYPE_GET_OBJ_TOGATHER;
+							px7 = 21 + TYPE_CLERK_INFO_RECRUIT;
+							py7 = TYPE_GETGUEST_POPULAR_BUILD + TYPE_DEVEL_NV_TOP;
+							width8 = TYPE_GET_OBJ_TOGATHER;
 							height8 = 26;
 						}
 						this.Draw_selectFrame(g, px7, py7, width8, height8, j7 == this.select_);
 						TouchOption op = TouchOption.Create().Margin(10, 10, 10, 10);
-						this.surface.GameView.AddTouch(g, 27, px7, py7, width8, height8, 131072 | j7, op);
+						surface.GameView.AddTouch(g, 27, px7, py7, width8, height8, 131072 | j7, op);
 						if (j7 == 0)
 						{
 							// The map chip is clipped to its frame so it cannot spill over
@@ -777,7 +778,7 @@ namespace form
 							g.DrawString(dev.name_, (float)(px7 + 9), (float)(py7 + 23));
 							MyFormBase.BackFontSize(g);
 							UserData.SetDispPlayerData(0, dev, 0, 2, this.frame2_);
-							UserData.DrawDispPlayer(g, px7 + this.TYPE_CLERK_INFO_RECRUIT, py7 + 34, 0, 0);
+							UserData.DrawDispPlayer(g, px7 + TYPE_CLERK_INFO_RECRUIT, py7 + 34, 0, 0);
 						}
 						else if (j7 == 2)
 						{
@@ -785,15 +786,15 @@ namespace form
 							MyFormBase.PushFontSize(g, 10);
 							g.DrawString("道具", (float)(px7 + 8), (float)(py7 + 8));
 							MyFormBase.BackFontSize(g);
-							g.SetColor(Graphics.GetColorOfRGB(255, 217, this.TYPE_CHARA_INFO_ITEMSELECT));
+							g.SetColor(Graphics.GetColorOfRGB(255, 217, TYPE_CHARA_INFO_ITEMSELECT));
 							MyFormBase.PushFontSize(g, 10);
-							g.DrawStringBold("个使用", (float)(px7 + this.TYPE_TENANT_ITEM_ANIME), (float)(py7 + 8 + 1), Graphics.GetColorOfRGB(this.TYPE_GET_OBJ_FROM_AWARD, this.TYPE_AS_RANKUP_TOWN_ANIME, 34), 4);
+							g.DrawStringBold("个使用", (float)(px7 + TYPE_TENANT_ITEM_ANIME), (float)(py7 + 8 + 1), Graphics.GetColorOfRGB(TYPE_GET_OBJ_FROM_AWARD, TYPE_AS_RANKUP_TOWN_ANIME, 34), 4);
 							MyFormBase.BackFontSize(g);
 							// The figure is the list size minus one, and 0 when the list holds at
 							// most one entry. For example, size 3 shows 2, and sizes 0 and 1 show
 							// 0.
 							int r = (this.udat_.develBtmItemList_.Size() > 1) ? (this.udat_.develBtmItemList_.Size() - 1) : 0;
-							this.apdat_.DrawNumImage(g, 8, (long)r, px7 + this.TYPE_DEVEL_NV_LOCATIONTEST, py7 + 7, 0, 4);
+							this.apdat_.DrawNumImage(g, 8, (long)r, px7 + TYPE_DEVEL_NV_LOCATIONTEST, py7 + 7, 0, 4);
 						}
 						if (j7 == this.select_)
 						{
@@ -819,19 +820,19 @@ namespace form
 			{
 				this.Draw_guestSelectCommon(g, this.type_);
 			}
-			else if (this.type_ == this.TYPE_DEVEL_NV_SELE_GAME)
+			else if (this.type_ == TYPE_DEVEL_NV_SELE_GAME)
 			{
 				this.Draw_gameSelectCommon(g, this.type_);
 			}
-			else if (this.type_ == this.TYPE_DEVEL_NV_SELE_ITEM)
+			else if (this.type_ == TYPE_DEVEL_NV_SELE_ITEM)
 			{
 				this.Draw_develItemSelect(g);
 			}
-			else if (this.type_ == this.TYPE_DEVEL_NV_ANIME || this.type_ == this.TYPE_DEVEL_NV_ANIME_STUDY)
+			else if (this.type_ == TYPE_DEVEL_NV_ANIME || this.type_ == TYPE_DEVEL_NV_ANIME_STUDY)
 			{
 				this.Draw_eventCommon(g, this.type_);
 			}
-			else if (this.type_ == this.TYPE_DEVEL_NV_ANIME_ITEM)
+			else if (this.type_ == TYPE_DEVEL_NV_ANIME_ITEM)
 			{
 				this.Draw_devel(g);
 			}
@@ -839,37 +840,37 @@ namespace form
 			{
 				this.Draw_eventCommon(g, this.type_);
 			}
-			else if (this.type_ == this.TYPE_DEVEL_NV_PARAMUP || this.type_ == this.TYPE_DEVEL_NV_PARAMUP2 || this.type_ == this.TYPE_DEVEL_NV_NEWGAME)
+			else if (this.type_ == TYPE_DEVEL_NV_PARAMUP || this.type_ == TYPE_DEVEL_NV_PARAMUP2 || this.type_ == TYPE_DEVEL_NV_NEWGAME)
 			{
 				bool isAllEnd = this.frame_ >= this.ANIME_DEVEL_RESULT[this.ANIME_DEVEL_RESULT.Length - 1];
 				// The new-game result screen is always treated as outro and shows gameData_ rather
 				// than the game under development.
-				bool isOutro = this.workI_[this.WORKI_DEVEL_PARAMUP_FINISHANIME] == 1;
-				if (this.type_ == this.TYPE_DEVEL_NV_NEWGAME)
+				bool isOutro = this.workI_[WORKI_DEVEL_PARAMUP_FINISHANIME] == 1;
+				if (this.type_ == TYPE_DEVEL_NV_NEWGAME)
 				{
 					isOutro = true;
 				}
 				GameData gData3 = this.udat_.GetGameDevelGameData();
-				if (this.type_ == this.TYPE_DEVEL_NV_NEWGAME)
+				if (this.type_ == TYPE_DEVEL_NV_NEWGAME)
 				{
 					gData3 = this.gameData_;
 				}
 				BaseGameData bData2 = gData3.GetBaseGameData();
 				GuestData dev2 = this.udat_.GetGameDevelDeveloperData();
 				string title2 = "游戏开发" + (this.page_ + 1) + "/2";
-				this.apdat_.DrawWindow(g, this.DEF_WSIZE_W8, this.DEF_WSIZE_H8, 0, title2);
-				this.apdat_.DrawBox(g, 11, this.TYPE_APLAN_TOP_FINISH, 230, 195);
+				this.apdat_.DrawWindow(g, DEF_WSIZE_W8, DEF_WSIZE_H8, 0, title2);
+				this.apdat_.DrawBox(g, 11, TYPE_APLAN_TOP_FINISH, 230, 195);
 				if (isOutro)
 				{
-					this.Draw_titleBarArrow(g, this.DEF_WSIZE_W8, this.DEF_WSIZE_H8);
+					this.Draw_titleBarArrow(g, DEF_WSIZE_W8, DEF_WSIZE_H8);
 				}
-				pointerY = this.TYPE_DEVEL_NV_COMPLETE;
+				pointerY = TYPE_DEVEL_NV_COMPLETE;
 				string str4 = string.Empty;
-				if (this.type_ == this.TYPE_DEVEL_NV_PARAMUP || this.type_ == this.TYPE_DEVEL_NV_PARAMUP2)
+				if (this.type_ == TYPE_DEVEL_NV_PARAMUP || this.type_ == TYPE_DEVEL_NV_PARAMUP2)
 				{
 					str4 = ((!isOutro) ? "完成新游戏！！" : "开始游戏测试！");
 				}
-				else if (this.type_ == this.TYPE_DEVEL_NV_NEWGAME)
+				else if (this.type_ == TYPE_DEVEL_NV_NEWGAME)
 				{
 					str4 = "游戏测试完成！";
 				}
@@ -895,7 +896,7 @@ namespace form
 					int dType2 = 0;
 					int clerkDir = (j7 != 0) ? 2 : 1;
 					int frameIndex10 = 0;
-					if (this.type_ == this.TYPE_DEVEL_NV_NEWGAME)
+					if (this.type_ == TYPE_DEVEL_NV_NEWGAME)
 					{
 						dType2 = 1;
 						// The new-game pose toggles every 3 frames (frame_ % 6 / 3), twice as fast
@@ -913,26 +914,26 @@ namespace form
 				if (this.page_ == 0)
 				{
 					px7 = 21;
-					py7 = this.TYPE_GETGUEST_POPULAR_BUILD;
+					py7 = TYPE_GETGUEST_POPULAR_BUILD;
 					for (int j7 = 0; j7 < 2; j7++)
 					{
 						px7 = 21;
-						py7 = this.TYPE_GETGUEST_POPULAR_BUILD + 0;
+						py7 = TYPE_GETGUEST_POPULAR_BUILD + 0;
 						int width9 = 0;
 						int height9 = 0;
 						if (j7 == 0)
 						{
 							px7 = 21;
-							py7 = this.TYPE_GETGUEST_POPULAR_BUILD + 0;
-							width9 = this.TYPE_CHARA_INFO;
-							height9 = this.TYPE_AS_RANKUP_TOWN_ANIME;
+							py7 = TYPE_GETGUEST_POPULAR_BUILD + 0;
+							width9 = TYPE_CHARA_INFO;
+							height9 = TYPE_AS_RANKUP_TOWN_ANIME;
 						}
 						else if (j7 == 1)
 						{
-							px7 = 21 + this.TYPE_CLERK_INFO_RECRUIT;
-							py7 = this.TYPE_GETGUEST_POPULAR_BUILD + 0 + 1;
-							width9 = this.TYPE_GET_OBJ_TOGATHER;
-							height9 = this.TYPE_AS_RANKUP_TOWN_AUTO;
+							px7 = 21 + TYPE_CLERK_INFO_RECRUIT;
+							py7 = TYPE_GETGUEST_POPULAR_BUILD + 0 + 1;
+							width9 = TYPE_GET_OBJ_TOGATHER;
+							height9 = TYPE_AS_RANKUP_TOWN_AUTO;
 						}
 						this.Draw_selectFrame(g, px7, py7, width9, height9, false);
 						if (j7 == 0)
@@ -946,7 +947,7 @@ namespace form
 						}
 						else if (j7 == 1)
 						{
-							if (this.type_ == this.TYPE_DEVEL_NV_PARAMUP || this.type_ == this.TYPE_DEVEL_NV_PARAMUP2)
+							if (this.type_ == TYPE_DEVEL_NV_PARAMUP || this.type_ == TYPE_DEVEL_NV_PARAMUP2)
 							{
 								g.SetColor(SC_WINDOW_BLUE);
 								MyFormBase.PushFontSize(g, 10);
@@ -957,25 +958,25 @@ namespace form
 								g.DrawString(dev2.name_, (float)(px7 + 9), (float)(py7 + 23));
 								MyFormBase.BackFontSize(g);
 								UserData.SetDispPlayerData(0, dev2, 0, 2, this.frame2_);
-								UserData.DrawDispPlayer(g, px7 + this.TYPE_CLERK_INFO_RECRUIT, py7 + 34, 0, 0);
+								UserData.DrawDispPlayer(g, px7 + TYPE_CLERK_INFO_RECRUIT, py7 + 34, 0, 0);
 								this.Draw_icon(g, px7 + 11, py7 + 45 - 2, 19, 0);
 								g.SetColor(SC_WINDOW_BLACK);
 								g.DrawString(GuestData.PARAM_NAME[0], (float)(px7 + 11 + 18), (float)(py7 + 45));
 							}
-							else if (this.type_ == this.TYPE_DEVEL_NV_NEWGAME)
+							else if (this.type_ == TYPE_DEVEL_NV_NEWGAME)
 							{
-								int x9 = px7 + this.TYPE_DEVEL_NV_ANIME_ITEM;
+								int x9 = px7 + TYPE_DEVEL_NV_ANIME_ITEM;
 								int y2 = py7 + 35;
 								g.SetColor(SC_WINDOW_BLUE);
 								g.DrawString("改变名称", (float)x9, (float)(y2 - 20), 2);
-								int nwidth3 = this.TYPE_CHARA_INFO;
+								int nwidth3 = TYPE_CHARA_INFO;
 								if (this.select_ == 1)
 								{
 									g.SetColor(SC_WINDOW_SELECT);
 									g.FillRect((float)(x9 - (nwidth3 + 8) / 2), (float)(y2 - 2), (float)(nwidth3 + 8), 16f);
 								}
 								TouchOption op3 = TouchOption.Create(256).Margin(20, 20, 10, 10);
-								this.surface.GameView.AddTouch(g, 27, x9 - (nwidth3 + 8) / 2, y2 - 2, nwidth3 + 8, 16, 131073, op3);
+								surface.GameView.AddTouch(g, 27, x9 - (nwidth3 + 8) / 2, y2 - 2, nwidth3 + 8, 16, 131073, op3);
 								g.SetColor(SC_WINDOW_BLACK);
 								g.DrawString(gData3.name_, (float)x9, (float)y2, 2);
 								if (this.select_ == 1)
@@ -992,7 +993,7 @@ namespace form
 					this.Draw_gameDevelInfoInBody(g, this.type_, 1, gData3);
 				}
 				pointerY = 212;
-				if (this.type_ == this.TYPE_DEVEL_NV_NEWGAME)
+				if (this.type_ == TYPE_DEVEL_NV_NEWGAME)
 				{
 					string str5 = "明白";
 					TouchOption op4 = TouchOption.Create();
@@ -1023,32 +1024,32 @@ namespace form
 				// outro, the test button takes input instead.
 				if (!isOutro)
 				{
-					this.surface.GameView.AddTouch(2, TouchOption.Create(2));
+					surface.GameView.AddTouch(2, TouchOption.Create(2));
 				}
 			}
-			else if (this.type_ == this.TYPE_DEVEL_NV_LOCATIONTEST)
+			else if (this.type_ == TYPE_DEVEL_NV_LOCATIONTEST)
 			{
 				this.Draw_locationTest(g);
 			}
-			else if (this.type_ == this.TYPE_APLAN_TOP_NEWVER)
+			else if (this.type_ == TYPE_APLAN_TOP_NEWVER)
 			{
 				this.Draw_activitySelectCommon(g, this.type_);
 			}
-			else if (this.type_ == this.TYPE_APLAN_TOP_NEWVER_P2)
+			else if (this.type_ == TYPE_APLAN_TOP_NEWVER_P2)
 			{
 				this.Draw_eventCommon(g, this.type_);
 			}
-			else if (this.type_ == this.TYPE_APLAN_TOP_FINISH)
+			else if (this.type_ == TYPE_APLAN_TOP_FINISH)
 			{
 				ActivityData aData2 = this.activityData_;
-				this.apdat_.DrawWindow(g, 222, this.DEVELROAD_PY, 0, "事件");
+				this.apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, "事件");
 				this.apdat_.DrawBox(g, 15, 139, 224, 202);
-				py7 = this.TYPE_ASSO_CHALLENGE;
+				py7 = TYPE_ASSO_CHALLENGE;
 				g.DrawImage(this.apdat_.resEvent_.img[11], 30f, (float)py7);
 				py7 = 152;
 				// RateConvert is given frames 5 to 40 and the range 0 to TYPE_DEVEL_NV_PARAMUP,
 				// and its result is the height of the clip that reveals the effect text.
-				int scaledValue = GameUtil.RateConvert(this.frame_, 5, 40, 0, this.TYPE_DEVEL_NV_PARAMUP, true);
+				int scaledValue = GameUtil.RateConvert(this.frame_, 5, 40, 0, TYPE_DEVEL_NV_PARAMUP, true);
 				g.ClipRect(0f, (float)py7, 240f, (float)scaledValue, true);
 				pointerY = py7 + 8;
 				// Only effect codes 1, 2 and 9 produce text; any other code leaves the area empty.
@@ -1103,16 +1104,16 @@ namespace form
 				// and is hidden when it is 0 to 20.
 				if (this.frame_ >= 40 && this.frame_ % 40 > 20)
 				{
-					this.apdat_.DrawSeb(g, 213, this.DEF_WSIZE_H3, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[this.TYPE_AS_RANKUP_TOWN], 0);
+					this.apdat_.DrawSeb(g, 213, DEF_WSIZE_H3, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[TYPE_AS_RANKUP_TOWN], 0);
 				}
-				py7 = this.TYPE_ASSO_CHALLENGE;
+				py7 = TYPE_ASSO_CHALLENGE;
 				g.ClipRect(0f, (float)py7, 240f, 79f, true);
 				// The bounce advances every other frame and holds on its last offset once frame_ /
 				// 2 passes the end of EVENT_HAPPY_ANIME_OY.
 				int fx = this.frame_ / 2;
 				int[] randX = new int[]
 				{
-					this.TYPE_VACATION_TOP,
+					TYPE_VACATION_TOP,
 					120,
 					175
 				};
@@ -1125,21 +1126,21 @@ namespace form
 				this.apdat_.DrawSeb(g, randX[1], pointerY, this.apdat_.resEvent_.seb[1], this.apdat_.resEvent_.img[2], 0);
 				this.apdat_.DrawSeb(g, randX[2], pointerY, this.apdat_.resEvent_.seb[2], this.apdat_.resEvent_.img[3], 0);
 				px7 = 30;
-				py7 = this.TYPE_ASSO_CHALLENGE;
+				py7 = TYPE_ASSO_CHALLENGE;
 				// Every 10 frames the source rectangle switches between rows 0 and 24 of the
 				// image, giving a two-frame flicker.
 				if (this.frame_ % 20 / 10 == 0)
 				{
-					g.DrawImage(this.apdat_.resEvent_.img[7], (float)px7, (float)py7, 0, 0, this.MAKERAREA_ONE_W, 24);
+					g.DrawImage(this.apdat_.resEvent_.img[7], (float)px7, (float)py7, 0, 0, MAKERAREA_ONE_W, 24);
 				}
 				else
 				{
-					g.DrawImage(this.apdat_.resEvent_.img[7], (float)px7, (float)py7, 0, 24, this.MAKERAREA_ONE_W, 24);
+					g.DrawImage(this.apdat_.resEvent_.img[7], (float)px7, (float)py7, 0, 24, MAKERAREA_ONE_W, 24);
 				}
 				g.PopClip();
-				this.surface.GameView.AddTouch(2, TouchOption.Create(2));
+				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
-			else if (this.type_ == this.TYPE_VACATION_TOP)
+			else if (this.type_ == TYPE_VACATION_TOP)
 			{
 				this.Draw_vacationEventSelectCommon(g, this.type_);
 			}

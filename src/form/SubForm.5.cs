@@ -1,26 +1,15 @@
-using UnityEngine;
 using System;
 using java.lang;
 using java.util;
 using kairo;
 using kairo.unity;
-using kairo.unity.entity;
-using kairo.unity.enumeration;
-using kairo.unity.iterator;
-using kairo.unity.io;
-using kairo.unity.service.standard;
-using kairo.unity.shape;
 using kairo.unity.surface;
+using surface = kairo.unity.surface;
 using kairo.unity.ui;
 using kairo.unity.util;
-using kairo.unity.vj;
-using kairo.unity.xml;
 using main;
 using data;
 using game;
-using util;
-using download;
-using server;
 
 
 namespace form

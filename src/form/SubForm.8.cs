@@ -1,22 +1,12 @@
 using System;
 
-using kairo.@base.infra;
-using kairo.@base.main;
 using kairo.common;
 using kairo.common.cfg;
-using kairo.common.command;
 using kairo.unity;
-using kairo.unity.drawing;
 using kairo.unity.form;
-using kairo.unity.panel;
 using kairo.unity.util;
-using kairo.util.manager;
-using kairo.util.media;
 using kfw;
-using kfw.drawing;
-using kfw.environment;
 using kfw.panel;
-using kfw.unity;
 using java.util;
 
 using data;
@@ -763,7 +753,7 @@ namespace form {
 								return this.Pop();
 							}else if( select_ == 1 ) {
 								data.GameData aGame = this.gameData_;
-								panel.MainPanel subP = new panel.MainPanel( "游戏的名字(全角７个字)", aGame.name_, 14 );
+								kfw.panel.MainPanel subP = new kfw.panel.MainPanel( "游戏的名字(全角７个字)", aGame.name_, 14 );
 								subP.Show( canvas_, new kfw.panel.MainPanel.OnFinishMethod( this.SetGameDataName1_onFinishMethod ) );
 							}
 						}else {

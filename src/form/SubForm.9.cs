@@ -1,32 +1,23 @@
-using UnityEngine;
-using bririlin.common;
-using bririlin.unity;
-using bririlin.unity.form;
-using bririlin.unity.util;
+using kairo.common;
+using kairo.unity;
+using kairo.unity.form;
+using kairo.unity.util;
 using main;
-using system.param;
 using game;
 using data;
-using surface;
-using panel;
-using smph;
+using kairo.unity.surface;
 using form;
 
 using kfw.panel;
-using panel.unity;
 
-using smph.unity;
-using bririlin.common.cfg;
+using kairo.common.cfg;
 using kfw;
 
-using panel.card;
-using deviceio.control;
-using deviceio.unity.ctrl;
 
 
 namespace form
 {
-    public class SubForm : MyFormBase
+    public partial class SubForm : MyFormBase
     {
 
         public bool Update3()
@@ -1086,7 +1077,7 @@ namespace form
 					}
 					// 開発作業中の場合は、名前を変更する
 					if (gameData2.IsDevelopGameData() && select_ == 0 && page_ == 0) {
-						panel.MainPanel mpanel = new panel.MainPanel("游戏的名字(全角７个字)", gameData2.name_, GameData.GAMENAME_LENGTH);
+						kfw.panel.MainPanel mpanel = new kfw.panel.MainPanel("游戏的名字(全角７个字)", gameData2.name_, GameData.GAMENAME_LENGTH);
 						mpanel.Show(canvas_, SetGameDataName2_onFinishMethod);
 					}
 					// 開発作業中でない場合は、それ以外の処理
@@ -1508,12 +1499,12 @@ namespace form
 					string tmp	= null;
 					//#CFM101.	新ゲーム名　（全角７文字まで）
 					if (select_ == MENU_CFM101_STOREID) {
-						panel.MainPanel main2	= new panel.MainPanel("店铺的名字(全角７个字)", apdat_.frmTitle_.newGameName_, PLAYERDEF_NAME_LEN);
+						kfw.panel.MainPanel main2	= new kfw.panel.MainPanel("店铺的名字(全角７个字)", apdat_.frmTitle_.newGameName_, PLAYERDEF_NAME_LEN);
 						main2.Show(canvas_, OnFinishMethod_SetNewGameName);
 					}
 					//#CFM102.	あなたの名前　（全角６文字まで）
 					else if (select_ == MENU_CFM102_NAME) {
-						panel.MainPanel main2	= new panel.MainPanel("店铺的名字(全角6个字)", heroGD.name_, PLAYERDEF_SHOPNAME_LEN);
+						kfw.panel.MainPanel main2	= new kfw.panel.MainPanel("店铺的名字(全角6个字)", heroGD.name_, PLAYERDEF_SHOPNAME_LEN);
 						main2.Show(canvas_, OnFinishMethod_SetCharaName);
 					}
 					//#CFM103.	あなたの顔

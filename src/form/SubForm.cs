@@ -1,40 +1,19 @@
-using UnityEngine;
 
 using game;
-using dat;
-using file;
 using main;
-using proc;
-using ui;
-using game3d;
 
 using kairo.unity;
 
 using kairo.unity.ui;
 using kairo.unity.m3d4.util3d;
-using game.manager;
 using data;
-using ui.manager;
-using dialog;
 using kairo;
-using sound;
-using graphic.func;
-using util;
 
-using zero;
-using log;
-using common;
-using ui.common;
-using game.act;
-using resource;
-using event1;
-using ui.dialog;
-using graphic;
 
 namespace form
 {
 	// 表示系
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		//画面TYPE
 		public const int TYPE_TALK              =  0;		// 会話

@@ -1,22 +1,16 @@
 using System;
 using java.util;
 
-using base_outline;
 using data;
 using game;
-using bririlin;
-using bririlin.original.sound;
-using bririlin.unity.form;
-using bririlin.unity.graph;
-using bririlin.unity.ui;
-using bririlin.unity.util;
-using logic;
+using kairo;
+using kairo.unity.form;
+using kairo.unity.graph;
+using kairo.unity.ui;
+using kairo.unity.util;
 using main;
-using surface;
-using surface.anime;
-using scene;
-using bririlin.common.api;
-using bririlin.common.cfg;
+using kairo.unity.surface;
+using kairo.common.cfg;
 
 namespace form
 {

@@ -6,11 +6,8 @@
  * inside the class can create an instance; the static instance field holds it. Field initializers
  * run before the constructor body, so the jagged arrays below already exist when Init runs.
  */
-using UnityEngine;
 
 using kairo;
-using kairo.util3d;
-using kairo.collision;
 using kairo.unity.m3d4;
 using kairo.unity.m3d4.util3d;
 using kairo.unity.ui;

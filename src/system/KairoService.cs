@@ -9,7 +9,6 @@ using kairo.unity.util;
 
 using system.lineup;
 using system.billing;
-using system.billing.ui;
 
 using main;
 

@@ -5,7 +5,6 @@ using kairo.unity.form;
 using kairo.unity.ui;
 using kairo.unity.util;
 
-using system.billing.ui;
 
 using game;
 using main;

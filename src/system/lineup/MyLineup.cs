@@ -1,7 +1,6 @@
 using kairo.unity;
 using kairo.unity.ui;
 using kairo.unity.system.lineup;
-using kairo.unity.system.lineup.ui;
 
 namespace system.lineup {
 
