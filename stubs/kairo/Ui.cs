@@ -222,7 +222,10 @@ namespace kairo.unity.ui
 
 		private static readonly Canvas instance_ = new Canvas();
 
-		private int held_, previous_, heldFrames_;
+		/// <summary>The soft keys under the two captions.</summary>
+		public const int SOFTKEY_LEFT = 1, SOFTKEY_RIGHT = 2;
+
+		private int held_, previous_, heldFrames_, softKeys_;
 
 		public static Canvas GetInstance() { return instance_; }
 
@@ -233,6 +236,11 @@ namespace kairo.unity.ui
 			previous_ = held_;
 			held_ = held;
 		}
+
+		/// <summary>The soft keys pressed in this frame.</summary>
+		public void SetSoftKeys(int pressed) { softKeys_ = pressed; }
+
+		public bool CheckSoftKeyPulse(int softKey) { return (softKeys_ & softKey) != 0; }
 
 		public bool CheckKeyState(int mask) { return (held_ & mask) != 0; }
 
