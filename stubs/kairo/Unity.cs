@@ -87,6 +87,9 @@ namespace kairo.unity
 	{
 		protected static BillingManager instance_;
 
+		/// <summary>The store's answer: the stand-in's store takes no payment.</summary>
+		private static bool paid_ = false;
+
 		private string[][] table_;
 
 		public static BillingManager GetInstance() { return instance_; }
@@ -102,6 +105,29 @@ namespace kairo.unity
 		public virtual void Cancel(ApplyTask task) { }
 
 		public virtual bool CheckPlayingGame() { return false; }
+
+		/// <summary>
+		/// Buys the item of a table row. The store is asked to take payment; when it does not, the
+		/// task is cancelled and nothing is granted, otherwise the task is applied and provided.
+		/// </summary>
+		public bool Purchase(int row)
+		{
+			string[] item = table_[row];
+			string[] product = item[2].Split('_');
+			var task = new ApplyTask {
+				provisionType_ = item[1] == "0000" ? "ad" : product[0],
+				provisionValueI_ = product[0] == "coin" ? int.Parse(product[1]) : 0,
+			};
+			EventLog.Add("store: " + item[2] + (paid_ ? " paid" : " not paid"));
+			if (!paid_) {
+				Cancel(task);
+				return false;
+			}
+			if (ExecuteApplyTask(task)) {
+				Provisioning(task);
+			}
+			return true;
+		}
 
 		public void UpdateBillingItems(bool force) { }
 

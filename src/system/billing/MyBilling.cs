@@ -42,9 +42,10 @@ namespace system.billing {
          * コンストラクタ
          */
         private MyBilling() {
-            // The constructor fills the static app_, apdat_ and udat_ fields, so they stay null
+            // The constructor fills the static app_, fm_, apdat_ and udat_ fields, so they stay null
             // until GetInstance has created the instance.
             app_ = IApplication.GetCurrentApp();
+            fm_ = FormManager.GetInstance();
             apdat_ = AppData.GetInstance();
             udat_ = UserData.GetInstance();
         }
