@@ -8,6 +8,7 @@ using kairo.unity.util;
 using kfw;
 using kfw.panel;
 using java.util;
+using UiCanvas = kairo.unity.ui.Canvas;
 
 using data;
 using game;

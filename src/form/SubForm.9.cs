@@ -12,6 +12,9 @@ using kfw.panel;
 
 using kairo.common.cfg;
 using kfw;
+using IKeyState = kairo.unity.ui.Canvas;
+using App = main.AppData;
+using Updata = game.UserData;
 
 
 
@@ -1336,7 +1339,7 @@ namespace form
 						itemData2.isShopSee_	= true;
 						itemData2.new_			= false;
 					}
-					udat_.RefreshNew_item();
+					udat_.RefreshNewItem();
 					Pop();
 				}
 				else if (apdat_.IsPushSoftLabel(TYPE_DEVEL_NV_ANIME_STUDY)) {

@@ -1,0 +1,33 @@
+// Small constant holders that SubForm.9.cs names: soft-key ids, dialog results and random-choice counts.
+namespace form
+{
+	/// <summary>Soft-key ids of SubForm.9.cs, indices into AppData.softLabels_ like the literal ids elsewhere.</summary>
+	public static class SmpLabel
+	{
+		public const int OK_MENU	= 1;		// 决定
+		public const int LEFT_U		= 1;		// 决定 on the left key of a confirm screen
+		public const int BACK_L		= 3;		// 返回
+	}
+
+	/// <summary>Results of a yes/no dialog (SubForm.result_): the first button is yes.</summary>
+	public static class PopupSelectDialog
+	{
+		public const int RESULT_YES	= 0;
+	}
+
+	public static class Coutil
+	{
+		/// <summary>Clerk comments come in fours: events 84..87 on dismissal, 88..91 on hiring.</summary>
+		public const int TRAND_LENGTH_CHARA = 4;
+	}
+}
+
+namespace cfg
+{
+	/// <summary>The game's own switches beside the framework's kairo.common.cfg.Config.</summary>
+	public static class MyConfig
+	{
+		/// <summary>New game screen: offer every battle character, not only the unlocked ones (a debug switch, off).</summary>
+		public static bool DEBUG_NEWGAME_BATTLECHARA = false;
+	}
+}
