@@ -90,7 +90,7 @@ namespace form{
 			}
 			return new string[][] {
 				new string[] { "<< 下一页" + state_ + " >> 数字", "   " },
-				new string[] { "金钱", "　　" + AppData.CommaSeparate(apdat_.save_.lngs[0]) + "万" }
+				new string[] { "金钱", "　　" + AppData.CommaSeparate(apdat_.save_.lngs[0]) }
 			};
 		}
 

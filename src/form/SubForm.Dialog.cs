@@ -3,6 +3,7 @@ using kairo.common.cfg;
 using kairo.unity.surface;
 using kairo.unity.ui;
 using kairo.unity.util;
+using game;
 using main;
 
 namespace form
@@ -189,6 +190,35 @@ namespace form
 			return null;
 		}
 
+		/// <summary>
+		/// A row gets the NEW mark while what it opens has something new: the build list a new title or
+		/// corner, the other rows the UserData.EVENTFLG_*_NEW flag that choosing them clears (SubForm.7.cs);
+		/// the activity row while one of its entries has.
+		/// </summary>
+		bool IsMenuNew(int menuId)
+		{
+			if (menuId == MENU_BUILD) {
+				return udat_.isExistBuildNew_;
+			}
+			int flag = 0;
+			if (menuId == MENU_ACT) {
+				flag = UserData.EVENTFLG_MENU_DEVELOP_NEW | UserData.EVENTFLG_MENU_HIGHSCORE_NEW | UserData.EVENTFLG_MENU_ASSOCIATION_NEW;
+			} else if (menuId == MENU_GAME_DEVELOP) {
+				flag = UserData.EVENTFLG_MENU_DEVELOP_NEW;
+			} else if (menuId == MENU_GAME_ROOM) {
+				flag = UserData.EVENTFLG_MENU_GAMEROOM_NEW;
+			} else if (menuId == MENU_ACT_RIVAL) {
+				flag = UserData.EVENTFLG_MENU_RIVAL_NEW;
+			} else if (menuId == MENU_ACT_SHOP) {
+				flag = UserData.EVENTFLG_MENU_SHOP_NEW;
+			} else if (menuId == MENU_GUEST_CHALLENGE) {
+				flag = UserData.EVENTFLG_MENU_HIGHSCORE_NEW;
+			} else if (menuId == MENU_ACT_ASSOCIATION) {
+				flag = UserData.EVENTFLG_MENU_ASSOCIATION_NEW;
+			}
+			return flag != 0 && (udat_.eventActFlg_ & flag) != 0;
+		}
+
 		/// <summary>The menu rows at menuX/menuY with the cursor on select_; style 0 is the main menu, 1 a sub-menu.</summary>
 		void DrawMenu2(Graphics g, int style)
 		{
@@ -212,6 +242,9 @@ namespace form
 				}
 				g.SetColor(menus_[i][1] != 0 ? SC_WINDOW_BLACK : SC_WINDOW_GRAY);
 				g.DrawString(MENU_NAMES[menuId], x + 10, rowY + 5);
+				if (IsMenuNew(menuId)) {
+					g.DrawStringBold("NEW", x + w - 4, rowY + 5, SC_WINDOW_RED, 4);
+				}
 				GameView.AddTouch(g, 3, x, rowY, w, MENU_ROW_H, 131072 | i);
 			}
 		}

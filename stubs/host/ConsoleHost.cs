@@ -3,7 +3,7 @@
 // then runs frames driven by commands read one a line from stdin, and prints what each frame shows.
 //
 // Commands: up down left right ok debug (that key for one frame), key N (raw key bit N), softl softr
-// (a soft key), touch V (the touch area of the last frame with value V), text S (answers the open
+// (a soft key), touch V (the touch area of the last frame with value V: a key, or a list row), text S (answers the open
 // text-entry panel; text alone cancels it), wait N (N frames without input), quit.
 using System;
 using System.Collections.Generic;
@@ -116,7 +116,10 @@ namespace host
 			}
 		}
 
-		/// <summary>A touch area of the last frame whose value is a key (16..20, or 0x10000 | bit) presses that key.</summary>
+		/// <summary>
+		/// A touch area of the last frame whose value is a key (16..20, or 0x10000 | bit) presses that key;
+		/// one whose value is a list row (0x20000 | row) is handed to the top form.
+		/// </summary>
 		private static void Touch(string arg)
 		{
 			int value;
@@ -134,11 +137,15 @@ namespace host
 			} else if ((value & ~0xFFFF) == 0x10000 && (value & 0xFFFF) < 31) {
 				bit = value & 0xFFFF;
 			}
-			if (bit < 0) {
+			if (bit >= 0) {
+				Frame(1 << bit, 0);
+			} else if ((value & ~0xFFFF) == 0x20000) {
+				// A list row: the form is told which one; when it answers that the touch chooses
+				// the row, the frame has the accept key down.
+				Frame(forms_.GetTopForm().OnTouch(value) ? Canvas.KEY_ACCEPT : 0, 0);
+			} else {
 				Console.WriteLine("touch " + value + ": this value presses no key");
-				return;
 			}
-			Frame(1 << bit, 0);
 		}
 
 		/// <summary>One frame: the input, the service and the top form's update, then every form drawn.</summary>

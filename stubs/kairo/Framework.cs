@@ -29,6 +29,9 @@ namespace kairo.unity.form
 
 		public virtual bool Resume() { return true; }
 
+		/// <summary>A touch on one of the form's list rows (0x20000 | row); true when the touch chooses the row.</summary>
+		public virtual bool OnTouch(int value) { return false; }
+
 		public int GetId() { return id_; }
 
 		/// <summary>True while the form is on a form stack; the stack sets it.</summary>
