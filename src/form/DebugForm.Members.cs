@@ -3,6 +3,7 @@ using System;
 using kairo.unity.ui;
 using main;
 using data;
+using game;
 
 namespace form{
 	/// <summary>
@@ -179,7 +180,20 @@ namespace form{
 				if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT))
 					state_ = (state_ + 1) % PAGE_MAX;
 			}
+			if (mode == MODE_PARAM && UserData.dispGameMachine1_ == null)
+				SetDispGameMachine();
 			return true;
+		}
+
+		/// <summary>
+		/// The machine the game-animation page shows: the first one on the floor, else one made
+		/// for the first title the store owns.
+		/// </summary>
+		private void SetDispGameMachine() {
+			if (udat_.gameMachineList_.Size() > 0)
+				UserData.dispGameMachine1_ = (GameMachine)udat_.gameMachineList_.ElementAt(0);
+			else if (udat_.gameDataList_.Size() > 0)
+				UserData.dispGameMachine1_ = new GameMachine((GameData)udat_.gameDataList_.ElementAt(0), new int[2], 0);
 		}
 
 		/// <summary>Pages of the current mode (not MODE_OTHER).</summary>

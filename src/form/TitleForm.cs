@@ -33,6 +33,7 @@ namespace form
 			apdat_.frmTitle_ = this;
 			SetSoftLabel(AppData.softLabels_[AppData.SOFT_NONE], AppData.softLabels_[AppData.SOFT_NONE], null, null);
 			apdat_.PlayBgm(AppData.RESSOUND_SND_BGM_TITLE);
+			system.lineup.MyLineup.GetInstance().Start();
 			return true;
 		}
 

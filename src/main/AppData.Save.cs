@@ -109,6 +109,13 @@ namespace main
 		{
 			data.DataLoader.LoadAll(this);
 			UserData.GetInstance().Init();
+			// Nothing else opens the menus: a new store has them all, each marked new until first chosen.
+			UserData.GetInstance().OnEventFlg(UserData.EVENTFLG_MENU_ASSOCIATION | UserData.EVENTFLG_MENU_ASSOCIATION_NEW
+				| UserData.EVENTFLG_MENU_HIGHSCORE | UserData.EVENTFLG_MENU_HIGHSCORE_NEW
+				| UserData.EVENTFLG_MENU_RIVAL | UserData.EVENTFLG_MENU_RIVAL_NEW
+				| UserData.EVENTFLG_MENU_GAMEROOM | UserData.EVENTFLG_MENU_GAMEROOM_NEW
+				| UserData.EVENTFLG_MENU_DEVELOP | UserData.EVENTFLG_MENU_DEVELOP_NEW
+				| UserData.EVENTFLG_MENU_SHOP | UserData.EVENTFLG_MENU_SHOP_NEW);
 			save_ = new Property(SAVEI_END, SAVEL_END, SAVES_END, SAVE_BYTES_COUNT);
 			save_.ints[SAVEI_SAVEVER] = APPLI_VERSION;
 			save_.ints[SAVEI_SAVEDATA_VERSION] = SAVEDATA_VERSION;
