@@ -4,7 +4,8 @@
 //
 // Commands: up down left right ok debug (that key for one frame), key N (raw key bit N), softl softr
 // (a soft key), touch V (the touch area of the last frame with value V: a key, or a list row), text S (answers the open
-// text-entry panel; text alone cancels it), wait N (N frames without input), quit.
+// text-entry panel; text alone cancels it), buy N (buys row N of the billing table from the store),
+// wait N (N frames without input), quit.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -99,6 +100,14 @@ namespace host
 				} else {
 					panel.Answer(arg);
 					Frame(0, 0);
+				}
+				break;
+			case "buy":
+				if (int.TryParse(arg, out int row) && row >= 0 && row < BillingManager.GetInstance().GetTable().Length) {
+					BillingManager.GetInstance().Purchase(row);
+					Frame(0, 0);
+				} else {
+					Console.WriteLine("buy needs a row of the billing table");
 				}
 				break;
 			case "wait":
