@@ -14,8 +14,11 @@ namespace data
 
 		public const string HSC_NAME = "高分挑战";
 
-		/** Rise of the fee of one play when rank n is reached (index = rank reached) */
-		public static int[] RANKUP_ADDPRICE = { 0, 10, 10, 20, 20, 30, 30, 50, 50, 100 };
+		/**
+		 * Rise of the fee of one play when the level with index n (rank_ before LvUp) is cleared; the
+		 * bonus screen shows n + 1 of 5 stars. The last index is the top level, which has no challenge.
+		 */
+		public static int[] RANKUP_ADDPRICE = { 10, 20, 30, 50, 100, 0 };
 
 		//---- table values
 		public int id_;

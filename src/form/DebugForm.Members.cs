@@ -145,6 +145,17 @@ namespace form{
 			: base(AppData.FORMID_DEBUG) {
 			mode = MODE_OTHER;
 			BONUSID = MakeBonusId(apdat_.guestData_);
+			// Update_unity closes the form on soft label 3 (返回).
+			SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3], null, null);
+		}
+
+		/// <summary>
+		/// Builds MODE_OTHER's rows (TEXT_P0) at once, so the first frame shows them. No key that
+		/// Update_unity reads is down in the frame that opens the form.
+		/// </summary>
+		public override bool Init() {
+			base.Init();
+			return Update_unity();
 		}
 
 		/// <summary>
@@ -157,6 +168,9 @@ namespace form{
 				state_ = 0;
 				select_ = 0;
 				scrollValue_ = 0;
+				// MODE_OTHER rebuilds its rows now, so its first frame shows them as they are.
+				if (mode == MODE_OTHER)
+					return Update_unity();
 				return true;
 			}
 			if (mode == MODE_OTHER)

@@ -23,6 +23,13 @@ namespace form
 		/// <summary>The graphics of the frame being drawn (DrawAllForms draws into it).</summary>
 		private Graphics graphics_;
 
+		/// <summary>Forms that the top form's update has pushed in this frame, in push order.</summary>
+		private readonly List<FormBase> framePushes_ = new List<FormBase>();
+		private bool updating_;
+
+		/// <summary>The form whose Init is running.</summary>
+		private FormBase initialising_;
+
 		private FormManager()
 		{
 		}
@@ -32,13 +39,35 @@ namespace form
 			return instance_;
 		}
 
-		/// <summary>Puts the form on top and runs its Init (which may push or pop forms itself).</summary>
+		/// <summary>
+		/// Puts the form on top and runs its Init (which may push or pop forms itself). Forms that
+		/// one update pushes are shown in the order they were pushed: each later one goes under
+		/// the earlier ones. A form pushed by another form's Init goes right above that form.
+		/// </summary>
 		public bool Push(FormBase f)
 		{
 			lock (lock_) {
-				forms_.Add(f);
+				int index = forms_.Count;
+				if (initialising_ != null && forms_.Contains(initialising_)) {
+					index = forms_.IndexOf(initialising_) + 1;
+				} else if (updating_) {
+					foreach (FormBase pushed in framePushes_) {
+						int at = forms_.IndexOf(pushed);
+						if (at >= 0 && at < index) {
+							index = at;
+						}
+					}
+					framePushes_.Add(f);
+				}
+				forms_.Insert(index, f);
 				f.SetAlive(true);
-				f.Init();
+				FormBase outer = initialising_;
+				initialising_ = f;
+				try {
+					f.Init();
+				} finally {
+					initialising_ = outer;
+				}
 			}
 			return true;
 		}
@@ -135,7 +164,13 @@ namespace form
 				return false;
 			}
 			lock (lock_) {
-				return top.Update();
+				updating_ = true;
+				try {
+					return top.Update();
+				} finally {
+					updating_ = false;
+					framePushes_.Clear();
+				}
 			}
 		}
 

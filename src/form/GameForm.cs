@@ -71,7 +71,7 @@ namespace form
 			return true;
 		}
 
-		/// <summary>The store of a new game: the floor, nobody inside, a free camera.</summary>
+		/// <summary>The store of a new game: the floor, a free camera, and only the start staff inside.</summary>
 		public void MakeStore()
 		{
 			apdat_.mapchip_ = new Mapchip[MAP_HEIGHT][];
@@ -84,6 +84,12 @@ namespace form
 			apdat_.humans_ = new java.util.Vector();
 			apdat_.groups_ = new java.util.Vector();
 			apdat_.camera = new Camera();
+			// The staff known from the start (the hero) work in the new store.
+			foreach (GuestData gd in apdat_.guestData_) {
+				if (gd.charaType_ == GuestData.CHARATYPE_TENANT && gd.state_ == GuestData.STATE_ASSIGN) {
+					udat_.AppearClerk(gd, false);
+				}
+			}
 		}
 
 		/// <summary>Switches the screen: STATE_STORE, STATE_BUILD, Game.VIEW_HUMAN or Game.VIEW_GAMEMACHINE.</summary>
@@ -229,6 +235,15 @@ namespace form
 		public override bool Update()
 		{
 			apdat_.camera.Update();
+			// The first notice of the bottom bar stays its time, then the next one shows.
+			java.util.Vector notices = udat_.btmBarMsgList_;
+			if (notices.Size() > 0) {
+				object[] notice = (object[])notices.ElementAt(0);
+				notice[3] = (int)notice[3] - 1;
+				if ((int)notice[3] <= 0) {
+					notices.RemoveElementAt(0);
+				}
+			}
 			if (state_ == STATE_STORE) {
 				if (apdat_.IsPushSoftLabel(AppData.SOFT_MENU)) {
 					return Push(new SubForm(SubForm.TYPE_MAIN_MENU));
@@ -254,6 +269,14 @@ namespace form
 				}
 				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 					cursor_[1] = Math.Min(map.Length - 1, cursor_[1] + 1);
+				}
+				GameMachine onTile = map[cursor_[1]][cursor_[0]].GetGameMachine();
+				if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT) && onTile != null) {
+					// A machine under the cursor: its information (prize, difficulty) opens.
+					apdat_.camera.subGameMachine_ = onTile;
+					SubForm info = new SubForm(SubForm.TYPE_TENANT_INFO_NEWVER);
+					info.gameMachine_ = onTile;
+					return Push(info);
 				}
 				if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT) || apdat_.IsPushSoftLabel(AppData.SOFT_PLACE)) {
 					GameData gd = BaseGameData.buildGameData;
@@ -331,6 +354,10 @@ namespace form
 				if (gm != null) {
 					g.DrawString("正在看 " + gm.GetGameData().name_ + " (" + gm.baseAddress_[0] + "," + gm.baseAddress_[1] + ")", 8, 50);
 				}
+			}
+			if (udat_.btmBarMsgList_.Size() > 0) {
+				g.SetColor(0);
+				g.DrawString((string)((object[])udat_.btmBarMsgList_.ElementAt(0))[2], 120, 226, 2);
 			}
 		}
 

@@ -35,7 +35,7 @@ namespace form
 		public override void Draw(Graphics g)
 		{
 			g.SetColor(0);
-			g.DrawString("殿堂入排行榜", 120, 20, 2);
+			g.DrawString("名人堂排行榜", 120, 20, 2);
 			DrawRecord(g, 60, "最高得分", apdat_.sysSave_.lngs[AppData.SYSSAVEL_HIGHSCORE], "分", apdat_.sysSave_.strs[AppData.SYSSAVES_HIGHSCORE_NAME]);
 			DrawRecord(g, 120, "最高资金", apdat_.sysSave_.lngs[AppData.SYSSAVEL_MONEY_HIGHSCORE], "日元", apdat_.sysSave_.strs[AppData.SYSSAVES_MONEY_HIGHSCORE_NAME]);
 		}
@@ -44,11 +44,14 @@ namespace form
 		private void DrawRecord(Graphics g, int y, string caption, long value, string unit, string name)
 		{
 			g.DrawString(caption, 20, y);
-			if (name == null) {
+			// The clear score is kept without a shop's name: a record is there once it has a value.
+			if (value <= 0 && name == null) {
 				g.DrawString("还没有纪录", 220, y + 18, 4);
 				return;
 			}
-			g.DrawString(name, 40, y + 18);
+			if (name != null) {
+				g.DrawString(name, 40, y + 18);
+			}
 			g.DrawString(AppData.CommaSeparate(value) + unit, 220, y + 18, 4);
 		}
 	}

@@ -1246,7 +1246,7 @@ namespace form
 				else
 				{
 					g_arg.SetColor( SC_WINDOW_RED );
-					g_arg.DrawString( "在你的店内",120,b,2 );
+					g_arg.DrawString( "不在你的店内",120,b,2 );
 				}
 				surface.GameView.AddTouch( 2,TouchOption.Create( 2 ) );
 			}

@@ -95,6 +95,10 @@ namespace form
 					}
 					// 種目変更
 					else if (select_ == 1) {
+						if (udat_.grData_[0] == -1) {
+							apdat_.ExecEvent(122);
+							return false;
+						}
 						subForm = new SubForm(TYPE_GAMEROOM2_SELE_CAPTAIN);
 					}
 					else if (select_ == 2 || select_ == 3) {

@@ -100,7 +100,7 @@ namespace form
 					kind = AppData.Clamp(activityData_.vacationEffect_, 0, ActivityData.VAEFF_ICONDATA.Length - 1);
 					value = GetVacationBonusValue(kind);
 				} else {
-					kind = GameUtil.Random(GuestData.PARAM_NAME.Length);
+					kind = bgData.gameRoomUpValue_[0];
 					value = 1 + GameUtil.Random(3) + AppData.ClampMax(guest.gameFavor_[bgData.id_] / 10, 3);
 					cand[CAPARY_VAEVENT_FIRE_UP] = 1 + GameUtil.Random(3);
 				}

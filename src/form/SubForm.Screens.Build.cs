@@ -49,6 +49,9 @@ namespace form
 			new string[] { "有点难……", "不太懂……", "再改进一下吧。" },
 		};
 
+		/// <summary>最終成績が最高記録を更新した(同点は更新ではない)。</summary>
+		private bool clearPoint_newRecord_;
+
 		/// <summary>買い物の店員の吹き出しを出しておくフレーム数。</summary>
 		private const int HELPMSG_TIME = 90;
 
@@ -58,6 +61,7 @@ namespace form
 		/// <summary>
 		/// 建設一覧: 3つのタブ(buildTabType_)ごとに、置ける持ちゲームの gameDataList_ の番号を並べる。
 		/// どのタブも対戦プラン(-1)とおすすめプラン(-2)から始まる(空のタブは作らない)。
+		/// 置くと在庫(num_)が1つ減るので、在庫のないゲームは並べない。
 		/// </summary>
 		public void CreateBuldList()
 		{
@@ -72,7 +76,7 @@ namespace form
 			{
 				GameData gd = (GameData)udat_.gameDataList_.ElementAt(i);
 				BaseGameData bgd = gd.GetBaseGameData();
-				if (bgd.state_ != 1)
+				if (bgd.state_ != 1 || gd.num_ <= 0)
 				{
 					continue;
 				}
@@ -167,7 +171,8 @@ namespace form
 				}
 				else
 				{
-					g.DrawString("选择摆放的位置", 120f, by, 2);
+					GameData gd = (GameData)udat_.gameDataList_.ElementAt(idx);
+					g.DrawString("选择摆放的位置（库存" + gd.num_ + "台）", 120f, by, 2);
 				}
 			}
 			else
@@ -251,6 +256,7 @@ namespace form
 					clearPoint_cnt = 0;
 					if (clearPoint_score > clearPoint_highScore)
 					{
+						clearPoint_newRecord_ = true;
 						clearPoint_highScore = clearPoint_score;
 						apdat_.sysSave_.lngs[AppData.SYSSAVEL_HIGHSCORE] = clearPoint_score;
 						apdat_.PlayJingle(7);
@@ -336,7 +342,7 @@ namespace form
 			}
 			if (clearPoint_mode >= CLEARPOINT_MODE_HIGHSCORE)
 			{
-				bool record = clearPoint_score >= clearPoint_highScore && clearPoint_score > 0;
+				bool record = clearPoint_newRecord_;
 				g.SetColor(record ? SC_WINDOW_RED : SC_WINDOW_BLACK);
 				g.DrawString((record ? "新纪录！" : "最高纪录") + clearPoint_highScore_disp + "分", 120f, 200f, 2);
 			}

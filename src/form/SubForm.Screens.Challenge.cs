@@ -39,10 +39,10 @@ namespace form
 			}
 		}
 
-		/// <summary>最上級(RANKUP_ADDPRICE の数)まで達した挑戦はもう受けられない。</summary>
+		/// <summary>最上級(RANKUP_ADDPRICE の最後、LvUp が止まる階級)まで達した挑戦はもう受けられない。</summary>
 		private static bool Screens_IsHscComplete(HscData hsc)
 		{
-			return hsc.rank_ >= HscData.RANKUP_ADDPRICE.Length;
+			return hsc.rank_ >= HscData.RANKUP_ADDPRICE.Length - 1;
 		}
 
 		/// <summary>

@@ -596,12 +596,7 @@ namespace form
 		/// <summary>開発者のパラメータ 0 の伸び: 開発で上がったゲームのパラメータ合計 10 ごとに 1、最低 1。</summary>
 		public int GetDevelParamUpValue()
 		{
-			int sum = 0;
-			for (int i = 0; i < 4 && i < udat_.ary_develAdd_.Length; i++)
-			{
-				sum += AppData.ClampMin(udat_.ary_develAdd_[i], 0);
-			}
-			return 1 + sum / 10;
+			return udat_.GetDevelDeveloperUpValue();
 		}
 
 		/// <summary>子画面で一覧が変わったとき(result_ 0)、ゲーム一覧を作り直す。</summary>

@@ -41,6 +41,17 @@ namespace form
 					break;
 				}
 			}
+			// 大会ポイントで解放された(未受領の)ボーナスは、ここで獲得画面(42)を出して受け取らせる。
+			// 上に積むので、番号の若いものが先に出るよう後ろから積む。
+			for (int i = apdat_.tmBonusData_.Length - 1; i >= 0; i--)
+			{
+				if (apdat_.tmBonusData_[i].state_ == 1)
+				{
+					SubForm frm = new SubForm(TYPE_TM_BONUS_ACHIVE);
+					frm.tmBonusData_ = apdat_.tmBonusData_[i];
+					Push(frm);
+				}
+			}
 		}
 
 		/// <summary>

@@ -192,22 +192,62 @@ namespace game
 		//	開発
 		//-----------------------------------
 
+		/// <summary>
+		/// Sets the development state. When the gains have been applied (DEVELPARAMSTATE_DEVELPARAUP_FINISH)
+		/// the title counts the items used and the developer's skill (param 0) rises.
+		/// </summary>
 		public void ChangeDevelParamState(int state)
 		{
 			develParam_[DEVELPARAM_STATE] = state;
+			if (state != DEVELPARAMSTATE_DEVELPARAUP_FINISH) {
+				return;
+			}
+			GameData gd = GetGameDevelGameData();
+			for (int i = 0; i < develBtmItemList_.Size(); i++) {
+				if (develBtmItemList_.ElementAt(i)[0][0] != DATA_NONE) {
+					gd.develItemNum_++;
+				}
+			}
+			GetGameDevelDeveloperData().AddParam(0, GetDevelDeveloperUpValue());
 		}
 
-		/// <summary>The title under development.</summary>
+		/// <summary>Rise of the developer's skill (param 0) for this development: 1, and 1 more for every 10 points the title's params gain.</summary>
+		public int GetDevelDeveloperUpValue()
+		{
+			int sum = 0;
+			for (int i = 0; i < 4 && i < ary_develAdd_.Length; i++) {
+				sum += AppData.ClampMin(ary_develAdd_[i], 0);
+			}
+			return 1 + sum / 10;
+		}
+
+		/// <summary>
+		/// The title under development: the one chosen (develParam_ GAME), else the first owned
+		/// title the development screen offers (released, its kind available, a video, medal or
+		/// prize game); null when there is none.
+		/// </summary>
 		public GameData GetGameDevelGameData()
 		{
-			return GetGameDataFromUid(develParam_[DEVELPARAM_GAME]);
+			GameData chosen = GetGameDataFromUid(develParam_[DEVELPARAM_GAME]);
+			if (chosen != null) {
+				return chosen;
+			}
+			for (int i = 0; i < gameDataList_.Size(); i++) {
+				GameData gd = (GameData)gameDataList_.ElementAt(i);
+				BaseGameData bgd = gd.GetBaseGameData();
+				if (gd.setInfo_ == 0 && bgd.state_ == 1
+					&& (bgd.playHow_ == 0 || bgd.playHow_ == 2 || bgd.playHow_ == BaseGameData.PLAYHOW_SWITCH)) {
+					return gd;
+				}
+			}
+			return null;
 		}
 
-		/// <summary>The developer of the title under development.</summary>
+		/// <summary>The developer of the title under development: the one chosen, else the hero.</summary>
 		public GuestData GetGameDevelDeveloperData()
 		{
 			if (develParam_[DEVELPARAM_DEVELOPER] == DATA_NONE) {
-				return null;
+				return GuestData.GetHeroData(0);
 			}
 			return apdat_.guestData_[develParam_[DEVELPARAM_DEVELOPER]];
 		}

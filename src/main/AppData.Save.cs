@@ -116,6 +116,14 @@ namespace main
 				| UserData.EVENTFLG_MENU_GAMEROOM | UserData.EVENTFLG_MENU_GAMEROOM_NEW
 				| UserData.EVENTFLG_MENU_DEVELOP | UserData.EVENTFLG_MENU_DEVELOP_NEW
 				| UserData.EVENTFLG_MENU_SHOP | UserData.EVENTFLG_MENU_SHOP_NEW);
+			// The store opens with startNum_ copies of the start titles in stock.
+			foreach (data.BaseGameData bgd in baseGameData_) {
+				if (bgd.startNum_ > 0) {
+					data.GameData gd = data.BaseGameData.GetGame(bgd.id_);
+					gd.num_ = bgd.startNum_;
+					gd.new_ = false;
+				}
+			}
 			save_ = new Property(SAVEI_END, SAVEL_END, SAVES_END, SAVE_BYTES_COUNT);
 			save_.ints[SAVEI_SAVEVER] = APPLI_VERSION;
 			save_.ints[SAVEI_SAVEDATA_VERSION] = SAVEDATA_VERSION;
