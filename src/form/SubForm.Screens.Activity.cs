@@ -16,6 +16,12 @@ namespace form
 		/// </summary>
 		public void Init_activitySelectCommon(int type)
 		{
+			Init_unlockedActivityList("现在没有可以实施的活动");
+		}
+
+		/// <summary>The unlocked activities (state_ 1 or more) in GuestList; with none, a dialog with the text and this screen closes.</summary>
+		private void Init_unlockedActivityList(string noneText)
+		{
 			GuestList = new Vector();
 			for (int i = 0; i < apdat_.activityData_.Length; i++)
 			{
@@ -29,7 +35,7 @@ namespace form
 			scrollValue_ = 0;
 			if (GuestList.Size() == 0)
 			{
-				Push(MakeDialog("现在没有可以实施的活动"));
+				Push(MakeDialog(noneText));
 				Pop();
 			}
 		}
@@ -96,22 +102,7 @@ namespace form
 		/// </summary>
 		public void Init_vacationEventSelectCommon(int type)
 		{
-			GuestList = new Vector();
-			for (int i = 0; i < apdat_.activityData_.Length; i++)
-			{
-				ActivityData act = apdat_.activityData_[i];
-				if (act.state_ >= ActivityData.STATE_ASSIGN)
-				{
-					GuestList.AddElement(act);
-				}
-			}
-			select_ = 0;
-			scrollValue_ = 0;
-			if (GuestList.Size() == 0)
-			{
-				Push(MakeDialog("现在没有可以举办的季节事件"));
-				Pop();
-			}
+			Init_unlockedActivityList("现在没有可以举办的季节事件");
 		}
 
 		/// <summary>
@@ -208,13 +199,13 @@ namespace form
 		{
 			int dy = 13;
 			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + dy, 0, title);
-			apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME - dy / 2, 219, TYPE_AS_RANKUP_TOWN_ANIME - dy / 2 + 110 + dy);
-			int y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER - dy / 2;
+			apdat_.DrawBox(g, 17, 74 - dy / 2, 219, 74 - dy / 2 + 110 + dy);
+			int y = 70 - dy / 2;
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString("名字", 30, y);
 			g.DrawString("费用", 210, y, 4);
 			int x = 30;
-			int baseY = TYPE_TENANT_SETUP_CHANGE - dy / 2;
+			int baseY = 97 - dy / 2;
 			for (int i = scrollValue_; i < GuestList.Size(); i++)
 			{
 				int row = i - scrollValue_;

@@ -76,14 +76,14 @@ namespace form
 		{
 			int dy = 13;
 			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + dy, 0, "高分挑战");
-			apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME - dy / 2, 219, TYPE_AS_RANKUP_TOWN_ANIME - dy / 2 + 110 + dy);
-			int y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER - dy / 2;
+			apdat_.DrawBox(g, 17, 74 - dy / 2, 219, 74 - dy / 2 + 110 + dy);
+			int y = 70 - dy / 2;
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString("游戏", 30, y);
 			g.DrawString("难度", 130, y);
 			g.DrawString("目标", 210, y, 4);
 			int x = 30;
-			int baseY = TYPE_TENANT_SETUP_CHANGE - dy / 2;
+			int baseY = 97 - dy / 2;
 			for (int i = scrollValue_; i < GuestList.Size(); i++)
 			{
 				int row = i - scrollValue_;
@@ -293,9 +293,9 @@ namespace form
 			BaseGameData bgd = apdat_.baseGameData_[hsc.game_];
 			int needId = bgd.GetHscNeedParamId();
 			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + 13, 0, "挑战成员");
-			apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME - 6, 219, TYPE_AS_RANKUP_TOWN_ANIME - 6 + 96);
+			apdat_.DrawBox(g, 17, 74 - 6, 219, 74 - 6 + 96);
 			int x = 30;
-			int y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER - 6;
+			int y = 70 - 6;
 			Draw_icon(g, x, y - 2, ICON_GENRE, bgd.icon_);
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString(bgd.name_, x + 18, y);
@@ -304,7 +304,7 @@ namespace form
 			for (int i = 0; i < udat_.hscGuestAry_.Length; i++)
 			{
 				GuestData gd = apdat_.guestData_[udat_.hscGuestAry_[i]];
-				y = TYPE_TENANT_SETUP_CHANGE - 6 + i * 22;
+				y = 97 - 6 + i * 22;
 				Draw_charaBackRect(g, x - 1, y - 2, 16, 16);
 				Draw_charaClip(g, x - 1, y - 1, gd.faceImg_, gd.bodyImg_, 1, 15, 14);
 				g.SetColor(SC_WINDOW_BLACK);

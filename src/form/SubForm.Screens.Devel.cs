@@ -210,10 +210,10 @@ namespace form
 			}
 			int sizeH = 34;
 			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + sizeH, 0, "选择道具" + (page_ + 1) + "/3");
-			apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME - sizeH / 2, 219, TYPE_AS_RANKUP_TOWN_ANIME - sizeH / 2 + 110 + sizeH);
+			apdat_.DrawBox(g, 17, 74 - sizeH / 2, 219, 74 - sizeH / 2 + 110 + sizeH);
 			Draw_titleBarArrow(g, 220, DEF_WSIZE_H1 + sizeH);
 			int x = 30;
-			int y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER - sizeH / 2;
+			int y = 70 - sizeH / 2;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (page_ == 1)
 			{
@@ -231,7 +231,7 @@ namespace form
 						break;
 					}
 					ItemData it = (ItemData)GuestList.ElementAt(i);
-					y = TYPE_TENANT_SETUP_CHANGE - sizeH / 2 + row * 22 + 1;
+					y = 97 - sizeH / 2 + row * 22 + 1;
 					Screens_DrawListRow(g, i, x, y, GuestList.Size());
 					it.Draw_icon(g, x, y - 2, 0);
 					// この開発で使える残り(tempHaveNum)
@@ -254,7 +254,7 @@ namespace form
 				{
 					GuestData gd = (GuestData)GuestParamList.ElementAt(i);
 					int gx = 30 + 96 * (i % 2);
-					int gy = TYPE_TENANT_SETUP_CHANGE - sizeH / 2 + 22 * (i / 2) + 1;
+					int gy = 97 - sizeH / 2 + 22 * (i / 2) + 1;
 					Draw_charaBackRect(g, gx - 1, gy - 2, 16, 16);
 					Draw_charaClip(g, gx - 1, gy - 1, gd.faceImg_, gd.bodyImg_, 1, 15, 14);
 					g.SetColor(SC_WINDOW_BLACK);
@@ -263,7 +263,7 @@ namespace form
 				if (GuestParamList.Size() == 0)
 				{
 					g.SetColor(SC_WINDOW_GRAY);
-					g.DrawString("没有人气会上升的客人", 120f, TYPE_TENANT_SETUP_CHANGE, 2);
+					g.DrawString("没有人气会上升的客人", 120f, 97, 2);
 				}
 				if (GuestParamList.Size() > 10)
 				{
@@ -565,7 +565,7 @@ namespace form
 			g.FillRect(x + 1, y + 1, fill, 7);
 			if (state >= ANIMEDEVEL_STATE01_METER && devel_[DEVEL_FUKIDASHI_ID] < DEVEL_FUKIDASHI_STR.Length)
 			{
-				apdat_.Draw_fukidashi(g, DEVEL_FUKIDASHI_STR[devel_[DEVEL_FUKIDASHI_ID]], TYPE_ASSO_CHALLENGE_ANIME_NEWVER, 90);
+				apdat_.Draw_fukidashi(g, DEVEL_FUKIDASHI_STR[devel_[DEVEL_FUKIDASHI_ID]], 70, 90);
 			}
 			if (state >= ANIMEDEVEL_STATE03_MSG)
 			{

@@ -95,14 +95,14 @@ namespace form
 		{
 			int dy = 13;
 			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + dy, 0, "街头大会");
-			apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME - dy / 2, 219, TYPE_AS_RANKUP_TOWN_ANIME - dy / 2 + 110 + dy);
-			int y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER - dy / 2;
+			apdat_.DrawBox(g, 17, 74 - dy / 2, 219, 74 - dy / 2 + 110 + dy);
+			int y = 70 - dy / 2;
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString("大会名", 30, y);
 			g.DrawString("月", 132, y);
 			g.DrawString("参赛费", 210, y, 4);
 			int x = 30;
-			int baseY = TYPE_TENANT_SETUP_CHANGE - dy / 2;
+			int baseY = 97 - dy / 2;
 			for (int i = scrollValue_; i < GuestList.Size(); i++)
 			{
 				int row = i - scrollValue_;
@@ -182,8 +182,8 @@ namespace form
 		{
 			string title = type == TYPE_TM_BONUS_ACHIVE ? "获得大会奖励" : "大会奖励一览";
 			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, title);
-			apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME, 219, TYPE_AS_RANKUP_TOWN_ANIME + 110);
-			int y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+			apdat_.DrawBox(g, 17, 74, 219, 74 + 110);
+			int y = 70;
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString("奖励", 30, y);
 			g.DrawString("状态", 210, y, 4);
@@ -196,7 +196,7 @@ namespace form
 					break;
 				}
 				TMBonusData bonus = (TMBonusData)GuestList.ElementAt(i);
-				y = TYPE_TENANT_SETUP_CHANGE + row * 22 + 1;
+				y = 97 + row * 22 + 1;
 				bool achive = type == TYPE_TM_BONUS_ACHIVE && bonus == tmBonusData_;
 				if (achive)
 				{

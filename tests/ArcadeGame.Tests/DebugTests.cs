@@ -9,20 +9,13 @@ namespace ArcadeGame.Tests
 		/// From the store: the tournament list (after the bonus award it shows first), the new-year
 		/// tournament, its talk, the first guest, its match screen; oks to spare stay on the match screen.
 		/// </summary>
-		private static readonly string TO_MATCH = "softl\ntouch 131073\ntouch 131073\n" + Repeat("ok", 14);
-
-		private static string Repeat(string command, int n)
-		{
-			var s = new StringBuilder();
-			for (int i = 0; i < n; i++) s.Append(command).Append('\n');
-			return s.ToString();
-		}
+		private static readonly string TO_MATCH = "softl\ntouch 131073\ntouch 131073\n" + Host.Repeat("ok", 14);
 
 		[Fact]
 		public void TheMatchScreenOpensTheDebugFormOnlyWithTheSetting()
 		{
 			// key 0 opens the form; on row 1 right adds a year; row 10 (news) with ok opens the news.
-			string commands = Host.NEW_GAME + TO_MATCH + "key 0\nwait 1\ndown\nright\nwait 2\n" + Repeat("down", 9) + "ok\nwait 3";
+			string commands = Host.NEW_GAME + TO_MATCH + "key 0\nwait 1\ndown\nright\nwait 2\n" + Host.Repeat("down", 9) + "ok\nwait 3";
 
 			string output = Host.Run(commands, null, "KAIRO_DEBUG_CMD=1");
 			string list = Host.Frame(output, "wait 1");
@@ -41,7 +34,7 @@ namespace ArcadeGame.Tests
 		public void TheDebugKeyStepsTheModesEveryPageDrawsAndBackCloses()
 		{
 			// A new game owns its start titles, so the game pages have one to show.
-			string commands = Host.NEW_GAME + TO_MATCH + "key 0\ndebug\n" + Repeat("right", 18)
+			string commands = Host.NEW_GAME + TO_MATCH + "key 0\ndebug\n" + Host.Repeat("right", 18)
 				+ "debug\nright\ndebug\nright\nright\ndebug\nsoftr";
 
 			string output = Host.Run(commands, null, "KAIRO_DEBUG_CMD=1");

@@ -50,6 +50,12 @@ namespace ArcadeGame.Tests
 			return end < 0 ? output.Substring(start) : output.Substring(start, end - start);
 		}
 
+		/// <summary>The command n times, one a line.</summary>
+		public static string Repeat(string command, int n)
+		{
+			return string.Concat(System.Linq.Enumerable.Repeat(command + "\n", n));
+		}
+
 		/// <summary>The last frame printed.</summary>
 		public static string Last(string output)
 		{

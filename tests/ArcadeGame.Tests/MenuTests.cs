@@ -117,11 +117,11 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void TheRankingShowsTheClearScoreTheScoreScreenKeepsWithoutAName()
 		{
-			AppData apdat = StartStore();
+			AppData apdat = InProcess.StartStore();
 			apdat.sysSave_.lngs[AppData.SYSSAVEL_HIGHSCORE] = 12345;
 			apdat.sysSave_.strs[AppData.SYSSAVES_HIGHSCORE_NAME] = null;
 			FormManager.GetInstance().Push(new RankForm());
-			string rank = Frame(0);
+			string rank = InProcess.Frame(0);
 			Assert.Contains("12,345分", rank);
 			Assert.Contains("还没有纪录", rank);
 			FormManager.GetInstance().RemoveAllForms();
@@ -184,20 +184,20 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void ANewspaperPagesThroughItsWholeTextAndThenCloses()
 		{
-			AppData apdat = StartStore();
+			AppData apdat = InProcess.StartStore();
 			FormManager forms = FormManager.GetInstance();
 			SubForm news = SubForm.MakeNews(0, null);
 			forms.Push(news);
-			string first = Frame(0);
+			string first = InProcess.Frame(0);
 			Assert.Contains("娱乐通信1/2", first);
 			Assert.Contains(apdat.newsTitles_[0], first);
 			Assert.Contains("本镇新开了一家游戏厅。", first);
 			Assert.DoesNotContain("今后的发展令人期待。", first);
-			string second = Frame(kairo.unity.ui.Canvas.KEY_ACCEPT);
+			string second = InProcess.Frame(kairo.unity.ui.Canvas.KEY_ACCEPT);
 			Assert.Contains("娱乐通信2/2", second);
 			Assert.Contains("今后的发展令人期待。", second);
 			Assert.DoesNotContain("本镇新开了一家游戏厅。", second);
-			Frame(kairo.unity.ui.Canvas.KEY_ACCEPT);
+			InProcess.Frame(kairo.unity.ui.Canvas.KEY_ACCEPT);
 			Assert.False(news.IsAlive());
 			Assert.Same(apdat.frmGame_, forms.GetTopForm());
 			forms.RemoveAllForms();
@@ -206,14 +206,14 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void AStoreNoticeShowsItsTimeThenTheNextOne()
 		{
-			AppData apdat = StartStore();
+			AppData apdat = InProcess.StartStore();
 			apdat.AddPopupMessage(game.UserData.PUPID_GET_MONEY, "500");
 			apdat.AddPopupMessage(game.UserData.PUPID_GET_HEART, "3");
-			Assert.Contains("获得了500日元", Frame(0));
+			Assert.Contains("获得了500日元", InProcess.Frame(0));
 			for (int i = 1; i < AppData.POPUP_BASETIME; i++) {
-				Frame(0);
+				InProcess.Frame(0);
 			}
-			string next = Frame(0);
+			string next = InProcess.Frame(0);
 			Assert.DoesNotContain("获得了500日元", next);
 			Assert.Contains("获得了3满意点数", next);
 			FormManager.GetInstance().RemoveAllForms();
@@ -222,7 +222,7 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void ChangingTheMainFormClosesEveryScreenOverTheStore()
 		{
-			AppData apdat = StartStore();
+			AppData apdat = InProcess.StartStore();
 			FormManager forms = FormManager.GetInstance();
 			SubForm menu = new SubForm(SubForm.TYPE_MAIN_MENU);
 			forms.Push(menu);
@@ -231,36 +231,6 @@ namespace ArcadeGame.Tests
 			Assert.Same(apdat.frmGame_, forms.GetTopForm());
 			Assert.False(menu.IsAlive());
 			forms.RemoveAllForms();
-		}
-
-		/// <summary>In this process: a new game with its store as the only form.</summary>
-		private static AppData StartStore()
-		{
-			Environment.SetEnvironmentVariable("KAIRO_SAVE_DIR", Host.NewSaveFolder());
-			AppData apdat = AppData.GetInstance();
-			apdat.LoadResources();
-			apdat.LoadData();
-			apdat.LoadSystem();
-			apdat.NewGame();
-			FormManager forms = FormManager.GetInstance();
-			forms.RemoveAllForms();
-			apdat.frmGame_ = new GameForm();
-			apdat.frmGame_.MakeStore();
-			forms.Push(apdat.frmGame_);
-			return apdat;
-		}
-
-		/// <summary>One frame with the keys held, as the host runs it; the strings drawn, one a line.</summary>
-		private static string Frame(int keys)
-		{
-			kairo.unity.ui.Canvas canvas = kairo.unity.ui.Canvas.GetInstance();
-			canvas.SetKeys(0);
-			canvas.SetKeys(keys);
-			canvas.SetSoftKeys(0);
-			FormManager.GetInstance().Update();
-			kairo.unity.ui.Graphics g = new kairo.unity.ui.Graphics();
-			FormManager.GetInstance().Draw(g);
-			return string.Join("\n", g.texts_.ConvertAll(t => t.text_));
 		}
 	}
 }

@@ -20,14 +20,7 @@ namespace ArcadeGame.Tests
 		private const string ACT_MENU = "softl\ndown\ndown\ndown\nok\n";
 
 		/// <summary>From the store (debug setting on): a tournament match, then the debug form on its page 0.</summary>
-		private static readonly string TO_DEBUG_FORM = "softl\ntouch 131073\ntouch 131073\n" + Repeat("ok", 14) + "key 0\nwait 1\n";
-
-		private static string Repeat(string command, int n)
-		{
-			var s = new StringBuilder();
-			for (int i = 0; i < n; i++) s.Append(command).Append('\n');
-			return s.ToString();
-		}
+		private static readonly string TO_DEBUG_FORM = "softl\ntouch 131073\ntouch 131073\n" + Host.Repeat("ok", 14) + "key 0\nwait 1\n";
 
 		private static long Money(string frame)
 		{
@@ -105,7 +98,7 @@ namespace ArcadeGame.Tests
 		{
 			// The debug form's row 28 opens the vacation events; the first event with the title 拳王传说,
 			// 重选 picks the guests, 召开 holds it.
-			string output = Host.Run(Host.NEW_GAME + TO_DEBUG_FORM + Repeat("down", 28) + "ok\nwait 2\nok\nwait 3\nsoftl\nwait 4\ndown\ndown\nok\n"
+			string output = Host.Run(Host.NEW_GAME + TO_DEBUG_FORM + Host.Repeat("down", 28) + "ok\nwait 2\nok\nwait 3\nsoftl\nwait 4\ndown\ndown\nok\n"
 				+ "wait 300\nok\nwait 100\nok\nwait 101\nok\nwait 102\nok\nwait 103", null, "KAIRO_DEBUG_CMD=1");
 			Assert.Contains("季节事件", Host.Frame(output, "wait 2"));
 			string ready = Host.Frame(output, "wait 4");
@@ -127,7 +120,7 @@ namespace ArcadeGame.Tests
 		public void AGetScreenGrantsTheMoneyItShows()
 		{
 			// The debug form's row 34 opens the get screen with its first kind: 10,000 yen.
-			string output = Host.Run(Host.NEW_GAME + TO_DEBUG_FORM + Repeat("down", 34) + "ok\nwait 2\nok\nwait 50\nok\nwait 3", null, "KAIRO_DEBUG_CMD=1");
+			string output = Host.Run(Host.NEW_GAME + TO_DEBUG_FORM + Host.Repeat("down", 34) + "ok\nwait 2\nok\nwait 50\nok\nwait 3", null, "KAIRO_DEBUG_CMD=1");
 			string shown = Host.Frame(output, "wait 2");
 			Assert.Contains("10,000日元", shown);
 			long before = Money(shown);
@@ -137,39 +130,10 @@ namespace ArcadeGame.Tests
 		//----------------------------------------------------------------
 		// Rules, in process
 
-		private static AppData StartStore()
-		{
-			Environment.SetEnvironmentVariable("KAIRO_SAVE_DIR", Host.NewSaveFolder());
-			AppData apdat = AppData.GetInstance();
-			apdat.LoadResources();
-			apdat.LoadData();
-			apdat.LoadSystem();
-			apdat.NewGame();
-			FormManager forms = FormManager.GetInstance();
-			forms.RemoveAllForms();
-			apdat.frmGame_ = new GameForm();
-			apdat.frmGame_.MakeStore();
-			forms.Push(apdat.frmGame_);
-			return apdat;
-		}
-
-		/// <summary>One frame with the keys held, as the host runs it; the strings drawn, one a line.</summary>
-		private static string Frame(int keys)
-		{
-			Canvas canvas = Canvas.GetInstance();
-			canvas.SetKeys(0);
-			canvas.SetKeys(keys);
-			canvas.SetSoftKeys(0);
-			FormManager.GetInstance().Update();
-			Graphics g = new Graphics();
-			FormManager.GetInstance().Draw(g);
-			return string.Join("\n", g.texts_.ConvertAll(t => t.text_));
-		}
-
 		[Fact]
 		public void APrizeMachineOffersPrizesHeldOrSoldAtTheRankAndANewPrizeRestartsTheYearsCount()
 		{
-			AppData apdat = StartStore();
+			AppData apdat = InProcess.StartStore();
 			UserData udat = UserData.GetInstance();
 			GameData ufo = BaseGameData.GetGame(BaseGameData.gameData_ufo.id_);
 			GameMachine gm = BaseGameData.Build(new int[] { 0, 0 }, ufo, 0, true, false);
@@ -182,13 +146,13 @@ namespace ArcadeGame.Tests
 			SubForm select = new SubForm(SubForm.TYPE_TENANT_INFO_ITEMSELECT_UFO);
 			select.gameMachine_ = gm;
 			FormManager.GetInstance().Push(select);
-			string list = Frame(0);
+			string list = InProcess.Frame(0);
 			foreach (ItemData it in apdat.itemData_) {
 				bool offered = it.ufoItemType_ != -1 && (it.haveNum_ > 0 || it.rankShop_ >= 0 && it.rankShop_ <= udat.nowRank_);
 				Assert.True(offered == list.Contains(it.name_), it.name_ + " in:\n" + list);
 			}
 			// The same prize again keeps the year's count; another one starts it again.
-			Frame(Canvas.KEY_ACCEPT);
+			InProcess.Frame(Canvas.KEY_ACCEPT);
 			Assert.Equal(first, gm.GetUfoItem());
 			Assert.Equal(4, gm.yearPrize_);
 			FormManager.GetInstance().RemoveAllForms();
@@ -196,9 +160,9 @@ namespace ArcadeGame.Tests
 			select = new SubForm(SubForm.TYPE_TENANT_INFO_ITEMSELECT_UFO);
 			select.gameMachine_ = gm;
 			FormManager.GetInstance().Push(select);
-			Frame(0);
-			Frame(Canvas.KEY_DOWN);
-			Frame(Canvas.KEY_ACCEPT);
+			InProcess.Frame(0);
+			InProcess.Frame(Canvas.KEY_DOWN);
+			InProcess.Frame(Canvas.KEY_ACCEPT);
 			int second = gm.GetUfoItem();
 			Assert.NotEqual(first, second);
 			Assert.Equal(0, gm.yearPrize_);
@@ -209,7 +173,7 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void RecyclingATitleTakesItsMachinesOffAndGivesItsGenrePoints()
 		{
-			AppData apdat = StartStore();
+			AppData apdat = InProcess.StartStore();
 			UserData udat = UserData.GetInstance();
 			GameData gd = (GameData)udat.gameDataList_.ElementAt(0);
 			BaseGameData bgd = gd.GetBaseGameData();
@@ -221,9 +185,9 @@ namespace ArcadeGame.Tests
 			SubForm recycle = new SubForm(SubForm.TYPE_GAMEADD);
 			recycle.gameData_ = gd;
 			FormManager.GetInstance().Push(recycle);
-			Frame(0);
+			InProcess.Frame(0);
 			for (int i = 0; i < 400 && recycle.IsAlive(); i++) {
-				Frame(i % 2 == 0 ? Canvas.KEY_ACCEPT : 0);
+				InProcess.Frame(i % 2 == 0 ? Canvas.KEY_ACCEPT : 0);
 			}
 			Assert.False(recycle.IsAlive());
 			Assert.Equal(0, recycle.result_);
@@ -237,7 +201,7 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void AnActivitysResultGivesItsBonusOnce()
 		{
-			AppData apdat = StartStore();
+			AppData apdat = InProcess.StartStore();
 			UserData udat = UserData.GetInstance();
 			foreach (ActivityData act in apdat.activityData_) {
 				int popular = udat.GetStorePopular();
@@ -246,10 +210,10 @@ namespace ArcadeGame.Tests
 				SubForm result = new SubForm(SubForm.TYPE_APLAN_TOP_FINISH);
 				result.activityData_ = act;
 				FormManager.GetInstance().Push(result);
-				Frame(0);
-				Frame(Canvas.KEY_ACCEPT);	// the animation jumps to its end
+				InProcess.Frame(0);
+				InProcess.Frame(Canvas.KEY_ACCEPT);	// the animation jumps to its end
 				Assert.Equal(popular, udat.GetStorePopular());
-				Frame(Canvas.KEY_ACCEPT);
+				InProcess.Frame(Canvas.KEY_ACCEPT);
 				Assert.Equal(popular + (act.effect_[0] == 1 ? act.effect_[1] : 0), udat.GetStorePopular());
 				Assert.Equal(hearts + (act.effect_[0] == 2 ? act.effect_[1] : 0), udat.heartNum_);
 				Assert.Equal(points + (act.effect_[0] == 9 ? act.effect_[1] : 0), udat.actMeter_[UserData.ACTM_VALUESUM]);
@@ -261,7 +225,7 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void TheScoreTallyAddsItsItemsAndOnlyAHigherScoreIsANewRecord()
 		{
-			AppData apdat = StartStore();
+			AppData apdat = InProcess.StartStore();
 			UserData udat = UserData.GetInstance();
 			udat.SetClearPoint();
 			long total = 0;
@@ -274,7 +238,7 @@ namespace ArcadeGame.Tests
 				FormManager.GetInstance().Push(tally);
 				string record = null;
 				for (int i = 0; i < 400 && tally.IsAlive(); i++) {
-					string text = Frame(i % 4 == 0 ? Canvas.KEY_ACCEPT : 0);
+					string text = InProcess.Frame(i % 4 == 0 ? Canvas.KEY_ACCEPT : 0);
 					if (text.Contains("纪录")) {
 						record = text;
 					}
@@ -290,7 +254,7 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void AChallengePaysHeartsEachClearRaisesFeeTargetAndCostAndTheLastLevelIsComplete()
 		{
-			AppData apdat = StartStore();
+			AppData apdat = InProcess.StartStore();
 			HscData hsc = apdat.hscData_[0];
 			BaseGameData bgd = apdat.baseGameData_[hsc.game_];
 			int purpose = hsc.GetPurposValue();
@@ -302,9 +266,9 @@ namespace ArcadeGame.Tests
 			bonus.baseGameData_ = bgd;
 			bonus.value1_ = hsc.rank_;
 			FormManager.GetInstance().Push(bonus);
-			Frame(0);
-			Frame(Canvas.KEY_ACCEPT);
-			Frame(Canvas.KEY_ACCEPT);
+			InProcess.Frame(0);
+			InProcess.Frame(Canvas.KEY_ACCEPT);
+			InProcess.Frame(Canvas.KEY_ACCEPT);
 			Assert.False(bonus.IsAlive());
 			Assert.True(bgd.GetParam(3) > fee);
 			for (int level = 0; level < HscData.RANKUP_ADDPRICE.Length - 1; level++) {
@@ -318,8 +282,8 @@ namespace ArcadeGame.Tests
 				SubForm members = new SubForm(SubForm.TYPE_ASSO_CHALLENGE_P2);
 				members.hscData_ = hsc;
 				FormManager.GetInstance().Push(members);
-				Frame(0);
-				Frame(Canvas.KEY_ACCEPT);
+				InProcess.Frame(0);
+				InProcess.Frame(Canvas.KEY_ACCEPT);
 				Assert.Equal(2, udat.heartNum_);
 				Assert.Equal(!paid, members.IsAlive());
 				FormManager.GetInstance().RemoveAllForms();
@@ -333,17 +297,17 @@ namespace ArcadeGame.Tests
 			Assert.Equal(HscData.RANKUP_ADDPRICE.Length - 1, hsc.rank_);
 
 			FormManager.GetInstance().Push(new SubForm(SubForm.TYPE_ASSO_CHALLENGE_TOP));
-			string top = Frame(0);
+			string top = InProcess.Frame(0);
 			Assert.Contains("已完成", top);
-			Frame(Canvas.KEY_ACCEPT);
-			Assert.Contains("这个挑战已经全部完成了", Frame(0));
+			InProcess.Frame(Canvas.KEY_ACCEPT);
+			Assert.Contains("这个挑战已经全部完成了", InProcess.Frame(0));
 			FormManager.GetInstance().RemoveAllForms();
 		}
 
 		[Fact]
 		public void EveryRankHasFourTermsAndMeetingThemAllRanksUpAndOpensActivities()
 		{
-			AppData apdat = StartStore();
+			AppData apdat = InProcess.StartStore();
 			UserData udat = UserData.GetInstance();
 			// The rank-up screen has a row for each of four terms.
 			foreach (RankUpTerm term in apdat.rankUpTerm_) {
@@ -368,9 +332,9 @@ namespace ArcadeGame.Tests
 			}
 			ActivityData locked = Array.Find(apdat.activityData_, a => a.state_ == 0 && a.appearRank_ == 1);
 			FormManager.GetInstance().Push(new SubForm(SubForm.TYPE_AS_RANKUP_TOWN));
-			Frame(0);
+			InProcess.Frame(0);
 			Assert.All(RankUpTerm.rankUpTerm_ch, Assert.True);
-			Frame(Canvas.KEY_ACCEPT);
+			InProcess.Frame(Canvas.KEY_ACCEPT);
 			Assert.Equal(1, udat.nowRank_);
 			Assert.Equal(ActivityData.STATE_ASSIGN, locked.state_);
 

@@ -80,20 +80,6 @@ namespace ArcadeGame.Tests
 		//----------------------------------------------------------------
 		// In-process rules
 
-		private static void NewGame()
-		{
-			Environment.SetEnvironmentVariable("KAIRO_SAVE_DIR", Host.NewSaveFolder());
-			AppData apdat = AppData.GetInstance();
-			apdat.LoadResources();
-			apdat.LoadData();
-			apdat.LoadSystem();
-			apdat.NewGame();
-			FormManager.GetInstance().RemoveAllForms();
-			apdat.frmGame_ = new GameForm();
-			apdat.frmGame_.MakeStore();
-			FormManager.GetInstance().Push(apdat.frmGame_);
-		}
-
 		private static long Money()
 		{
 			return AppData.GetInstance().save_.lngs[AppData.SAVEL_MONEY];
@@ -130,7 +116,7 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void AKnockoutIsWonOnceForMoneyThenForHeartsAndALossInTheFirstMatchEndsIt()
 		{
-			NewGame();
+			InProcess.StartStore();
 			AppData apdat = AppData.GetInstance();
 			UserData udat = UserData.GetInstance();
 			TMData tm = apdat.tmData_[0];
@@ -170,7 +156,7 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void EntryNeedsTheFeeAndTheListOnlyOffersGuestsTheTournamentAdmits()
 		{
-			NewGame();
+			InProcess.StartStore();
 			AppData apdat = AppData.GetInstance();
 			TMData tm = apdat.tmData_[0];
 			apdat.SubMoney(Money() - tm.joinCost_ + 1, UserData.RECORD_ID_ELSE);
@@ -201,7 +187,7 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void DevelopmentPaysTheItemsFromTheGenrePointsAndTheDeveloperGainsSkill()
 		{
-			NewGame();
+			InProcess.StartStore();
 			AppData apdat = AppData.GetInstance();
 			UserData udat = UserData.GetInstance();
 			GameData game = udat.GetGameDevelGameData();
@@ -235,7 +221,7 @@ namespace ArcadeGame.Tests
 		[Fact]
 		public void AGameRoomMeetingRaisesTheGamesParamFavourAndFriendship()
 		{
-			NewGame();
+			InProcess.StartStore();
 			AppData apdat = AppData.GetInstance();
 			UserData udat = UserData.GetInstance();
 			GameData game = (GameData)udat.gameDataList_.ElementAt(0);
