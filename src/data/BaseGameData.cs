@@ -127,7 +127,8 @@ namespace data
 
 		/// <summary>
 		/// The player gets a title of kind baseId: the kind becomes available, and the owned,
-		/// released title of that kind is returned, or a new one is made and added to the list.
+		/// released title of that kind is returned, or a new one with no copies yet is made and added
+		/// to the list (AddNum gives copies).
 		/// </summary>
 		public static GameData GetGame(int baseId)
 		{
@@ -141,7 +142,6 @@ namespace data
 			}
 			GameData gd = GameData.GetPlainGameData(baseId);
 			gd.uid_ = GameData.NewUid();
-			gd.num_ = 1;
 			gd.new_ = true;
 			list.AddElement(gd);
 			return gd;

@@ -131,7 +131,7 @@ namespace main
 					}
 					case "game": {
 						int id = int.Parse(f[1]);
-						BaseGameData.GetGame(id);
+						BaseGameData.GetGame(id).AddNum(1);
 						if (announce) {
 							AddPopupMessage(UserData.PUPID_GET_GAME, baseGameData_[id].name_);
 						}
