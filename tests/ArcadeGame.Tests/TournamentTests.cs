@@ -18,7 +18,7 @@ namespace ArcadeGame.Tests
 		public void TheExhibitionTakesItsFeePlaysAMatchAndIsCounted()
 		{
 			string output = Host.Run(Host.NEW_GAME + TM_TOP_WITH_BONUS
-				+ "down\nok\nok\nwait 32\nok\nok\nok\nwait 5\nok\nwait 1800\n"
+				+ "down\nok\nok\nwait 32\nok\nok\nok\nwait 5\nok\nwait 3000\n"
 				+ "ok\nwait 60\nok\nwait 60\nok\nwait 60\nok\nwait 60\nok\nwait 60\nok\nwait 60\nok\nwait 33\nsoftl\ndown\nok\ndown");
 			Assert.Contains("获得大会奖励", Host.Frame(output, "wait 31"));
 			Assert.Contains("满意点数×10", Host.Frame(output, "wait 31"));
@@ -28,7 +28,7 @@ namespace ArcadeGame.Tests
 			Assert.Contains("资金 9,900日元", stage);
 			Assert.Contains("店内表演赛", stage);
 			Assert.Contains("对话窗口", stage);
-			string score = Host.Frame(output, "wait 1800");
+			string score = Host.Frame(output, "wait 3000");
 			Assert.Contains("分数奖励", score);
 			Assert.Contains("胜利", score);
 			// Back in the store; the tournament list counts the entry, and a win pays the prize.
