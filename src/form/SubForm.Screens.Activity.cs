@@ -198,12 +198,7 @@ namespace form
 		private void Screens_DrawActivityList(Graphics g, string title, bool showState)
 		{
 			int dy = 13;
-			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + dy, 0, title);
-			apdat_.DrawBox(g, 17, 74 - dy / 2, 219, 74 - dy / 2 + 110 + dy);
-			int y = 70 - dy / 2;
-			g.SetColor(SC_WINDOW_BLACK);
-			g.DrawString("名字", 30, y);
-			g.DrawString("费用", 210, y, 4);
+			int y = Screens_DrawListWindow(g, title, "名字", null, 0, "费用");
 			int x = 30;
 			int baseY = 97 - dy / 2;
 			for (int i = scrollValue_; i < GuestList.Size(); i++)

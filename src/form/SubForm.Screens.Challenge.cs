@@ -75,13 +75,7 @@ namespace form
 		public void Draw_hscTopSelectCommon(Graphics g, int type)
 		{
 			int dy = 13;
-			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + dy, 0, "高分挑战");
-			apdat_.DrawBox(g, 17, 74 - dy / 2, 219, 74 - dy / 2 + 110 + dy);
-			int y = 70 - dy / 2;
-			g.SetColor(SC_WINDOW_BLACK);
-			g.DrawString("游戏", 30, y);
-			g.DrawString("难度", 130, y);
-			g.DrawString("目标", 210, y, 4);
+			int y = Screens_DrawListWindow(g, "高分挑战", "游戏", "难度", 130, "目标");
 			int x = 30;
 			int baseY = 97 - dy / 2;
 			for (int i = scrollValue_; i < GuestList.Size(); i++)

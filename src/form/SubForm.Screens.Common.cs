@@ -55,5 +55,25 @@ namespace form
 				apdat_.resCom_.seb[21].Draw(g, x - 9, y + 8, apdat_.resCom_.img, -1);
 			}
 		}
+
+		/// <summary>
+		/// The list window of these screens: its title, the list box, and the column heads at
+		/// x 30, at head2X (none when head2 is null) and right-aligned at 210; returns the heads' y.
+		/// </summary>
+		private int Screens_DrawListWindow(Graphics g, string title, string head1, string head2, int head2X, string head3)
+		{
+			int dy = 13;
+			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + dy, 0, title);
+			apdat_.DrawBox(g, 17, 74 - dy / 2, 219, 74 - dy / 2 + 110 + dy);
+			int y = 70 - dy / 2;
+			g.SetColor(SC_WINDOW_BLACK);
+			g.DrawString(head1, 30, y);
+			if (head2 != null)
+			{
+				g.DrawString(head2, head2X, y);
+			}
+			g.DrawString(head3, 210, y, 4);
+			return y;
+		}
 	}
 }

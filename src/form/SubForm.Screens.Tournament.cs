@@ -94,13 +94,7 @@ namespace form
 		public void Draw_tmSelectCommon(Graphics g, int type)
 		{
 			int dy = 13;
-			apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + dy, 0, "街头大会");
-			apdat_.DrawBox(g, 17, 74 - dy / 2, 219, 74 - dy / 2 + 110 + dy);
-			int y = 70 - dy / 2;
-			g.SetColor(SC_WINDOW_BLACK);
-			g.DrawString("大会名", 30, y);
-			g.DrawString("月", 132, y);
-			g.DrawString("参赛费", 210, y, 4);
+			int y = Screens_DrawListWindow(g, "街头大会", "大会名", "月", 132, "参赛费");
 			int x = 30;
 			int baseY = 97 - dy / 2;
 			for (int i = scrollValue_; i < GuestList.Size(); i++)
