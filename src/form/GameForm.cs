@@ -17,7 +17,7 @@ namespace form
 	/// title chosen in the build menu on a free tile), the views that follow a character or show
 	/// a machine, and the store map itself (tiles, machine removal, extension).
 	/// </summary>
-	public class GameForm
+	public partial class GameForm
 		: MyFormBase
 	{
 		/** 状態：お店 */
@@ -243,6 +243,9 @@ namespace form
 				if ((int)notice[3] <= 0) {
 					notices.RemoveElementAt(0);
 				}
+			}
+			if (UpdateClock()) {
+				return true;
 			}
 			if (state_ == STATE_STORE) {
 				if (apdat_.IsPushSoftLabel(AppData.SOFT_MENU)) {

@@ -12,6 +12,10 @@ namespace game
 	{
 		/** Motion ids (rows of HUMAN_ANIME) */
 		public const int STATE_WAIT = 0;
+		/** A guest's visit: walking to its machine, playing it, walking out */
+		public const int VISIT_GO = 0;
+		public const int VISIT_PLAY = 1;
+		public const int VISIT_LEAVE = 2;
 
 		/// <summary>
 		/// Per motion: ascending frame counts at which sprite frame 0, 1, 2 ... starts; the last
@@ -103,6 +107,12 @@ namespace game
 		public int handMotionCnt_;
 		/** Fire (guest parameter 2) as it is now, rising while the character plays (given back on leaving) */
 		public int fire_;
+		/** A guest's visit: VISIT_* step, the machine it plays and the frames the step has left */
+		public int visit_;
+		public GameMachine playMachine_;
+		public int visitCnt_;
+		/** Plays left before the guest leaves */
+		public int playNum_;
 
 		/// <summary>
 		/// A character showing gd, standing at the shop entrance. With null it is a drawing

@@ -192,6 +192,7 @@ namespace game
 			hscAchieveNum_		= 0;
 			grNum_				= 0;
 			popularActBonus_	= 0;
+			generationBonusStep_	= new int[generationBonusStep_.Length];
 			heartNum_			= 0;
 			develPointNum_		= 0;
 			eventActFlg_		= 0;
