@@ -57,7 +57,8 @@ namespace form
 		/// <summary>
 		/// What the store has earned, shown on the store screen one at a time: a level of the
 		/// activity meter (talk EVENT_GETGUEST_ACTLVUP and the new guests of that level, 82), then
-		/// at the turn of a week, a generation's next popularity step (114). True when one was pushed.
+		/// at the turn of a week, a generation's next popularity step (114), then the development's
+		/// steps (ShowDevelEvents). True when one was pushed.
 		/// </summary>
 		private bool ShowStoreEvents(bool newWeek)
 		{
@@ -78,7 +79,7 @@ namespace form
 				Push(bonus);
 				return true;
 			}
-			return false;
+			return ShowDevelEvents();
 		}
 
 		//----------------------------------------------------------------
