@@ -309,6 +309,7 @@ namespace form
 						return Pop ();
 					}
 					dialog_ = null;
+					result_ = -1;
 				}
 				int[] itemsValue = FrameMenu();
 				if (itemsValue != null) {

@@ -86,6 +86,19 @@ namespace ArcadeGame.Tests
 		}
 
 		[Fact]
+		public void RefusingToStartOverOrToDeleteThenGoingBackLeavesTheSave()
+		{
+			string saves = Host.NewSaveFolder();
+			Host.Run(Host.NEW_GAME + "softl\nsoftl\nwait 2\nok", saves);
+			// 从头开始, then 删除数据: each confirm opens on 否, which is taken, and back closes the save menu.
+			string output = Host.Run("ok\ndown\nok\nok\nsoftr\nwait 1\nok\ndown\ndown\nok\nok\nsoftr\nwait 2\nok\nwait 3", saves);
+			Assert.Contains("请按确定键", Host.Frame(output, "wait 1"));
+			Assert.Contains("请按确定键", Host.Frame(output, "wait 2"));
+			Assert.True(File.Exists(Path.Combine(saves, "save.sav")));
+			Assert.Contains(") 继续游戏", Host.Frame(output, "wait 3"));
+		}
+
+		[Fact]
 		public void ASaveThatCannotBeWrittenSaysSoAndTheStoreGoesOn()
 		{
 			// The save folder is a file, so nothing can be written into it.
