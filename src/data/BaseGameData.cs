@@ -147,10 +147,13 @@ namespace data
 			return gd;
 		}
 
-		/// <summary>Starts the development item choice for gd: only the start block stays and no gain is chosen.</summary>
+		/// <summary>Starts the development item choice for gd: only the start block stays, no gain is chosen and every held item can be used again.</summary>
 		public static void Update_gameDevelItemList(GameData gd)
 		{
 			UserData udat = UserData.GetInstance();
+			foreach (ItemData it in AppData.GetInstance().itemData_) {
+				it.tempHaveNum = it.haveNum_;
+			}
 			udat.develBtmItemList_.RemoveAllElements();
 			udat.develBtmItemList_.AddElement(new int[][] { new int[] { -1 } });
 			for (int i = 0; i < udat.ary_develAdd_.Length; i++) {

@@ -435,9 +435,12 @@ namespace form
             }
             else if (type == TYPE_ASSO_CHALLENGE_SELE_G)
             {
+                // The members 68 takes: the guests most fond of the game.
+                Vector favorList = new Vector();
+                this.SetHscGuestFavorList(favorList, this.hscData_);
                 for (int i = 0; i < this.udat_.hscGuestAry_.Length; i++)
                 {
-                    data.GuestData item = this.apdat_.guestData_[this.udat_.hscGuestAry_[i]];
+                    data.GuestData item = (data.GuestData)favorList.ElementAt(i);
                     this.GuestList.AddElement(item);
                 }
             }

@@ -308,6 +308,7 @@ public partial class SubForm : MyFormBase
 						data.GuestData guestData4 = (data.GuestData)GuestList.ElementAt(select_);
 						SubForm subForm4 = new SubForm(92);
 						subForm4.guestData_ = guestData4;
+						subForm4.charaInfoChase_ = CHARAINFO_CHASE_OK;
 						Push(subForm4);
 						return;
 					}

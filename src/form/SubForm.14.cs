@@ -171,8 +171,6 @@ namespace form
 									frm2.guestData_ = guestData;
 									frm2.getObjType_ = 4;
 									frm2.getObjValue_ = itemData.id_;
-									// 自社アイテムに登録
-									actData.RegistDiscoverItem(itemData);
 									apdat_.Push(frm2);
 								}
 							}
@@ -263,13 +261,16 @@ namespace form
 				}
 			}
 			else if (type_ == TYPE_ASSO_CHALLENGE) {
-				// Left and right cycle only 0 and 1. From 2, down returns to 0.
+				// Left and right cycle only 0 and 1, and up goes to 2 (the members). From 2, down returns to 0.
 				if (select_ == 2) {
 					if (canvas_.CheckKeyRepeat(524288)) {
 						select_ = 0;
 					}
 				} else {
 					const int num = 2;
+					if (canvas_.CheckKeyRepeat(131072)) {
+						select_ = 2;
+					}
 					if (canvas_.CheckKeyRepeat(65536)) {
 						select_ = (select_ - 1 + num) % num;
 					}
@@ -307,6 +308,7 @@ namespace form
 					else {
 						// ガイドライン
 						SubForm frm = new SubForm(TYPE_ASSO_CHALLENGE_SELE_G);
+						frm.hscData_ = hscData_;
 						Push(frm);
 					}
 				}

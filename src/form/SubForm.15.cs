@@ -1418,6 +1418,9 @@ public partial class SubForm : MyFormBase
             posX = 30;
             posY = baseY;
             int nameX = (posX + 38) - 23;
+            // Row 2: the game and its members (69).
+            if (this.select_ == 2) { g.SetColor(SC_WINDOW_SELECT); g.FillRect(posX - 7, posY - 3, 194, BTMMSG_H); }
+            GameView.AddTouch(g, 3, posX - 7, posY - 3, 194, BTMMSG_H, 131072 | 2);
             this.Draw_icon(g, nameX, posY - 2, 6, baseGameData.icon_);
             g.SetColor(SC_WINDOW_BLACK);
             g.DrawString(baseGameData.name_, (float) (nameX + 20), (float) posY);

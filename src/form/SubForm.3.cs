@@ -698,7 +698,7 @@ namespace form
 					iconX = posX + 27 - TYPE_GAMEROOM2_SELE_GUESTADD - TYPE_CLERK_INFO_RECRUIT;
 					iconY = posY - 36 + 20 + 42;
 					g.SetColor(SC_WINDOW_BLACK);
-					int tmLevel = tmData.GetTMLv(memberIndex, true);
+					int tmLevel = tmData.GetTMLv(tmData.IsOneMatch() || memberIndex != 0 ? 0 : 1, true);
 					int rankIndex = data.GuestData.GetTmCharaRankIndex(tmLevel);
 					this.Draw_icon(g, iconX + 126 + 7, iconY - 1 + 1, 23, rankIndex);
 					Draw_tmParamMeter(g, iconX + 145, iconY + 1, tmLevel);

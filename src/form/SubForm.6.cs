@@ -1747,7 +1747,7 @@ namespace form
                     }
                     else if (type_ == TYPE_GET_OBJ_FROM_CHARA || type_ == TYPE_GET_OBJ_FROM_AWARD)
                     {
-                        data.BaseGameData givenData = baseGameData_;
+                        data.BaseGameData givenData = wonData;
                         if (givenData.playInfo_ == 1)
                         {
                             g.DrawString2(string.Empty + givenData.name_ + "的", 120f, baseY + 8, 2);

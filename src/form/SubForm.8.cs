@@ -837,9 +837,12 @@ namespace form {
 						data.HscData aData = this.hscData_;
 						data.BaseGameData aBaseData = apdat_.baseGameData_[aData.game_];
 						// value1_ indexes RANKUP_ADDPRICE, and the amount is added to base param 3
-						// of the challenged game.
+						// of the challenged game and to param 3 of the owned titles of that game.
 						int aPrice = data.HscData.RANKUP_ADDPRICE[value1_];
 						aBaseData.AddParam( 3, aPrice );
+						foreach( data.GameData aGame in udat_.gameDataList_ ) {
+							if( aGame.baseGameDataId_ == aData.game_ ) aGame.AddParam( 3, aPrice );
+						}
 						this.Pop();
 					}
 				}

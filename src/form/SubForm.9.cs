@@ -351,8 +351,8 @@ namespace form
 					{
 						select_ = (select_ +1 + num) % num;
 					}
-					// When the cursor lands on another machine, its difficulty is loaded into
-					// value1_. Left and right then edit it starting from the stored value.
+					// When the cursor lands on another machine, or 28 shows again after 29, its difficulty
+					// is loaded into value1_. Left and right then edit it starting from the stored value.
 					if (oldSelect_ != select_) {
 						GameMachine gm = (GameMachine)GuestList.ElementAt(select_);
 						value1_ = gm.gameDifficult_;
@@ -397,6 +397,7 @@ namespace form
 					}
 					if (apdat_.IsPushSoftLabel(SmpLabel.OK_MENU)) {
 						SubForm subForm = new SubForm(TYPE_GAMEMACHINE_PINSTANCE_PLAY);
+						oldSelect_ = -1;
 						Push(subForm);
 					}
 				}
@@ -1511,7 +1512,7 @@ namespace form
 					}
 					//#CFM102.	あなたの名前　（全角６文字まで）
 					else if (select_ == MENU_CFM102_NAME) {
-						kfw.panel.MainPanel main2	= new kfw.panel.MainPanel("店铺的名字(全角6个字)", heroGD.name_, PLAYERDEF_SHOPNAME_LEN);
+						kfw.panel.MainPanel main2	= new kfw.panel.MainPanel("店长的名字(全角6个字)", heroGD.name_, PLAYERDEF_SHOPNAME_LEN);
 						main2.Show(canvas_, OnFinishMethod_SetCharaName);
 					}
 					//#CFM103.	あなたの顔
