@@ -62,6 +62,10 @@ namespace form
 		/// </summary>
 		private bool ShowStoreEvents(bool newWeek)
 		{
+			// The ending comes before all else (GameForm.Ending.cs).
+			if (ShowEnding()) {
+				return true;
+			}
 			int[] meter = udat_.actMeter_;
 			if (meter[UserData.ACTM_LV_EVENTCH] > 0) {
 				meter[UserData.ACTM_LV_EVENTCH]--;

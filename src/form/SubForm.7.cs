@@ -420,13 +420,18 @@ namespace form
 					canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT) || Config.DEBUG_CMD && canvas_.CheckKeyState(Canvas.KEY_DEBUG)
 				)
 				{
-					// The first accept before frame 40 skips ahead to 40. Only a later accept
-					// closes the ending.
+					// The first accept before frame 40 skips ahead to 40. A later accept turns
+					// the page (its text shows again; the jingle plays where the mood changes),
+					// and on the last page closes the ending.
 					if(frame_ < 40)
 					{
 						frame_ = 40;
 					}
-					else if(frame_ >= 40)
+					else if(++page_ < eventIds_.Length)
+					{
+						frame_ = eventIds_[page_] == eventId ? 1 : 0;
+					}
+					else
 					{
 						formMan.Pop();
 					}

@@ -199,7 +199,7 @@ namespace form
 		// 最終成績
 
 		/// <summary>
-		/// 最終成績: 名前 → 項目ごとの加算 → 合計 → 最高記録(更新なら保存) → 結果 → 閉じる。
+		/// 最終成績: 名前 → 項目ごとの加算 → 合計 → 最高記録と最高資金(更新なら保存) → 結果 → 閉じる。
 		/// 決定でその段階の表示を終わらせて次へ進む。
 		/// </summary>
 		public void Update_clearPoint()
@@ -254,12 +254,23 @@ namespace form
 				{
 					clearPoint_mode = CLEARPOINT_MODE_HIGHSCORE;
 					clearPoint_cnt = 0;
+					// 最高資金は店の名前と一緒に残す
+					long money = udat_.clear_point[UserData.CP_MONEY][0];
+					bool moneyRecord = money > apdat_.sysSave_.lngs[AppData.SYSSAVEL_MONEY_HIGHSCORE];
+					if (moneyRecord)
+					{
+						apdat_.sysSave_.lngs[AppData.SYSSAVEL_MONEY_HIGHSCORE] = money;
+						apdat_.sysSave_.strs[AppData.SYSSAVES_MONEY_HIGHSCORE_NAME] = apdat_.save_.strs[0];
+					}
 					if (clearPoint_score > clearPoint_highScore)
 					{
 						clearPoint_newRecord_ = true;
 						clearPoint_highScore = clearPoint_score;
 						apdat_.sysSave_.lngs[AppData.SYSSAVEL_HIGHSCORE] = clearPoint_score;
 						apdat_.PlayJingle(7);
+					}
+					if (moneyRecord || clearPoint_newRecord_)
+					{
 						try
 						{
 							apdat_.SaveSystem();
