@@ -767,6 +767,7 @@ namespace form
 								}
 							}
 							udat_.RemoveGameData (gd);
+							udat_.develParam_ [UserData.DEVELPARAM_GAME] = UserData.DATA_NONE;
 							// result_ 0 means recycled, and 1 means cancelled.
 							result_ = 0;
 							return Pop ();

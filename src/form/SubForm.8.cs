@@ -303,7 +303,7 @@ namespace form {
 									udat_.AddHeart( workI_[9] );
 								}
 								data.TMBonusData.ChTMBonus();
-								this.Pop();
+								return this.Pop();
 							}
 						}
 					}

@@ -852,7 +852,6 @@ namespace form
 						else if (type_ == TYPE_CLERK_INFO_RECRUIT) {
 							if (dialogStrId == 0) {
 								GuestData _guestData	= (GuestData)GuestList.ElementAt(page_);
-								_guestData.ChangeState(GuestData.STATE_ASSIGN);
 
 								// お店にスタッフが登場
 								udat_.AppearClerk(_guestData, false);
@@ -1032,7 +1031,7 @@ namespace form
 					int formType	= subForm_.type_;
 					subForm_		= null;
 
-					if (formType == TYPE_GAMEADD && result == RESULT_OK && gameData2.setInfo_ == 1) {
+					if (formType == TYPE_GAMEADD && result == RESULT_OK) {
 						// 開発キャンセル
 						udat_.gameDataList_.RemoveElement(gameData2);
 						apdat_.AddPopupMessage(20, gameData2.name_);

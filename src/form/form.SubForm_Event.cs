@@ -226,9 +226,9 @@ public partial class SubForm : MyFormBase
 				{
 					this.Init_eventCommon(this.type_);
 					TMData tmData = this.tmData_;
-					if (tmData.IsRevenge())
+					if (tmData.IsRevenge() && tmData.tm_[7] != tmData.tm_[1])
 					{
-						// On a revenge match, tm_[7] copies tm_[1], tm_[8] takes the level-up gain
+						// On a win not yet reported, tm_[7] copies tm_[1], tm_[8] takes the level-up gain
 						// and tm_[9] accumulates it; the report form 117 is pushed afterwards with
 						// the same data.
 						tmData.tm_[7] = tmData.tm_[1];

@@ -77,6 +77,23 @@ namespace ArcadeGame.Tests
 			Assert.Contains("拳王传说 (0,0)", Host.Last(output));
 		}
 
+		[Fact]
+		public void ARecycledTitleClosesItsInformationAndCannotBeRecycledAgain()
+		{
+			// The development room (past its talk) picks 拳王传说; in 建造 (past its talk) 详情 on it opens its information (past its talk).
+			string output = Host.Run(Host.NEW_GAME + "softl\ndown\ndown\ndown\nok\nwait 2\nok\nok\nok\nok\nok\nwait 36\nok\nok\nsoftr\n"
+				+ "softl\nok\nok\nok\nok\nok\nok\nwait 11\ntouch 131074\nsoftl\nwait 1\nok\nok\nwait 5\n"
+				+ "softl\nwait 3\nok\nok\nok\nwait 4\n" + Host.Repeat("ok", 7) + "wait 6\nsoftl\nok\nwait 7");
+			string info = Host.Frame(output, "wait 5");
+			Assert.Contains("soft: [回收]", info);
+			Assert.Contains("(174, 110) 300", info);
+			// 回收 (past its talk), 是 and the animation: back in the store, and the title has left the build list.
+			string store = Host.Frame(output, "wait 6");
+			Assert.Contains("回收了「拳王传说」", store);
+			Assert.DoesNotContain("游戏机信息", store);
+			Assert.DoesNotContain(") 拳王传说", Host.Frame(output, "wait 7"));
+		}
+
 		//----------------------------------------------------------------
 		// In-process rules
 
@@ -151,6 +168,51 @@ namespace ArcadeGame.Tests
 			Assert.True(udat.heartNum_ >= hearts + exhibition.GetTournamentVictoryHeart());
 			Assert.Equal(2, exhibition.tm_[1]);
 			Assert.Equal(1, exhibition.state_);
+		}
+
+		private static int ItemsHeld()
+		{
+			int held = 0;
+			foreach (ItemData item in AppData.GetInstance().itemData_) {
+				held += item.haveNum_;
+			}
+			return held;
+		}
+
+		/// <summary>Opens the entry screen (37) of tm; true when the revenge report (117) shows over it. Both close again.</summary>
+		private static bool OpenEntry(TMData tm)
+		{
+			SubForm entry = new SubForm(SubForm.TYPE_TM_P2);
+			entry.tmData_ = tm;
+			FormManager.GetInstance().Push(entry);
+			InProcess.Frame(0);
+			bool report = ((SubForm)FormManager.GetInstance().GetTopForm()).type_ == 117;
+			while (FormManager.GetInstance().GetTopForm() != AppData.GetInstance().frmGame_) {
+				FormManager.GetInstance().Pop();
+			}
+			return report;
+		}
+
+		[Fact]
+		public void AWinGivesItsScorePrizeOnceAndTheRivalGrowsOnceForEachNewWin()
+		{
+			InProcess.StartStore();
+			TMData exhibition = AppData.GetInstance().tmData_[12];
+			int lv = exhibition.GetTMLv(0, true);
+			int add = exhibition.GetTMLvUpAddValue();
+			// The score screen (39) is closed with accept pressed, which also speeds it up: one prize item.
+			int held = ItemsHeld();
+			PlayTournament(exhibition, true);
+			Assert.Equal(held + 1, ItemsHeld());
+
+			// Opening the entry after the win reports the revenge and the rival grows; opening it again does neither.
+			Assert.True(OpenEntry(exhibition));
+			Assert.Equal(lv + add, exhibition.GetTMLv(0, true));
+			Assert.False(OpenEntry(exhibition));
+			Assert.Equal(lv + add, exhibition.GetTMLv(0, true));
+			PlayTournament(exhibition, true);
+			Assert.True(OpenEntry(exhibition));
+			Assert.Equal(lv + 2 * add, exhibition.GetTMLv(0, true));
 		}
 
 		[Fact]
