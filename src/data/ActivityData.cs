@@ -1,6 +1,6 @@
 /*
  * A store activity (event, vacation, service) the player can run. The fixed values come from
- * data/activity.tsv; state_ and actState_ are run-time state.
+ * data/activity.tsv; state_, actState_ and actTime_ are run-time state.
  */
 using kairo.unity.ui;
 using main;
@@ -12,6 +12,9 @@ namespace data
 	{
 		/** state_: available */
 		public const int STATE_ASSIGN = 1;
+
+		/** effect_[0] of staff recruiting: when it ends a clerk candidate is offered (91) */
+		public const int EFFECT_CLERKRECRUIT = 3;
 
 		/** Column of DISP_COMMENT used for the speech bubble */
 		public const int DISP_COMMENTINDEX = 0;
@@ -52,7 +55,7 @@ namespace data
 		/** store rank that makes it available; -1 never by rank */
 		public int appearRank_;
 		public int cost_;
-		/** {kind, amount}: 1 store popularity, 2 hearts, 9 activity points */
+		/** {kind, amount}: 1 store popularity, 2 hearts, 3 staff recruiting (EFFECT_CLERKRECRUIT), 9 activity points */
 		public int[] effect_;
 		/** items that can be found (may be empty) */
 		public int[] discoverDevelItem_;
@@ -67,6 +70,8 @@ namespace data
 		public int state_;
 		/** 0 idle, 2 running */
 		public int actState_;
+		/** AppData.SAVEI_TIME (weeks since the store opened) when the activity was last started */
+		public int actTime_;
 
 		/// <summary>Activity points needed to go from level lv to lv + 1.</summary>
 		public static int GetNextLvUpValue(int lv)
@@ -109,6 +114,9 @@ namespace data
 		public void ChangeActState(int s)
 		{
 			actState_ = s;
+			if (s == 2) {
+				actTime_ = AppData.GetInstance().save_.ints[AppData.SAVEI_TIME];
+			}
 		}
 
 		public int GetCost()

@@ -83,6 +83,10 @@ namespace form
 				Push(bonus);
 				return true;
 			}
+			// What the weeks bring (GameForm.Weeks.cs): an activity's end, a season event.
+			if (ShowActivityEnd() || ShowSeasonEvent()) {
+				return true;
+			}
 			return ShowDevelEvents();
 		}
 

@@ -242,6 +242,7 @@ public partial class SubForm : MyFormBase
 				}
 				if (type == 48)
 				{
+					Proc_activityCapBonus();
 					Pop();
 					return;
 				}
@@ -345,6 +346,10 @@ public partial class SubForm : MyFormBase
 			if (apdat_.IsPushSoftLabel(3))
 			{
 				udat_.RefreshNewGuest();
+				if (type == 48)
+				{
+					Proc_activityCapBonus();
+				}
 				if (type == 80)
 				{
 					apdat_.PlayBgmMain();

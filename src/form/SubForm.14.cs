@@ -190,6 +190,8 @@ namespace form
 							}
 							if (type_ == 47) {
 								apdat_.PlayBgmMain();
+								// 結果ボーナス表示
+								Push(new SubForm(TYPE_VACATION_P2_CAP_FINISH_BONUS));
 								for (int i = 0; i < GuestList.Size(); i++) {
 									GuestData guestData = (GuestData)GuestList.ElementAt(i);
 									// 参加済とする

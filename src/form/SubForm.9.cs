@@ -852,6 +852,7 @@ namespace form
 						else if (type_ == TYPE_CLERK_INFO_RECRUIT) {
 							if (dialogStrId == 0) {
 								GuestData _guestData	= (GuestData)GuestList.ElementAt(page_);
+								_guestData.ChangeState(GuestData.STATE_ASSIGN);
 
 								// お店にスタッフが登場
 								udat_.AppearClerk(_guestData, false);
