@@ -100,6 +100,7 @@ namespace form
 		private void UpdateGuests()
 		{
 			GameMachine free = ChooseMachine();
+			udat_.appear_guestNowNum = CountGuests();
 			GuestData gd = udat_.UpdateAppear(free != null);
 			if (gd != null) {
 				Human guest = new Human(gd);

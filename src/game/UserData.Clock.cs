@@ -26,15 +26,10 @@ namespace game
 		/// an activity runs) a regular who is not inside passes by, and comes in with the chance
 		/// appear_guestRate that the store's popularity gives (PASSER_RATE), while fewer than
 		/// PASSER_LIMIT people are inside and a machine is free. Returns that guest, or null.
+		/// appear_guestNowNum (the guests inside) is kept by the store screen.
 		/// </summary>
 		public GuestData UpdateAppear(bool machineFree)
 		{
-			appear_guestNowNum = 0;
-			for (int i = 0; i < apdat_.humans_.Size(); i++) {
-				if (((Human)apdat_.humans_.ElementAt(i)).GetCharaData().charaType_ == 0) {
-					appear_guestNowNum++;
-				}
-			}
 			if (--appearCnt > 0) {
 				return null;
 			}
