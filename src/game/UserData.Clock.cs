@@ -68,9 +68,10 @@ namespace game
 		//-----------------------------------
 
 		/// <summary>
-		/// A new month (save_ already holds it): its books start from 0, each machine's upkeep is
-		/// paid, the guests may enter tournaments again, this month's tournaments open (the
-		/// repeatable ones stay open), and the marked prizes that ran out are restocked.
+		/// A new month (save_ already holds it): its books start from 0, each machine's upkeep and
+		/// each clerk's salary are paid, the guests may enter tournaments again, this month's
+		/// tournaments open (the repeatable ones stay open), and the marked prizes that ran out are
+		/// restocked.
 		/// </summary>
 		public void NewMonth()
 		{
@@ -89,6 +90,14 @@ namespace game
 			if (upKeep_[UPKEEPIDX_GAMEMACHINE] > 0) {
 				apdat_.SubMoney(upKeep_[UPKEEPIDX_GAMEMACHINE], RECORD_ID_GAMEMACHINE);
 				apdat_.AddPopupMessage(PUPID_KEEPCOST, AppData.CommaSeparate(upKeep_[UPKEEPIDX_GAMEMACHINE]));
+			}
+			upKeep_[UPKEEPIDX_CHARA] = 0;
+			for (int i = 0; i < clerkList_.Size(); i++) {
+				upKeep_[UPKEEPIDX_CHARA] += ((Human)clerkList_.ElementAt(i)).GetCharaData().GetSalary();
+			}
+			if (upKeep_[UPKEEPIDX_CHARA] > 0) {
+				apdat_.SubMoney(upKeep_[UPKEEPIDX_CHARA], RECORD_ID_CLERK);
+				apdat_.AddPopupMessage(PUPID_KEEPCOST, AppData.CommaSeparate(upKeep_[UPKEEPIDX_CHARA]));
 			}
 			foreach (GuestData gd in apdat_.guestData_) {
 				gd.tmInfo_[0] = 0;

@@ -38,6 +38,9 @@ namespace ArcadeGame.Tests
 			GameMachine gm1 = BaseGameData.Build(new int[] { 0, 0 }, gd, 0, false, false);
 			GameMachine gm2 = BaseGameData.Build(new int[] { 1, 0 }, gd, 0, false, false);
 			GuestData entrant = apdat.guestData_[3];
+			GuestData clerk = apdat.guestData_[1];
+			clerk.ChangeState(GuestData.STATE_ASSIGN);
+			udat.AppearClerk(clerk, false);
 			entrant.tmInfo_[0] = 1;
 
 			// Three weeks of the first month: guests come in and play; their fees are the machines' income and the month's.
@@ -48,15 +51,16 @@ namespace ArcadeGame.Tests
 			Assert.Equal(0, apdat.save_.ints[AppData.SAVEI_MONTH]);
 			Assert.Equal(1, apdat.tmData_[0].state_);
 
-			// Into the second month: the upkeep is paid, the guest may enter again, February's tournament opens and January's closes.
+			// Into the second month: the upkeep and the clerk's salary are paid, the guest may enter again, February's tournament opens and January's closes.
 			long before = apdat.save_.lngs[AppData.SAVEL_MONEY];
 			int booked = udat.records_[0][UserData.RECORD_ID_GAMEMACHINE][0];
 			RunStore(GameForm.WEEK_FRAME);
 			Assert.Equal(1, apdat.save_.ints[AppData.SAVEI_MONTH]);
 			int upkeep = gm1.GetParam(4) + gm2.GetParam(4);
 			Assert.Equal(upkeep, udat.records_[1][UserData.RECORD_ID_GAMEMACHINE][1]);
+			Assert.Equal(clerk.GetSalary(), udat.records_[1][UserData.RECORD_ID_CLERK][1]);
 			long earnedSince = udat.records_[0][UserData.RECORD_ID_GAMEMACHINE][0] - booked + udat.records_[1][UserData.RECORD_ID_GAMEMACHINE][0];
-			Assert.Equal(before + earnedSince - upkeep, apdat.save_.lngs[AppData.SAVEL_MONEY]);
+			Assert.Equal(before + earnedSince - upkeep - clerk.GetSalary(), apdat.save_.lngs[AppData.SAVEL_MONEY]);
 			Assert.False(entrant.IsTmHoliday());
 			Assert.Equal(0, apdat.tmData_[0].state_);
 			Assert.Equal(1, apdat.tmData_[1].state_);
