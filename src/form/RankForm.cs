@@ -44,7 +44,7 @@ namespace form
 		private void DrawRecord(Graphics g, int y, string caption, long value, string unit, string name)
 		{
 			g.DrawString(caption, 20, y);
-			// The clear score is kept without a shop's name: a record is there once it has a value.
+			// A record is there once it has a value or a shop's name.
 			if (value <= 0 && name == null) {
 				g.DrawString("还没有纪录", 220, y + 18, 4);
 				return;

@@ -254,7 +254,7 @@ namespace form
 				{
 					clearPoint_mode = CLEARPOINT_MODE_HIGHSCORE;
 					clearPoint_cnt = 0;
-					// 最高資金は店の名前と一緒に残す
+					// 最高資金と最高得点は店の名前と一緒に残す
 					long money = udat_.clear_point[UserData.CP_MONEY][0];
 					bool moneyRecord = money > apdat_.sysSave_.lngs[AppData.SYSSAVEL_MONEY_HIGHSCORE];
 					if (moneyRecord)
@@ -267,6 +267,7 @@ namespace form
 						clearPoint_newRecord_ = true;
 						clearPoint_highScore = clearPoint_score;
 						apdat_.sysSave_.lngs[AppData.SYSSAVEL_HIGHSCORE] = clearPoint_score;
+						apdat_.sysSave_.strs[AppData.SYSSAVES_HIGHSCORE_NAME] = apdat_.save_.strs[0];
 						apdat_.PlayJingle(7);
 					}
 					if (moneyRecord || clearPoint_newRecord_)

@@ -64,6 +64,7 @@ namespace ArcadeGame.Tests
 			string rank = Host.Frame(output, "wait 2");
 			Assert.Contains("名人堂排行榜", rank);
 			Assert.Contains(AppData.CommaSeparate(score) + "分", rank);
+			Assert.Equal("终点游戏厅", apdat.sysSave_.strs[AppData.SYSSAVES_HIGHSCORE_NAME]);
 			Assert.Contains("终点游戏厅", rank);
 			Assert.Contains(AppData.CommaSeparate(money) + "日元", rank);
 			Assert.DoesNotContain("还没有纪录", rank);
