@@ -65,7 +65,7 @@ namespace ArcadeGame.Tests
 
 			// While the test runs, 49 answers with talk 141.
 			Forms.Push(new SubForm(SubForm.TYPE_DEVEL_NV_TOP));
-			Assert.Contains("没有可以试营业的游戏。", AcceptUntil(StoreOnTop));
+			Assert.Contains("试营业结束前不能开发新游戏。", AcceptUntil(StoreOnTop));
 
 			// A week later: talk 140, the location test 60, then 56.
 			string test = AcceptUntil(() => TopIs(SubForm.TYPE_DEVEL_NV_NEWGAME));
