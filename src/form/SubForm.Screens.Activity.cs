@@ -88,6 +88,10 @@ namespace form
 				{
 					effect = "满意点数+" + act.effect_[1];
 				}
+				else if (act.effect_[0] == ActivityData.EFFECT_CLERKRECRUIT)
+				{
+					effect = "店员候选人+" + act.effect_[1];
+				}
 				else if (act.effect_[0] == 9)
 				{
 					effect = "活动点数+" + act.effect_[1];
