@@ -1354,7 +1354,7 @@ namespace form
 				b = DEF_WSIZE_H6;
 				int clip_h = game.GameUtil.RateConvert( frame_,5,40,0,48,true );
 				g_arg.ClipRect( 0,b-18,240,clip_h,true );
-				if( ary1.Size() == 0 )
+				if( ary1.Size() == 1 )
 				{
 					data.GuestData gd = (data.GuestData)ary1.ElementAt( 0 );
 					g_arg.SetColor( SC_WINDOW_BLACK );

@@ -66,5 +66,26 @@ namespace ArcadeGame.Tests
 			Assert.Equal(1, apdat.tmData_[1].state_);
 			FormManager.GetInstance().RemoveAllForms();
 		}
+
+		[Fact]
+		public void AnActivityLevelThatBringsOneGuestNamesIt()
+		{
+			AppData apdat = InProcess.StartStore();
+			// Level 2 brings 美美 (6) and 大伟 (7); without 大伟 it brings her alone. The store pushes 82 with the level.
+			apdat.guestData_[7].appearActGroup_[0] = -1;
+			SubForm getGuest = new SubForm(SubForm.TYPE_GETGUEST_CAP_FINISH);
+			getGuest.value1_ = 2;
+			FormManager forms = FormManager.GetInstance();
+			forms.Push(getGuest);
+			string shown = "";
+			for (int i = 0; i < 200 && getGuest.IsAlive(); i++) {
+				shown += InProcess.Frame(i % 2 == 0 ? Canvas.KEY_ACCEPT : 0);
+			}
+			Assert.Contains("美美", shown);
+			Assert.Contains("有人进店了！", shown);
+			Assert.DoesNotContain("新客人", shown);
+			Assert.Equal(GuestData.STATE_ASSIGN, apdat.guestData_[6].state_);
+			forms.RemoveAllForms();
+		}
 	}
 }
