@@ -1105,6 +1105,7 @@ namespace form
 					//---- ゲーム機アイコン
 					for( int j = 0;j<sp.tenantList_.Length;j++ )
 					{
+						if( sp.tenantList_[j] == -1 ) { continue; }
 						int x2 = 162+16*j;
 						int y2 = d-2;
 						data.BaseGameData bd = apdat_.baseGameData_[sp.tenantList_[j]];

@@ -141,6 +141,16 @@ namespace ArcadeGame.Tests
 		}
 
 		[Fact]
+		public void TheCornerListSkipsAnEmptyTenantPlace()
+		{
+			AppData apdat = InProcess.StartStore();
+			apdat.spCornerData_[0].tenantList_ = new int[] { 0, 3, -1 };
+			FormManager.GetInstance().Push(new SubForm(30));
+			Assert.Contains("格斗专区", InProcess.Frame(0));
+			FormManager.GetInstance().RemoveAllForms();
+		}
+
+		[Fact]
 		public void AMachinesDifficultyChangedOnItsSettingsStaysOnTheMachine()
 		{
 			string output = Host.Run(Host.NEW_GAME + BUILD_FIRST_TITLE + INFO_MENU + "touch 131075\ntouch 131075\nwait 1\nok\nok\nok\nok\nwait 2\nright\nsoftr\nwait 3\nok\nwait 4");
