@@ -454,6 +454,7 @@ namespace form
 							// Machines with a nonzero playHow_ store the setting reversed. For
 							// example, setting 1 is stored as 4 - 1 = 3.
 							gameMachine.gameDifficult_ = ((baseGameData2.playHow_ != 0) ? (4 - workI_[WORKI_SETTING_VALUE]): workI_[WORKI_SETTING_VALUE]);
+							gameMachine.UpdateParam();
 						}
 						return Pop();
 					}
@@ -1224,6 +1225,7 @@ namespace form
 				}
 				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
 					gameMachine_.gameDifficult_ = workI_[WORKI_SETTING_VALUE_INIT];
+					gameMachine_.UpdateParam();
 					return Pop();
 				}
 			}
