@@ -302,14 +302,14 @@ namespace form{
 										GameData gd = null;
 										int ii = -1;
 										// Up to 10 random picks look for a game whose base mapchip
-										// has game data. If all 10 fail, the last pick is still
-										// built, because gd is not reset on failure.
+										// has game data. If all 10 fail, gd is null and nothing is
+										// built on the tile.
 										for (int n = 0; n < 10; n++)	//  １０回試行
 										{
 											ii = game.GameUtil.Random(udat_.gameDataList_.Size());		//  ゲームデータ１～ＭＡＸのランダムな番号
 											gd = (GameData)udat_.gameDataList_.ElementAt(ii);		//  ゲームデータ１つを引き上げる
 											MapchipData result_mapChip = gd.GetBaseGameData().GetMapchipData();
-											if (result_mapChip.GetGameData() == null) continue;
+											if (result_mapChip.GetGameData() == null) { gd = null; continue; }
 											break;
 										}
 										if (gd == null) continue;

@@ -95,7 +95,7 @@ namespace form
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString("使用信息", 120f, baseY, 2);
                 }
-                else if (page_ == 1)
+                else if (pageKind == 1)
                 {
                     baseX = 24;
                     g.SetColor(SC_WINDOW_BLACK);
