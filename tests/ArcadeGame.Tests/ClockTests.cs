@@ -42,6 +42,8 @@ namespace ArcadeGame.Tests
 			clerk.ChangeState(GuestData.STATE_ASSIGN);
 			udat.AppearClerk(clerk, false);
 			entrant.tmInfo_[0] = 1;
+			// The store's highest popularity, so a passer-by comes in at the door's highest chance.
+			udat.AddPopularActBonus(100);
 
 			// Three weeks of the first month: guests come in and play; their fees are the machines' income and the month's.
 			RunStore(3 * GameForm.WEEK_FRAME);
