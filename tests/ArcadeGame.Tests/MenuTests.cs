@@ -145,7 +145,7 @@ namespace ArcadeGame.Tests
 		{
 			AppData apdat = InProcess.StartStore();
 			apdat.spCornerData_[0].tenantList_ = new int[] { 0, 3, -1 };
-			FormManager.GetInstance().Push(new SubForm(30));
+			FormManager.GetInstance().Push(new SubForm(SubForm.TYPE_INFO_SPCORNER_TOP));
 			Assert.Contains("格斗专区", InProcess.Frame(0));
 			FormManager.GetInstance().RemoveAllForms();
 		}

@@ -59,7 +59,7 @@ namespace ArcadeGame.Tests
 			string list = Host.Frame(output, "wait 3");
 			Assert.Contains("店内游戏会", list);
 			Assert.Contains("1,000日元", list);
-			Assert.Equal(10000, Money(list));
+			Assert.Equal(AppData.START_MONEY, Money(list));
 			string running = Host.Frame(output, "wait 4");
 			Assert.Equal(9000, Money(running));
 			Assert.Contains("(92, 210) 实施中", running);

@@ -140,7 +140,7 @@ namespace ArcadeGame.Tests
 
 			// A first-match loss: fee paid, entry counted, no prize.
 			PlayTournament(tm, false);
-			Assert.Equal(10000 - tm.joinCost_, Money());
+			Assert.Equal(AppData.START_MONEY - tm.joinCost_, Money());
 			Assert.Equal(1, tm.tm_[0]);
 			Assert.Equal(0, tm.tm_[1]);
 			Assert.Equal(1, udat.tmTotalData_[UserData.TTD_NUM_JOIN]);
@@ -151,7 +151,7 @@ namespace ArcadeGame.Tests
 			int hearts = udat.heartNum_;
 			PlayTournament(tm, true);
 			Assert.Equal(UserData.TMSTATE_TM_END, udat.tm_[UserData.TM_STATE]);
-			Assert.Equal(10000 - 2 * tm.joinCost_ + tm.GetTournamentVictoryMoney(), Money());
+			Assert.Equal(AppData.START_MONEY - 2 * tm.joinCost_ + tm.GetTournamentVictoryMoney(), Money());
 			Assert.Equal(1, tm.tm_[1]);
 			Assert.Equal(2, tm.state_);
 			Assert.Equal(tm.GetTournamentVictoryAddPopular(), udat.popularActBonus_);
@@ -161,7 +161,7 @@ namespace ArcadeGame.Tests
 			TMData exhibition = apdat.tmData_[12];
 			PlayTournament(exhibition, true);
 			long money = Money();
-			Assert.Equal(10000 - 2 * tm.joinCost_ + tm.GetTournamentVictoryMoney() - exhibition.joinCost_ + exhibition.GetTournamentVictoryMoney(), money);
+			Assert.Equal(AppData.START_MONEY - 2 * tm.joinCost_ + tm.GetTournamentVictoryMoney() - exhibition.joinCost_ + exhibition.GetTournamentVictoryMoney(), money);
 			hearts = udat.heartNum_;
 			PlayTournament(exhibition, true);
 			Assert.Equal(money - exhibition.joinCost_, Money());
@@ -186,7 +186,7 @@ namespace ArcadeGame.Tests
 			entry.tmData_ = tm;
 			FormManager.GetInstance().Push(entry);
 			InProcess.Frame(0);
-			bool report = ((SubForm)FormManager.GetInstance().GetTopForm()).type_ == 117;
+			bool report = ((SubForm)FormManager.GetInstance().GetTopForm()).type_ == SubForm.TYPE_REPORT;
 			while (FormManager.GetInstance().GetTopForm() != AppData.GetInstance().frmGame_) {
 				FormManager.GetInstance().Pop();
 			}
