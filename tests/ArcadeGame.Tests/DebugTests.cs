@@ -9,7 +9,7 @@ namespace ArcadeGame.Tests
 		/// From the store: the tournament list (after the bonus award it shows first), the new-year
 		/// tournament, its talk, the first guest, its match screen; oks to spare stay on the match screen.
 		/// </summary>
-		private static readonly string TO_MATCH = "softl\ntouch 131073\ntouch 131073\n" + Host.Repeat("ok", 14);
+		internal static readonly string TO_MATCH = "softl\ntouch 131073\ntouch 131073\n" + Host.Repeat("ok", 14);
 
 		[Fact]
 		public void TheMatchScreenOpensTheDebugFormOnlyWithTheSetting()

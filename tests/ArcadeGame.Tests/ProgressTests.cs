@@ -20,7 +20,7 @@ namespace ArcadeGame.Tests
 		private const string ACT_MENU = "softl\ndown\ndown\ndown\nok\n";
 
 		/// <summary>From the store (debug setting on): a tournament match, then the debug form on its page 0.</summary>
-		private static readonly string TO_DEBUG_FORM = "softl\ntouch 131073\ntouch 131073\n" + Host.Repeat("ok", 14) + "key 0\nwait 1\n";
+		private static readonly string TO_DEBUG_FORM = DebugTests.TO_MATCH + "key 0\nwait 1\n";
 
 		private static long Money(string frame)
 		{
