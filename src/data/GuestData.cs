@@ -336,21 +336,21 @@ namespace data
 			Draw_goodFriendNum(g, x, y, false);
 		}
 
-		/// <summary>Same; with flag the count is followed by "人".</summary>
-		public void Draw_goodFriendNum(Graphics g, int x, int y, bool flag)
+		/// <summary>Same; with withUnit the count is followed by "人".</summary>
+		public void Draw_goodFriendNum(Graphics g, int x, int y, bool withUnit)
 		{
-			int num = 0;
+			int friends = 0;
 			for (int i = 0; i < goodFriend_appearWin_.Length; i++) {
 				if (goodFriend_appearWin_[i]) {
-					num++;
+					friends++;
 				}
 			}
-			if (flag) {
+			if (withUnit) {
 				g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
 				g.DrawString("人", x, y - 1, 4);
 				x -= 12;
 			}
-			AppData.GetInstance().DrawNumImage(g, 11, (long)num, x, y, 0, 4);
+			AppData.GetInstance().DrawNumImage(g, AppData.RESCOM_SEB_NUMBER08, friends, x, y, 0, 4);
 		}
 	}
 }

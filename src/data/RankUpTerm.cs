@@ -80,27 +80,27 @@ namespace data
 			case 2:
 				return udat.gameMachineList_.Size();
 			case 3: {
-				int num = 0;
+				int owned = 0;
 				for (int i = 0; i < udat.gameDataList_.Size(); i++) {
 					if (((GameData)udat.gameDataList_.ElementAt(i)).baseGameDataId_ == target) {
-						num++;
+						owned++;
 					}
 				}
-				return num;
+				return owned;
 			}
 			case 4:
 				return udat.gameDataList_.Size();
 			case 5:
 				return udat.clerkList_.Size();
 			case 6: {
-				int num = 0;
+				int regulars = 0;
 				for (int i = 0; i < apdat.guestData_.Length; i++) {
 					GuestData gd = apdat.guestData_[i];
 					if (gd.state_ == GuestData.STATE_ASSIGN && gd.charaType_ == 0) {
-						num++;
+						regulars++;
 					}
 				}
-				return num;
+				return regulars;
 			}
 			case 7:
 				return udat.tmTotalData_[UserData.TTD_NUM_VICTORY];
@@ -111,11 +111,11 @@ namespace data
 			case 10:
 				return udat.hscAchieveNum_;
 			case 11: {
-				int num = 0;
+				int developments = 0;
 				for (int i = 0; i < apdat.baseGameData_.Length; i++) {
-					num += apdat.baseGameData_[i].develNum_;
+					developments += apdat.baseGameData_[i].develNum_;
 				}
-				return num;
+				return developments;
 			}
 			}
 			return 0;

@@ -29,8 +29,8 @@ namespace game
 			if (inMax == inMin) {
 				return v < inMin ? outMin : outMax;
 			}
-			long num = (long)(v - inMin) * (outMax - outMin);
-			int result = outMin + (int)(num / (inMax - inMin));
+			long scaled = (long)(v - inMin) * (outMax - outMin);
+			int result = outMin + (int)(scaled / (inMax - inMin));
 			if (clamp) {
 				int lo = System.Math.Min(outMin, outMax);
 				int hi = System.Math.Max(outMin, outMax);

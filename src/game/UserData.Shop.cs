@@ -132,10 +132,10 @@ namespace game
 
 		/// <summary>
 		/// A hired clerk enters the shop at its entrance: one more character on the map
-		/// (AppData.humans_, once the map exists) and in clerkList_. flag: restoring a saved clerk
+		/// (AppData.humans_, once the map exists) and in clerkList_. restore: restoring a saved clerk
 		/// (no caller passes true).
 		/// </summary>
-		public void AppearClerk(GuestData gd, bool flag)
+		public void AppearClerk(GuestData gd, bool restore)
 		{
 			Human human = new Human(gd);
 			if (apdat_.humans_ != null) {
