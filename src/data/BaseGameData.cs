@@ -155,7 +155,7 @@ namespace data
 				it.tempHaveNum = it.haveNum_;
 			}
 			udat.develBtmItemList_.RemoveAllElements();
-			udat.develBtmItemList_.AddElement(new int[][] { new int[] { -1 } });
+			udat.develBtmItemList_.AddElement(new int[][] { new int[] { UserData.DATA_NONE } });
 			for (int i = 0; i < udat.ary_develAdd_.Length; i++) {
 				udat.ary_develAdd_[i] = 0;
 			}

@@ -153,7 +153,7 @@ namespace data
 				heart += 5;
 			}
 			heart += 5 * System.Math.Abs(a.generation_ - b.generation_);
-			if ((a.charaType_ == 1 && b.charaType_ == 0) || (a.charaType_ == 0 && b.charaType_ == 1)) {
+			if ((a.charaType_ == CHARATYPE_TENANT && b.charaType_ == 0) || (a.charaType_ == 0 && b.charaType_ == CHARATYPE_TENANT)) {
 				heart += 10;
 			}
 			return heart;

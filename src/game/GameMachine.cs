@@ -199,7 +199,7 @@ namespace game
 				}
 			}
 			ufoPopular_ = 0;
-			if (GetBaseGameData().playHow_ == 4) {
+			if (GetBaseGameData().playHow_ == data.BaseGameData.PLAYHOW_SWITCH) {
 				ufoPopular_ = apdat.itemData_[ufoItem_].ufoParam_[0];
 			}
 		}
@@ -264,7 +264,7 @@ namespace game
 			}
 			if (clear) {
 				playData_[1]++;
-				if (bgd.playHow_ == 4) {
+				if (bgd.playHow_ == data.BaseGameData.PLAYHOW_SWITCH) {
 					WinPrize(gd);
 				}
 			}

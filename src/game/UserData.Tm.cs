@@ -93,8 +93,8 @@ namespace game
 			}
 
 			tournamentManager_ = TournamentManager.GetInstance();
-			if (tournamentManager_.state_ != 0) {
-				tournamentManager_.ChangeState(0);
+			if (tournamentManager_.state_ != TournamentManager.STATE_NONE) {
+				tournamentManager_.ChangeState(TournamentManager.STATE_NONE);
 			}
 			for (int i = 0; i < ANIME_MAX; i++) {
 				animeData_[i] = 0;
@@ -147,7 +147,7 @@ namespace game
 				break;
 			case TMSTATE_GAME_MAIN_RESULT:
 			case TMSTATE_GAME_MAIN_RESULT2:
-				SubForm result = new SubForm(39);
+				SubForm result = new SubForm(SubForm.TYPE_TM_BATTLESCORE);
 				result.value1_ = GetTmMatchResult();
 				tmResultForm_ = result;
 				apdat_.Push(result);

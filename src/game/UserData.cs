@@ -258,7 +258,7 @@ namespace game
 		/// Jagged array of 12 by 5 by 2 ints, all zero at creation. The middle size, 5, matches
 		/// RECORD_ID_GAMEMACHINE to RECORD_ID_ELSE (0 to 4).
 		/// </summary>
-		public int[][][] records_ = java.util.JTool.MakeArray<int[][][]>(12, 5, 2);
+		public int[][][] records_ = java.util.JTool.MakeArray<int[][][]>(12, RECORD_ID_END, 2);
 
 		/// <summary>
 		/// RECORD_ID_END 5 is the count of record kinds, one past the last id, and equals the
@@ -666,7 +666,7 @@ namespace game
 		//	クリアポイント
 		//
 		//-----------------------------------
-		public long[][] clear_point	= java.util.JTool.MakeArray<long[][]>(8, 2);
+		public long[][] clear_point	= java.util.JTool.MakeArray<long[][]>(CP_MAX, 2);
 
 		//--------------------------------
 

@@ -167,7 +167,7 @@ namespace main
 		/// <summary>Each %s of the text takes the next tab-separated part of arg ("" when there are no more).</summary>
 		private static string FillArgs(string text, string arg)
 		{
-			string[] parts = arg == null ? new string[0] : arg.Split('\t');
+			string[] parts = arg == null ? new string[0] : arg.Split(RN);
 			StringBuilder sb = new StringBuilder();
 			int next = 0;
 			int from = 0;
