@@ -56,7 +56,7 @@ namespace data
 		/** Guest parameters; [2] is the fire (excitement) that makes the aura */
 		public static string[] PARAM_NAME = { "技术", "体力", "热情", "好奇心" };
 
-		public static int[] PARAM_VALUE_MAX2 = { 999, 999, 100, 999 };
+		public static int[] PARAM_VALUE_MAX = { 999, 999, 100, 999 };
 
 		/** Clerk values: [0] monthly salary, [1] and [2] the two clerk skills */
 		public static string[] CLERKDATA_NAME = { "月薪", "接待", "整理" };
@@ -181,18 +181,18 @@ namespace data
 
 		public void AddParam(int i, int v)
 		{
-			param_[i] = AppData.Clamp(param_[i] + v, 0, PARAM_VALUE_MAX2[i]);
+			param_[i] = AppData.Clamp(param_[i] + v, 0, PARAM_VALUE_MAX[i]);
 		}
 
 		/// <summary>Sets the fire (parameter 2); at its maximum the guest has the aura.</summary>
 		public void SetFireParam(int v)
 		{
-			param_[2] = AppData.Clamp(v, 0, PARAM_VALUE_MAX2[2]);
+			param_[2] = AppData.Clamp(v, 0, PARAM_VALUE_MAX[2]);
 		}
 
 		public bool IsAura()
 		{
-			return param_[2] >= PARAM_VALUE_MAX2[2];
+			return param_[2] >= PARAM_VALUE_MAX[2];
 		}
 
 		/// <summary>One level up (up to 99): the experience toward the next level starts again.</summary>

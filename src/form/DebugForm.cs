@@ -397,7 +397,7 @@ namespace form{
 							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
 								for (int i = 0; i < apdat_.guestData_.Length; i++) {
 									GuestData gd = apdat_.guestData_[i];
-									gd.SetFireParam(GuestData.PARAM_VALUE_MAX2[2]);
+									gd.SetFireParam(GuestData.PARAM_VALUE_MAX[2]);
 								}
 								base.Pop();
 								// Returning here skips the remaining rows and the soft-label check

@@ -164,7 +164,7 @@ namespace form
 				rates[i] = IsMachineTaken(gm) ? 0 : Math.Max(1, gm.GetPopular());
 				any |= rates[i] > 0;
 			}
-			return any ? (GameMachine)machines.ElementAt(GameUtil.GetAryRateIndex2(rates)) : null;
+			return any ? (GameMachine)machines.ElementAt(GameUtil.GetAryRateIndex(rates)) : null;
 		}
 
 		private bool IsMachineTaken(GameMachine gm)

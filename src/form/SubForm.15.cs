@@ -1334,9 +1334,9 @@ public partial class SubForm : MyFormBase
                                 }
                                 g.SetColor(Graphics.GetColorOfRGB(0x39, 0x39, TYPE_ASSO_CHALLENGE_ANIME_NEWVER));
                                 g.FillRect((float) (posX + 1), (float) (posY + 1), (float) (cellWidth - 2), (float) (rowHeight - 2));
-                                int valueMax = GuestData.PARAM_VALUE_MAX2[row];
+                                int valueMax = GuestData.PARAM_VALUE_MAX[row];
                                 // The bar fills the inner width (0x2c - 2 = 42 px) in proportion
-                                // to the value over PARAM_VALUE_MAX2[row]. Example: half the
+                                // to the value over PARAM_VALUE_MAX[row]. Example: half the
                                 // maximum gives 21 px.
                                 int barWidth = GameUtil.RateConvert(value, 0, valueMax, 0, cellWidth - 2, true);
                                 // One bar colour per row. Rows past 4 keep the cell background

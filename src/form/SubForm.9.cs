@@ -1327,7 +1327,7 @@ namespace form
 					}
 					// メダルタイプはアニメなく即日反映
 					if (value1_ == BUYTYPE_BUY && BitUtil.Check(itemData2.flag_, ItemData.FLAG_PRIZE)) {
-						udat_.BuyItem2(itemData2, 1);
+						udat_.BuyItem(itemData2, 1);
 					}
 					else {
 						// 購入
@@ -1387,9 +1387,9 @@ namespace form
 								apdat_.ExecEvent(EVENTID_ITEMANIME_NOMONEY);
 								return false;
 							}
-							udat_.BuyItem2(itmD, num3);
+							udat_.BuyItem(itmD, num3);
 						} else {
-							udat_.SellItem2(itmD, num3);
+							udat_.SellItem(itmD, num3);
 						}
 					}
 					return Pop();

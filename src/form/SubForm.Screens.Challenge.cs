@@ -180,7 +180,7 @@ namespace form
 			{
 				GuestData gd = apdat_.guestData_[udat_.hscGuestAry_[i]];
 				int param = gd.GetParam(needId);
-				int paramMax = GuestData.PARAM_VALUE_MAX2[AppData.Clamp(needId, 0, GuestData.PARAM_VALUE_MAX2.Length - 1)];
+				int paramMax = GuestData.PARAM_VALUE_MAX[AppData.Clamp(needId, 0, GuestData.PARAM_VALUE_MAX.Length - 1)];
 				bool fire = gd.IsAura();
 				// 70% から: パラメータ 1 につき +1%(100 まで)、好み 1 につき +2%(30% まで)、オーラ +20%、ぶれ ±15%
 				int rate = 70 + AppData.Clamp(param, 0, AppData.ClampMax(paramMax, 100));

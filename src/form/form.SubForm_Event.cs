@@ -547,7 +547,7 @@ public partial class SubForm : MyFormBase
 						GuestData capGuest = (GuestData)this.udat_.activityCapList_.ElementAt(i);
 						// The content is drawn by the weights of the current cap row, and its
 						// value maps a 0..99 roll onto that content's range.
-						int content = GameUtil.GetAryRateIndex2(bonusRates);
+						int content = GameUtil.GetAryRateIndex(bonusRates);
 						int[] bonusRange = UserData.ACTCAPCONTENT_BONUSVALUE[content];
 						capGuest.activityBonusContent_ = content;
 						capGuest.activityBonusValue_ = GameUtil.RateConvert(GameUtil.Random(100), 0, 99, bonusRange[0], bonusRange[1], true);
@@ -716,7 +716,7 @@ public partial class SubForm : MyFormBase
 							{
 								baseValue = develDeveloperData.GetParam(0);
 								addValue = this.GetDevelParamUpValue();
-								max = GuestData.PARAM_VALUE_MAX2[0];
+								max = GuestData.PARAM_VALUE_MAX[0];
 							}
 							else if (row <= 10)
 							{

@@ -268,7 +268,7 @@ namespace game
 					WinPrize(gd);
 				}
 			}
-			human.fire_ = System.Math.Min(human.fire_ + 1, data.GuestData.PARAM_VALUE_MAX2[2]);
+			human.fire_ = System.Math.Min(human.fire_ + 1, data.GuestData.PARAM_VALUE_MAX[2]);
 			gd.AddGameFavor(bgd.id_, 1);
 			recordIncome_[0] += money;
 			recordIncome_[1] += money;

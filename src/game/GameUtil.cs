@@ -57,7 +57,7 @@ namespace game
 		}
 
 		/// <summary>Index i picked with the chance rates[i] / sum of rates; any index alike when no rate is above 0.</summary>
-		public static int GetAryRateIndex2(int[] rates)
+		public static int GetAryRateIndex(int[] rates)
 		{
 			int sum = 0;
 			for (int i = 0; i < rates.Length; i++) {

@@ -109,7 +109,7 @@ namespace game
 			}
 			foreach (ItemData item in apdat_.itemData_) {
 				if (item.isAutoStock_ && item.IsAutoStockChangeAble() && item.haveNum_ <= 0 && apdat_.ChPayMoney(item.GetPrice(0))) {
-					BuyItem2(item, 1);
+					BuyItem(item, 1);
 					apdat_.AddPopupMessage(PUPID_SHOP_STOCK, item.name_);
 				}
 			}

@@ -16,14 +16,14 @@ namespace game
 		//-----------------------------------
 
 		/// <summary>Buys num of the item at its buying price (the caller has checked the money).</summary>
-		public void BuyItem2(ItemData item, int num)
+		public void BuyItem(ItemData item, int num)
 		{
 			apdat_.SubMoney((long)item.GetPrice(0) * num, AppData.MVALUE_TYPE_SHOPPING);
 			item.AddItem(num);
 		}
 
 		/// <summary>Sells num of the item at its selling price.</summary>
-		public void SellItem2(ItemData item, int num)
+		public void SellItem(ItemData item, int num)
 		{
 			apdat_.AddMoney((long)item.GetPrice(1) * num, AppData.MVALUE_TYPE_SHOPPING);
 			item.haveNum_ -= num;
