@@ -124,23 +124,23 @@ namespace data
 			return genderPopular_[g];
 		}
 
-		public void AddGenerationPopuar(int gen, int v)
+		public void AddGenerationPopular(int gen, int v)
 		{
 			generationPopular_[gen] = AppData.ClampMin(generationPopular_[gen] + v, 0);
 			if (origin_ != null) {
-				origin_.AddGenerationPopuar(gen, v);
+				origin_.AddGenerationPopular(gen, v);
 			}
 		}
 
 		/// <summary>Gender popularity += v; a gender past the last (debug loops) is ignored.</summary>
-		public void AddGenderPopuar(int g, int v)
+		public void AddGenderPopular(int g, int v)
 		{
 			if (g < 0 || g >= genderPopular_.Length) {
 				return;
 			}
 			genderPopular_[g] = AppData.ClampMin(genderPopular_[g] + v, 0);
 			if (origin_ != null) {
-				origin_.AddGenderPopuar(g, v);
+				origin_.AddGenderPopular(g, v);
 			}
 		}
 

@@ -41,7 +41,7 @@ namespace data
 		}
 
 		/// <summary>The score to beat at the current rank.</summary>
-		public int GetPurposValue()
+		public int GetPurposeValue()
 		{
 			return purpose_ + purposeStep_ * rank_;
 		}

@@ -410,7 +410,7 @@ namespace form{
 									game.GameMachine machine = (game.GameMachine)udat_.gameMachineList_.ElementAt(i);
 									GameData gdt = machine.GetGameData();
 									for (int j = 0; j < apdat_.generationData_.Length; j++)
-										gdt.AddGenderPopuar(j, 999);
+										gdt.AddGenderPopular(j, 999);
 								}
 								int popu = udat_.GetStorePopular();
 								base.Pop();

@@ -610,7 +610,7 @@ namespace form
 							wposx = 144;
 							apdat_.DrawNumImage(g,9,lose,wposx,wposy+1,0,4);							
 							wposx = 205;
-							apdat_.Draw_parsent(g,wposx,wposy+1,parsent,9,4);
+							apdat_.Draw_percent(g,wposx,wposy+1,parsent,9,4);
 						}
 					}
 					else if(type == 77 || type == TYPE_GAMEROOM2_SELE_GUESTADD)

@@ -333,7 +333,7 @@ public partial class SubForm : MyFormBase
                 g.SetColor(SC_WINDOW_WHITE);
                 g.DrawStringBold("最高得分", (float) posX, (float) (posY - 1), Graphics.GetColorOfRGB(0, 0, 0x99));
                 g.SetColor(SC_WINDOW_BLACK);
-                this.apdat_.Draw_scoreValue(g, posX + bestWidth, posY, hscData.GetPurposValue(), 20, 4);
+                this.apdat_.Draw_scoreValue(g, posX + bestWidth, posY, hscData.GetPurposeValue(), 20, 4);
             }
             GameData plainGameData = null;
             BaseGameData baseGameData = null;

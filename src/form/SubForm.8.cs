@@ -735,10 +735,10 @@ namespace form {
 										aGame.AddParam( aType, aVa );
 									}else if( n < 10 ) {
 										aType = n - 4;
-										aGame.AddGenerationPopuar( aType, aVa );
+										aGame.AddGenerationPopular( aType, aVa );
 									}else {
 										aType = n - 10;
-										aGame.AddGenderPopuar( aType, aVa );
+										aGame.AddGenderPopular( aType, aVa );
 									}
 								}
 								udat_.ChangeDevelParamState( 2 );

@@ -561,7 +561,7 @@ namespace form
 					for (int i = 0; i < list.Size(); i++)
 					{
 						int[] p = (int[])list.ElementAt(i);
-						gd.AddGenerationPopuar(p[UserData.LOCATIONTESTPARAM_ARY_UPICON_TYPEINDEX], p[UserData.LOCATIONTESTPARAM_ARY_UPICON_VALUE]);
+						gd.AddGenerationPopular(p[UserData.LOCATIONTESTPARAM_ARY_UPICON_TYPEINDEX], p[UserData.LOCATIONTESTPARAM_ARY_UPICON_VALUE]);
 					}
 					apdat_.PlaySe(24);
 					Screens_ChangeLocationTestState(ANIMELOCATIONTEST_STATE04_EFF_JUMP);

@@ -101,7 +101,7 @@ namespace form
 				{
 					Draw_icon(g, 130, y - 1, ICON_RANK, hsc.rank_ + 2);
 					g.DrawString("Lv" + (hsc.rank_ + 1), 148, y);
-					g.DrawString(hsc.GetPurposValue() + "分", 210, y, 4);
+					g.DrawString(hsc.GetPurposeValue() + "分", 210, y, 4);
 				}
 			}
 			apdat_.DrawVerticalScroll2(g, 221, 85 - dy / 2, 4, 110 + dy, scrollValue_, GuestList.Size() - 1, 5);
@@ -174,7 +174,7 @@ namespace form
 			BaseGameData bgd = apdat_.baseGameData_[hsc.game_];
 			int needId = bgd.GetHscNeedParamId();
 			int num = udat_.hscGuestAry_.Length;
-			int share = hsc.GetPurposValue() / num;
+			int share = hsc.GetPurposeValue() / num;
 			hscValue_ = JTool.MakeArray<int[][]>(num, HSC_MAX);
 			for (int i = 0; i < num; i++)
 			{
@@ -217,7 +217,7 @@ namespace form
 			{
 				total += hscValue_[i][HSC_DISP];
 			}
-			return total >= h.GetPurposValue();
+			return total >= h.GetPurposeValue();
 		}
 
 		/// <summary>
@@ -309,7 +309,7 @@ namespace form
 			y = 172;
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString("目标分数", 30, y);
-			g.DrawString(hsc.GetPurposValue() + "分", 120, y, 4);
+			g.DrawString(hsc.GetPurposeValue() + "分", 120, y, 4);
 			if (HscData.COSTMODE == 1)
 			{
 				g.DrawString("费用" + hsc.GetCost() + "日元", 210, y, 4);

@@ -242,7 +242,7 @@ public partial class SubForm : MyFormBase
 				else if (this.type_ == 38)
 				{
 					// 前に出てる追加エフェクト
-					this.apdat_.RemoveeEffect();
+					this.apdat_.RemoveEffect();
 					TouchEffectManager.GetInstance().Clear();
 					if (Config.DEBUG_CMD)
 					{

@@ -212,7 +212,7 @@ namespace main
 			DrawNumText(g, numSeb, "x" + value, "", x, y, anchor);
 		}
 
-		public void Draw_parsent(Graphics g, int x, int y, long value, int numSeb, int anchor)
+		public void Draw_percent(Graphics g, int x, int y, long value, int numSeb, int anchor)
 		{
 			DrawNumText(g, numSeb, value + "%", "", x, y, anchor);
 		}
@@ -359,7 +359,7 @@ namespace main
 		}
 
 		/// <summary>Drops every effect.</summary>
-		public void RemoveeEffect()
+		public void RemoveEffect()
 		{
 			effects_.Clear();
 		}

@@ -257,7 +257,7 @@ namespace ArcadeGame.Tests
 			AppData apdat = InProcess.StartStore();
 			HscData hsc = apdat.hscData_[0];
 			BaseGameData bgd = apdat.baseGameData_[hsc.game_];
-			int purpose = hsc.GetPurposValue();
+			int purpose = hsc.GetPurposeValue();
 			int cost = hsc.GetCost();
 			// The record screen of a first clear raises the game's fee.
 			int fee = bgd.GetParam(3);
@@ -289,7 +289,7 @@ namespace ArcadeGame.Tests
 				FormManager.GetInstance().RemoveAllForms();
 			}
 			hsc.LvUp();
-			Assert.Equal(purpose + hsc.purposeStep_, hsc.GetPurposValue());
+			Assert.Equal(purpose + hsc.purposeStep_, hsc.GetPurposeValue());
 			Assert.Equal(cost + hsc.costStep_, hsc.GetCost());
 			for (int i = 0; i < HscData.RANKUP_ADDPRICE.Length + 2; i++) {
 				hsc.LvUp();
