@@ -26,8 +26,8 @@ namespace game
 		public const	int		HUMAN_MAX		= 30;
 
 		/// <summary>
-		/// SubForm.9 names these two flags as Updata.SHOPFLG_EVENT_SPENDMONEY1/2 (the gift that
-		/// lets tenants be moved, popup PUPID_ABLE_MOVETENANT).
+		/// The get screen's gift (GETOKURIMONO) sets these two flags under these names: the gift
+		/// lets tenants be moved (popup PUPID_ABLE_MOVETENANT).
 		/// </summary>
 		public const	int		SHOPFLG_EVENT_SPENDMONEY1	= EVENTFLG_MOVETENANT;
 		public const	int		SHOPFLG_EVENT_SPENDMONEY2	= EVENTFLG_MOVETENANT_NEW;
