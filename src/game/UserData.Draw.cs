@@ -172,14 +172,14 @@ namespace game
 			// curtain: closed at the start, opening, closing, closed once a match is over
 			int curtainH = -1;
 			if (state == TMSTATE_TM_START) {
-				curtainH = TM_CURTAION_H;
+				curtainH = TM_CURTAIN_H;
 			}else if (state == TMSTATE_CURTAIN_OPEN1 || state == TMSTATE_CURTAIN_OPEN2 || state == TMSTATE_CURTAIN_OPEN3) {
-				curtainH = TM_CURTAION_H * System.Math.Max(TMTIME_WINDOW_OPEN - cnt, 0) / TMTIME_WINDOW_OPEN;
+				curtainH = TM_CURTAIN_H * System.Math.Max(TMTIME_WINDOW_OPEN - cnt, 0) / TMTIME_WINDOW_OPEN;
 			}else if (state == TMSTATE_CURTAIN_CLOSE1 || state == TMSTATE_CURTAIN_CLOSE2) {
-				curtainH = TM_CURTAION_H * System.Math.Min(cnt, TMTIME_WINDOW_OPEN) / TMTIME_WINDOW_OPEN;
+				curtainH = TM_CURTAIN_H * System.Math.Min(cnt, TMTIME_WINDOW_OPEN) / TMTIME_WINDOW_OPEN;
 			}
 			if (curtainH > 0) {
-				g.DrawImage(apdat_.resCom_.img[AppData.RESCOM_IMG_CURTAIN00], 0, TM_CURTAION_ADDH + curtainH - TM_CURTAION_H);
+				g.DrawImage(apdat_.resCom_.img[AppData.RESCOM_IMG_CURTAIN00], 0, TM_CURTAIN_ADDH + curtainH - TM_CURTAIN_H);
 			}
 		}
 

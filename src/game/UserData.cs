@@ -123,10 +123,10 @@ namespace game
 
 		/// <summary>
 		/// This negative height offset goes with the curtain height below. Its sign is the opposite
-		/// of TM_CURTAION_H.
+		/// of TM_CURTAIN_H.
 		/// </summary>
-		public const	int		TM_CURTAION_ADDH	= (-25);
-		public const	int		TM_CURTAION_H		= (0x77+0x1a);	//(145)カーテンの縦幅
+		public const	int		TM_CURTAIN_ADDH	= (-25);
+		public const	int		TM_CURTAIN_H		= (0x77+0x1a);	//(145)カーテンの縦幅
 
 		/// <summary>
 		/// Stage durations for the tournament sequence. They use the same unit as whatever counter
