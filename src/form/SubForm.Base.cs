@@ -7,7 +7,7 @@ namespace form
 	// 生成・描画の入口・エフェクト
 	public partial class SubForm : MyFormBase
 	{
-		/// <summary>Where the main menu window opens; sub-menus open beside it (SubForm.7.cs: +68, +23 a row).</summary>
+		/// <summary>Where the main menu window opens; sub-menus open beside it (SubForm.Update.cs: +68, +23 a row).</summary>
 		const int MENU_BASE_X		= 8;
 		const int MENU_BASE_Y		= 64;
 

@@ -192,7 +192,7 @@ namespace form
 
 		/// <summary>
 		/// A row gets the NEW mark while what it opens has something new: the build list a new title or
-		/// corner, the other rows the UserData.EVENTFLG_*_NEW flag that choosing them clears (SubForm.7.cs);
+		/// corner, the other rows the UserData.EVENTFLG_*_NEW flag that choosing them clears (SubForm.Update.cs);
 		/// the activity row while one of its entries has.
 		/// </summary>
 		bool IsMenuNew(int menuId)

@@ -1,7 +1,7 @@
-// Small constant holders that SubForm.9.cs names: soft-key ids, dialog results and random-choice counts.
+// Small constant holders that SubForm.UpdateGameRoomToReport.cs names: soft-key ids, dialog results and random-choice counts.
 namespace form
 {
-	/// <summary>Soft-key ids of SubForm.9.cs, indices into AppData.softLabels_ like the literal ids elsewhere.</summary>
+	/// <summary>Soft-key ids of SubForm.UpdateGameRoomToReport.cs, indices into AppData.softLabels_ like the literal ids elsewhere.</summary>
 	public static class SmpLabel
 	{
 		public const int OK_MENU	= 1;		// 决定

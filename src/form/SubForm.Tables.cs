@@ -7,7 +7,7 @@ namespace form
 	public partial class SubForm : MyFormBase
 	{
 		//----------------------------------------------------------------
-		// 画面TYPEの別名 (SubForm.9.cs の呼び名)
+		// 画面TYPEの別名 (SubForm.UpdateGameRoomToReport.cs の呼び名)
 
 		public const int TYPE_GAMEROOM2_SELE_CAPTAIN		= TYPE_GAMEROOM2_SELE_GUEST;		// 77
 		public const int TYPE_GAMEROOM2_SELE_MEMBER			= TYPE_GAMEROOM2_FINISH_BONUS;		// 80
