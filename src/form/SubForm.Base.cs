@@ -17,7 +17,7 @@ namespace form
 		/// <summary>Which dialog this is, read by the parent when it resumes: 99 site link, 0 hire, 1 stop hiring.</summary>
 		public int dialogId_;
 
-		/// <summary>The draw code's names for the three lists that Init2 fills.</summary>
+		/// <summary>The draw code's names for the three lists that InitGameRoomToReport fills.</summary>
 		public java.util.Vector ary1 { get { return GuestList; } }
 		public java.util.Vector ary2 { get { return GuestParamList; } }
 		public java.util.Vector ary3 { get { return ReserveList; } }

@@ -19,9 +19,9 @@ namespace form
 		/// <summary>
 		/// Draws the sub-window for the current type_ in this range. The first matching branch
 		/// wins, so the order of the checks matters. Any type not matched here is passed on to
-		/// _draw4.
+		/// DrawTenantToReport.
 		/// </summary>
-		private void _draw3( kairo.unity.ui.Graphics g_arg )
+		private void DrawChallengeToClerk( kairo.unity.ui.Graphics g_arg )
 		{
 			int a = 0,b = 0,c = 0,d = 0;
 			kairo.unity.ui.Font f;
@@ -2206,7 +2206,7 @@ namespace form
 			}
 			else
 			{
-				_draw4( g_arg );
+				DrawTenantToReport( g_arg );
 			}
 		}
 	}

@@ -706,8 +706,8 @@ namespace form
 				baseY = 201;
 				this.Draw_btmMsg_touch(g, "明白", 120, baseY - 2, 0);
 			} else {
-				// Every type not handled above is drawn by _draw2.
-				_draw2(g);
+				// Every type not handled above is drawn by DrawTournamentToVacation.
+				DrawTournamentToVacation(g);
 			}
 		}
 	}

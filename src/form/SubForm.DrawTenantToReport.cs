@@ -7,7 +7,7 @@ namespace form
         /// touch areas for this frame. Nothing is kept between frames except what is written into
         /// workI_ and gameDisplayParam.
         /// </summary>
-        private void _draw4(kairo.unity.ui.Graphics g)
+        private void DrawTenantToReport(kairo.unity.ui.Graphics g)
         {
             int baseX = 0;
             int baseY = 0;

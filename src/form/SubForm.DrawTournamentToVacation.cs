@@ -12,7 +12,7 @@ namespace form
 	public partial class SubForm : MyFormBase
 	{
 		
-		private void _draw2(Graphics g)
+		private void DrawTournamentToVacation(Graphics g)
 		{
 			int pointerX = 0;
 			int pointerY = 0;
@@ -1146,8 +1146,8 @@ namespace form
 			}
 			else
 			{
-				// Any type_ not matched above is passed on to _draw3.
-				this._draw3(g);
+				// Any type_ not matched above is passed on to DrawChallengeToClerk.
+				this.DrawChallengeToClerk(g);
 			}
 		}
 

@@ -932,9 +932,9 @@ public partial class SubForm : MyFormBase
 					}
 					else
 					{
-						// Types not handled here go to Init2. Types 19, 35 and 64 match no branch
+						// Types not handled here go to InitGameRoomToReport. Types 19, 35 and 64 match no branch
 						// and return true with no extra setup.
-						return this.Init2();
+						return this.InitGameRoomToReport();
 					}
 				}
 			}

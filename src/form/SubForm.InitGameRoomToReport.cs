@@ -15,7 +15,7 @@ namespace form {
         /// when a screen has nothing to show it returns whatever Pop() returns instead, and some of
         /// those branches first show a dialog or run an event.
         /// </summary>
-        public bool Init2() {
+        public bool InitGameRoomToReport() {
             if (type_ == TYPE_GAMEROOM2_TOP) {
                 // The capture list is filled only while it is empty. Later visits keep the same
                 // guests and only run the guide check in the else branch.

@@ -111,7 +111,7 @@ namespace form
 
 		/// <summary>
 		/// 季節事件トップ: 決定で封筒画面(43)へ。43 が開催して閉じたら(result_ 0)この画面も閉じる。
-		/// 戻るは確認ダイアログ(結果は Update2 が読む)。
+		/// 戻るは確認ダイアログ(結果は UpdateTournamentToRankUp が読む)。
 		/// </summary>
 		public void Update_vacationEventSelectCommon(int type)
 		{

@@ -813,8 +813,8 @@ namespace form
 			} else if (type_ == 37) {//BOSSの到達テストクールタイム
 				Update_eventCommon (37);
 			} else {
-				// Types not handled here are passed to Update2.
-				return Update2 ();
+				// Types not handled here are passed to UpdateTournamentToRankUp.
+				return UpdateTournamentToRankUp ();
                
 			}
 

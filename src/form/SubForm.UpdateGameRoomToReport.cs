@@ -23,7 +23,7 @@ namespace form
     public partial class SubForm : MyFormBase
     {
 
-        public bool Update3()
+        public bool UpdateGameRoomToReport()
         {			
             if (type_ == TYPE_GAMEROOM2_TOP) {
 

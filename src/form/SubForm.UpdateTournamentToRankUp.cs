@@ -15,7 +15,7 @@ using game;
 
 namespace form {
 	public partial class SubForm : MyFormBase {
-		public bool Update2() {
+		public bool UpdateTournamentToRankUp() {
 			if( type_ == 38 ) {
 				if( Config.DEBUG_CMD ) {
 					if( canvas_.CheckKeyPulse( 1 ) ) {
@@ -975,7 +975,7 @@ namespace form {
 					}
 				}
 			}else {
-				return Update3();
+				return UpdateGameRoomToReport();
 			}
 			return true;
 		}
