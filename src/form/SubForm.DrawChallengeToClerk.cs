@@ -449,21 +449,21 @@ namespace form
 				Draw_gameSelectCommon( g_arg,type_ );
 			}
 			//---- ゲスト参加を選択
-			else if( type_ == 77 || type_ == TYPE_GAMEROOM2_SELE_GUESTADD )
+			else if( type_ == TYPE_GAMEROOM2_SELE_GUEST || type_ == TYPE_GAMEROOM2_SELE_GUESTADD )
 			{
 				Draw_guestSelectCommon( g_arg,type_ );
 			}
 			//---- 対戦
 			else if( type_ == TYPE_GAMEROOM2_FINISH ){ Draw_eventCommon( g_arg,type_ ); }
 			//---- メニュー
-			else if( type_ == 80 )
+			else if( type_ == TYPE_GAMEROOM2_FINISH_BONUS )
 			{
 				Draw_guestSelectCommon( g_arg,type_ );
 			}
 			//========================================
 			//---- ゲームメニュー
 			//========================================
-			else if( type_ == 24 )
+			else if( type_ == TYPE_INFO_GAMELIST )
 			{
 				// The title shows page_+1 out of ary2.Size(). ary2 holds one base game per page.
 				apdat_.DrawWindow( g_arg,220,DEF_WSIZE_H1,0,"游戏菜单"+(page_+1)+"/"+ary2.Size() );
@@ -524,13 +524,13 @@ namespace form
 				// The scrollbar range is 0..Size()-1 with 5 rows visible.
 				apdat_.DrawVerticalScroll2( g_arg,221,TYPE_CHARA_INFO_ITEMSELECT,4,TYPE_BEFRIEND_ACTIVITY,scrollValue_,ary1.Size()-1,5 );
 			}
-			else if( type_ == 25 )
+			else if( type_ == TYPE_INFO_INCOME )
 			{
 			}
 			//========================================
 			//---- アイテム
 			//========================================
-			else if( type_ == 26 )
+			else if( type_ == TYPE_INFO_ITEM )
 			{
 				apdat_.DrawWindow( g_arg,220,DEF_WSIZE_H1,0,"道具列表" );
 				apdat_.DrawBox( g_arg,17,TYPE_AS_RANKUP_TOWN_ANIME,219,184 );
@@ -595,7 +595,7 @@ namespace form
 			//========================================
 			//---- ゲーム一覧
 			//========================================
-			else if( type_ == 27 )
+			else if( type_ == TYPE_INFO_GAMEMACHINE_NEW )
 			{
 				string ws = string.Empty;
 				// There are five fixed pages of machine lists. The "/5" in each title is written
@@ -783,7 +783,7 @@ namespace form
 			//========================================
 			//---- ゲーム難易度設定1
 			//========================================
-			else if( type_ == 28 )
+			else if( type_ == TYPE_INFO_GAMEMACHINE_SETUP )
 			{
 				// The window is 21 pixels taller, and the box and header move up by half of that
 				// (10) to stay centred.
@@ -935,7 +935,7 @@ namespace form
 			//========================================
 			//---- ゲーム難易度設定2
 			//========================================
-			else if( type_ == 29 )
+			else if( type_ == TYPE_INFO_GAMEMACHINE_SETUP_BUNCH )
 			{
 				// The setting being edited comes from workI_, not from any single machine; it is
 				// applied to all of them.
@@ -1052,7 +1052,7 @@ namespace form
 			//========================================
 			//---- 専用コーナー一覧
 			//========================================
-			else if( type_ == 30 )
+			else if( type_ == TYPE_INFO_SPCORNER_TOP )
 			{
 				int row_add = 3;
 				// Each row is 3 pixels taller (22 in all), and the window grows by 3*5-2 = 13. The
@@ -1137,15 +1137,15 @@ namespace form
 			//========================================
 			//---- 専用コーナー詳細
 			//========================================
-			else if( type_ == 31 || type_ == 32 || type_ == 33 )
+			else if( type_ == TYPE_INFO_SPCORNER_DICTIONARY || type_ == TYPE_INFO_SPCORNER_CONFIRM || type_ == TYPE_INFO_SPCORNER_DISCOVER )
 			{
 				int add_w = 10;
 				string title = string.Empty;
-				if( type_ == 31 )
+				if( type_ == TYPE_INFO_SPCORNER_DICTIONARY )
 				{
 					title = "专属专区图鉴"+(page_+1)+"/"+ary1.Size();
 				}
-				else if( type_ == 32 || type_ == 33 )
+				else if( type_ == TYPE_INFO_SPCORNER_CONFIRM || type_ == TYPE_INFO_SPCORNER_DISCOVER )
 				{
 					title = "专属专区图鉴";
 				}
@@ -1163,7 +1163,7 @@ namespace form
 				a = 120;
 				g_arg.SetColor( SC_WINDOW_BLACK );
 				g_arg.DrawString( sp.name_,a,b,2 );
-				if( type_ == 33 )
+				if( type_ == TYPE_INFO_SPCORNER_DISCOVER )
 				{
 					g_arg.DrawImage( apdat_.resCom_.img[147],120-f.StringWidth( sp.name_ )/2-25,b+2 );
 				}
@@ -1172,7 +1172,7 @@ namespace form
 					g_arg.DrawImage( apdat_.resCom_.img[147],23,b+2 );
 				}
 				//---- 発見演出
-				if( type_ == 33 )
+				if( type_ == TYPE_INFO_SPCORNER_DISCOVER )
 				{
 					b = TYPE_TENANT_ITEM_ANIME;
 					// The discovery frames are clipped to a 20-pixel band above b. The clip is
@@ -1234,7 +1234,7 @@ namespace form
 				}
 				b = DUNGEONGATHER_ANIME_TIME_MAX;
 				// The discovery variant replaces the in-store line with its own message.
-				if( type_ == 33 )
+				if( type_ == TYPE_INFO_SPCORNER_DISCOVER )
 				{
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					g_arg.DrawString( "发现新专属专区！！",120,b,2 );
@@ -1740,11 +1740,11 @@ namespace form
 			//========================================
 			//---- 店員情報（制服）
 			//========================================
-			else if( type_ == 90 )
+			else if( type_ == TYPE_CLERK_INFO )
 			{
 				data.GuestData guestData = null;
 				string windowTitle = string.Empty;
-				if( type_ == 90 )
+				if( type_ == TYPE_CLERK_INFO )
 				{
 					guestData = guestData_;
 					windowTitle = guestData.name_+"的信息";
@@ -1764,7 +1764,7 @@ namespace form
 				apdat_.DrawVerticalScroll2( g_arg,221,TYPE_CHARA_INFO_ITEMSELECT,4,110,0,0,1 );
 				//
 				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
-				if( type_ == 90 )
+				if( type_ == TYPE_CLERK_INFO )
 				{
 					a = 30;
 					g_arg.SetColor( SC_WINDOW_BLACK );
@@ -1795,7 +1795,7 @@ namespace form
 				//-------------
 				//---- 制服変更ボタン
 				//-------------
-				if( type_ == 90 )
+				if( type_ == TYPE_CLERK_INFO )
 				{
 					a = 38;
 					b = 155;
@@ -1884,7 +1884,7 @@ namespace form
 					// select_ 1 is the uniform row. The bottom button is highlighted whenever that
 					// row is not selected.
 					bool b_select = !( select_ == 1 );
-					if( type_ == 90 )
+					if( type_ == TYPE_CLERK_INFO )
 					{
 						Draw_btmMsg_touch( g_arg,"解雇",120,b,b_select,b_select,0 );
 					}

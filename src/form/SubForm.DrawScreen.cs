@@ -61,7 +61,7 @@ namespace form
 			Font font = g.GetFont((Font)null);
 			Draw_tm_back(g);
 
-			if (this.type_ == 1 || this.type_ == 11 || this.type_ == 16) {
+			if (this.type_ == TYPE_DIALOG || this.type_ == TYPE_SAVE || this.type_ == TYPE_NO_MYMENU) {
 				err_line = 205;
 				try {
 					this.apdat_.DrawWindow(g, 210, 110, 0, "信息");
@@ -75,7 +75,7 @@ namespace form
 				// Type 11 gets its choice buttons only after saveState_ reaches 2 and the buttons
 				// and font exist. Types 1 and 16 always take this branch and use selectButtons_
 				// and font directly.
-				if (this.type_ != 11 || (this.saveState_ == 2 && this.selectButtons_ != null && font != null)) {
+				if (this.type_ != TYPE_SAVE || (this.saveState_ == 2 && this.selectButtons_ != null && font != null)) {
 					int buttonWidth = 0;
 					err_line = 2061;
 					int measureIndex;
@@ -112,33 +112,33 @@ namespace form
 					}
 				}
 				err_line = 207;
-			} else if (this.type_ == 2) {
+			} else if (this.type_ == TYPE_MAIN_MENU) {
 				// Type 2 draws menu style 0, and the types that follow draw style 1. All of them
 				// share the same touch registration.
 				DrawMenu2(g, 0);
 				surface.GameView.AddTouch(4, 22, kairo.unity.surface.TouchOption.Create(2));
-			} else if (this.type_ == 3) {
+			} else if (this.type_ == TYPE_GAME_MENU) {
 				DrawMenu2(g, 1);
 				surface.GameView.AddTouch(4, 22, kairo.unity.surface.TouchOption.Create(2));
-			} else if (this.type_ == 4) {
+			} else if (this.type_ == TYPE_ACT_MENU) {
 				DrawMenu2(g, 1);
 				surface.GameView.AddTouch(4, 22, kairo.unity.surface.TouchOption.Create(2));
-			} else if (this.type_ == 5) {
+			} else if (this.type_ == TYPE_SETTING_MENU) {
 				DrawMenu2(g, 1);
 				surface.GameView.AddTouch(4, 22, kairo.unity.surface.TouchOption.Create(2));
-			} else if (this.type_ == 6) {
+			} else if (this.type_ == TYPE_INFO_MENU) {
 				DrawMenu2(g, 1);
 				surface.GameView.AddTouch(4, 22, kairo.unity.surface.TouchOption.Create(2));
-			} else if (this.type_ == 7) {
+			} else if (this.type_ == TYPE_SYSTEM_MENU) {
 				DrawMenu2(g, 1);
 				surface.GameView.AddTouch(4, 22, kairo.unity.surface.TouchOption.Create(2));
-			} else if (this.type_ == 17) {
+			} else if (this.type_ == TYPE_SAVE_MENU) {
 				DrawMenu2(g, 1);
 				surface.GameView.AddTouch(4, 22, kairo.unity.surface.TouchOption.Create(2));
-			} else if (this.type_ == 18) {
+			} else if (this.type_ == TYPE_MATCH_MENU) {
 				DrawMenu2(g, 1);
 				surface.GameView.AddTouch(4, 22, kairo.unity.surface.TouchOption.Create(2));
-			} else if (this.type_ == 0) {
+			} else if (this.type_ == TYPE_TALK) {
 				this.apdat_.DrawWindow(g, 202, 122, 0, "对话窗口");
 				this.apdat_.DrawBox(g, 27, TYPE_GETGUEST_CAP_FINISH, 214, 159, 1);
 				this.apdat_.DrawSeb(g, 174, DEF_WSIZE_H1, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[6], 8);
@@ -209,7 +209,7 @@ namespace form
 				}
 				// The whole dialogue window is one touch area, used to advance.
 				surface.GameView.AddTouch(2);
-			} else if (this.type_ == 8) {
+			} else if (this.type_ == TYPE_EVENT) {
 				// page_ indexes eventIds_ and eventTexts_ together, so both arrays need at least
 				// page_ + 1 entries.
 				int eventId = this.eventIds_[this.page_];
@@ -278,9 +278,9 @@ namespace form
 				// This PopClip closes the 79 px scene clip opened above.
 				g.PopClip();
 				surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
-			} else if (this.type_ == 9) {
+			} else if (this.type_ == TYPE_CONFIG) {
 				DrawConfig(g);
-			} else if (this.type_ == 10) {
+			} else if (this.type_ == TYPE_MANUAL) {
 				int arrowShift = 0;
 				// Outside the Japanese layout the page arrows move 20 px further out on each side.
 				if (!Jp()) {
@@ -363,7 +363,7 @@ namespace form
 					this.textLay_.Draw(g, 47f, 80f);
 				}
 				surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
-			} else if (this.type_ == 12) {
+			} else if (this.type_ == TYPE_NEWS) {
 				this.apdat_.DrawWindow(g, 194, 186, 0, "娱乐通信" + (this.page_ + 1) + "/" + this.pagesNum_ + string.Empty);
 				g.DrawImage(this.apdat_.resCom_.img[125], 29f, 62f);
 				g.SetColor(SC_WINDOW_BLUE);
@@ -378,11 +378,11 @@ namespace form
 				// of the laid-out text.
 				this.textLay_.Draw(g, 41f, 106f, this.page_ * 18 * 6);
 				surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
-			} else if (this.type_ == 13) {
-			} else if (this.type_ == 14) {
+			} else if (this.type_ == TYPE_WAIT) {
+			} else if (this.type_ == TYPE_CLEARPOINT) {
 				Draw_clearPoint(g);
-			} else if (this.type_ == 15) {
-			} else if (this.type_ == 19) {
+			} else if (this.type_ == TYPE_ENDING) {
+			} else if (this.type_ == TYPE_DIALOG_SYSTEM) {
 				baseX = 4;
 				baseY = TYPE_GET_OBJ_TOGATHER;
 				// The box width comes from frame_ through RateConvert and is centred on x = 120 by
@@ -413,9 +413,9 @@ namespace form
 						this.apdat_.DrawSeb(g, 223, 148, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[TYPE_AS_RANKUP_TOWN], 0);
 					}
 				}
-			} else if (this.type_ == 20) {
+			} else if (this.type_ == TYPE_BUILD) {
 				Draw_buildWindow(g);
-			} else if (this.type_ == 21) {
+			} else if (this.type_ == TYPE_DESTRUCT_DEVELGAME) {
 				// Both shifts move this window up so the box, text and buttons all fit. Any y
 				// derived below includes boxShiftY.
 				int windowShiftY = -16;
@@ -517,7 +517,7 @@ namespace form
 				if (this.page_ == 1 && this.frame_ >= ANIME_RECYCLE[ANIME_RECYCLE.Length - 1]) {
 					Draw_btmCursor(g, 207, 178, this.frame_ - ANIME_RECYCLE[ANIME_RECYCLE.Length - 1]);
 				}
-			} else if (this.type_ == 22) {
+			} else if (this.type_ == TYPE_INFO_TOWN) {
 				// This window always has 4 pages. Pages 2 and 3 are income pages passed on as 0
 				// and 1.
 				this.apdat_.DrawWindow(g, 228, DEF_WSIZE_H6, 0, "店铺信息" + (this.page_ + 1) + "/4");
@@ -652,11 +652,11 @@ namespace form
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString("因为游戏机的设置，店铺人气提高", 120f, (float)(baseY + 2), 2);
 				}
-			} else if (this.type_ == 23) {
+			} else if (this.type_ == TYPE_INFO_GUESTLIST) {
 				Draw_guestSelectCommon(g, this.type_);
-			} else if (this.type_ == 34) {
+			} else if (this.type_ == TYPE_TM_P3_CHARASELECT) {
 				Draw_guestSelectCommon(g, this.type_);
-			} else if (this.type_ == 35) {
+			} else if (this.type_ == TYPE_TM_P3ENEMYINFO) {
 				data.TMData tmData = this.tmData_;
 				string title = tmData.name_;
 				this.apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, title);

@@ -747,7 +747,7 @@ namespace form
                     g.DrawString("购买设施", 120f, baseY, 2);
                 }
             }
-            else if (type_ == 99)
+            else if (type_ == TYPE_SHOPPING_ITEMSELECT)
             {
                 // The shop list has four pages, and the title shows the page one-based, for
                 // example "2/4".
@@ -1024,7 +1024,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 100)
+            else if (type_ == TYPE_SHOPPING_ITEMSELECT2)
             {
                 apdat_.DrawWindow(g, DUNGEONGATHER_ANIME_TIME_MAX, HSCPOS_Y, 0, string.Empty);
                 apdat_.DrawBox(g, 27, TYPE_TENANT_ITEM_ANIME, 209, 161);

@@ -23,15 +23,15 @@ namespace form
 			// Text widths in this method are measured with the font current on entry, even where a
 			// smaller size is pushed for drawing.
 			Font nowFont = g.GetFont(null);
-			if (this.type_ == 36)
+			if (this.type_ == TYPE_TM_TOP)
 			{
 				this.Draw_tmSelectCommon(g, this.type_);
 			}
-			else if (this.type_ == 37)
+			else if (this.type_ == TYPE_TM_P2)
 			{
 				this.Draw_tmP2(g);
 			}
-			else if (this.type_ == 38)
+			else if (this.type_ == TYPE_TM)
 			{
 				this.udat_.Draw_tm(g);
 				bool flag = false;
@@ -45,7 +45,7 @@ namespace form
 					surface.GameView.AddTouch(5, 65556);
 				}
 			}
-			else if (this.type_ == 39)
+			else if (this.type_ == TYPE_TM_BATTLESCORE)
 			{
 				int ANIMEBATTLERESULT_LISTDX = 20;
 				int ANIMEBATTLERESULT_LISTDY = 100;
@@ -330,7 +330,7 @@ namespace form
 				this.Draw_btmMsg_touch(g, "明白", 120, pointerY - 2, isCursor, isCursor, 0);
 				surface.GameView.AddTouch(5, 65556);
 			}
-			else if (this.type_ == 40)
+			else if (this.type_ == TYPE_TM_RESULT)
 			{
 				int ofx2 = 0;
 				int ofy = UPARROW_ADDH;
@@ -514,11 +514,11 @@ namespace form
 				this.Draw_btmMsg_touch(g, "明白", 120, pointerY - 2, true, true, 0);
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
-			else if (this.type_ == 41 || this.type_ == 42)
+			else if (this.type_ == TYPE_TM_BONUS_LIST || this.type_ == TYPE_TM_BONUS_ACHIVE)
 			{
 				this.Draw_tmBonusListCommon(g, this.type_);
 			}
-			else if (this.type_ == 43)
+			else if (this.type_ == TYPE_VACATION_P2_CAP)
 			{
 				int ofy2 = 28;
 				this.apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + ofy2, 0, "季节事件", 0);
@@ -690,19 +690,19 @@ namespace form
 					this.Draw_btmMsg_touch(g, txt, x8, py7, isCursor, isCursor, SC_WINDOW_BLACK, 2 + j7, op);
 				}
 			}
-			else if (this.type_ == 44)
+			else if (this.type_ == TYPE_VACATION_P2_CAP_SELE_GAME)
 			{
 				this.Draw_gameSelectCommon(g, this.type_);
 			}
-			else if (this.type_ == 45 || this.type_ == 46)
+			else if (this.type_ == TYPE_VACATION_P2_CAP_SELE_G || this.type_ == TYPE_VACATION_P2_CAP_SELE_GADD)
 			{
 				this.Draw_guestSelectCommon(g, this.type_);
 			}
-			else if (this.type_ == 47)
+			else if (this.type_ == TYPE_VACATION_P2_CAP_FINISH)
 			{
 				this.Draw_eventCommon(g, this.type_);
 			}
-			else if (this.type_ == 48)
+			else if (this.type_ == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 			{
 				this.Draw_guestSelectCommon(g, this.type_);
 			}
@@ -816,7 +816,7 @@ namespace form
 				// 2.
 				this.Draw_btmMsg_touch(g, str3, 120, pointerY - 2, this.select_ == 3, this.select_ == 3, SC_WINDOW_BLACK, 3, op2);
 			}
-			else if (this.type_ == 50)
+			else if (this.type_ == TYPE_DEVEL_NV_SELE_DEVELOPER)
 			{
 				this.Draw_guestSelectCommon(g, this.type_);
 			}
@@ -836,7 +836,7 @@ namespace form
 			{
 				this.Draw_devel(g);
 			}
-			else if (this.type_ == 57)
+			else if (this.type_ == TYPE_DEVEL_NV_DEVELSTART)
 			{
 				this.Draw_eventCommon(g, this.type_);
 			}

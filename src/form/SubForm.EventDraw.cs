@@ -24,7 +24,7 @@ public partial class SubForm : MyFormBase
         // below add nothing at present.
         int windowOffset = 0;
         string title = string.Empty;
-        if (type == 0x2f)
+        if (type == TYPE_VACATION_P2_CAP_FINISH)
         {
             title = "召开活动";
         }
@@ -63,7 +63,7 @@ public partial class SubForm : MyFormBase
         {
             title = "游戏研发";
         }
-        else if (type == 57)
+        else if (type == TYPE_DEVEL_NV_DEVELSTART)
         {
             title = "游戏研发";
         }
@@ -75,12 +75,12 @@ public partial class SubForm : MyFormBase
         {
             title = "奖励完成";
         }
-        else if (type == 0x25)
+        else if (type == TYPE_TM_P2)
         {
             TMData tmData = this.tmData_;
             title = tmData.name_;
         }
-        if ((type == 0x2f) && (this.page_ == 2))
+        if ((type == TYPE_VACATION_P2_CAP_FINISH) && (this.page_ == 2))
         {
             windowOffset = 0;
         }
@@ -88,7 +88,7 @@ public partial class SubForm : MyFormBase
         // it.
         this.apdat_.DrawWindow(g, 0xde, DEVELROAD_PY + windowOffset, 0, title);
         // These three types draw their own panel or backing, so they skip the shared box.
-        if ((type != 0x2f) && (type != 0x4f) && (type != TYPE_ASSO_CHALLENGE_ANIME_NEWVER))
+        if ((type != TYPE_VACATION_P2_CAP_FINISH) && (type != TYPE_GAMEROOM2_FINISH) && (type != TYPE_ASSO_CHALLENGE_ANIME_NEWVER))
         {
             this.apdat_.DrawBox(g, 15, 0x8b - (windowOffset / 2), 0xe0, (0x8b - (windowOffset / 2)) + TYPE_APLAN_TOP_NEWVER_P2 + windowOffset);
         }
@@ -101,7 +101,7 @@ public partial class SubForm : MyFormBase
         // The scene backdrop is drawn unclipped at x 30. The clip rectangles below match its 180
         // by 82 area.
         g.DrawImage(this.apdat_.resEvent_.img[0x11], 30f, (float) baseY);
-        if ((type == 0x2f) || (type == TYPE_GAMEROOM2_FINISH))
+        if ((type == TYPE_VACATION_P2_CAP_FINISH) || (type == TYPE_GAMEROOM2_FINISH))
         {
             // Every ClipRect here is paired with a PopClip at the end of its branch. Drawing after
             // a missing pop would stay clipped to the scene area.
@@ -109,7 +109,7 @@ public partial class SubForm : MyFormBase
             posX = 0x76;
             posY = baseY + 0x29;
             GameData gameData = null;
-            if (type == 0x2f)
+            if (type == TYPE_VACATION_P2_CAP_FINISH)
             {
                 // Each of the two types reads the game from a different source. The branch is
                 // entered only for these two types, so gameData is always assigned before use.
@@ -745,7 +745,7 @@ public partial class SubForm : MyFormBase
             }
             g.PopClip();
         }
-        else if ((type == TYPE_DEVEL_NV_ANIME) || (type == 57))
+        else if ((type == TYPE_DEVEL_NV_ANIME) || (type == TYPE_DEVEL_NV_DEVELSTART))
         {
             g.ClipRect(30f, 66f, 180f, 82f, true);
             GameData gameData = this.gameData_;
@@ -772,14 +772,14 @@ public partial class SubForm : MyFormBase
                         frameAnime = (this.frame_ % 6) / 3;
                     }
                 }
-                else if (type == 57)
+                else if (type == TYPE_DEVEL_NV_DEVELSTART)
                 {
                     // Type 57 keeps the staff in frame type 3, toggling every 6 frames.
                     frameType = 3;
                     frameAnime = (this.frame_ % 12) / 6;
                 }
                 this.Draw_eventCharaFrame(g, posX, posY, charaNo, frameType, 2, frameAnime);
-                if ((type == 57) && (k == 1))
+                if ((type == TYPE_DEVEL_NV_DEVELSTART) && (k == 1))
                 {
                     this.apdat_.Draw_fukidashi(g, "加油！", posX, posY - TYPE_DEVEL_NV_SELE_ITEM);
                 }
@@ -805,7 +805,7 @@ public partial class SubForm : MyFormBase
                         animeIndex = Human.GetAnimeIndex(animeType, this.frame_);
                     }
                 }
-                else if (type == 57)
+                else if (type == TYPE_DEVEL_NV_DEVELSTART)
                 {
                     animeType = 13;
                     animeIndex = (this.frame_ % 6) / 3;
@@ -850,7 +850,7 @@ public partial class SubForm : MyFormBase
                         frameAnime = (this.frame_ % 6) / 3;
                     }
                 }
-                else if (type == 57)
+                else if (type == TYPE_DEVEL_NV_DEVELSTART)
                 {
                     frameType = 3;
                     frameAnime = (this.frame_ % 12) / 6;
@@ -861,7 +861,7 @@ public partial class SubForm : MyFormBase
                     frameAnime = (this.frame_ % 12) / 6;
                 }
                 this.Draw_eventCharaFrame(g, posX, posY, charaNo, frameType, 2, frameAnime);
-                if ((type == 57) && (k == 1))
+                if ((type == TYPE_DEVEL_NV_DEVELSTART) && (k == 1))
                 {
                     this.apdat_.Draw_fukidashi(g, "加油！", posX, posY - TYPE_DEVEL_NV_SELE_ITEM);
                 }
@@ -956,7 +956,7 @@ public partial class SubForm : MyFormBase
                 }
             }
         }
-        else if (this.type_ == 0x25)
+        else if (this.type_ == TYPE_TM_P2)
         {
             for (int k = 0; k < 2; k++)
             {
@@ -1002,7 +1002,7 @@ public partial class SubForm : MyFormBase
         }
         // Caption area for the two event types. Pages 0-1 show progress, page 2 the effect values
         // and page 3 text.
-        if ((type == 0x2f) || (type == TYPE_GAMEROOM2_FINISH))
+        if ((type == TYPE_VACATION_P2_CAP_FINISH) || (type == TYPE_GAMEROOM2_FINISH))
         {
             baseY = 0xa7 - (windowOffset / 2);
             // Page 3 replaces the black backing with a framed box and two decorative sprites.
@@ -1027,7 +1027,7 @@ public partial class SubForm : MyFormBase
                 {
                     str2 = "游戏交流会正在召开中";
                 }
-                else if (type == 0x2f)
+                else if (type == TYPE_VACATION_P2_CAP_FINISH)
                 {
                     str2 = this.activityData_.name_ + "执行中";
                 }
@@ -1387,7 +1387,7 @@ public partial class SubForm : MyFormBase
                 }
             }
         }
-        else if (type == 57)
+        else if (type == TYPE_DEVEL_NV_DEVELSTART)
         {
             baseY = 0xa5;
             g.SetColor(SC_WINDOW_BLACK);
@@ -1619,7 +1619,7 @@ public partial class SubForm : MyFormBase
                 this.Draw_btmCursor(g);
             }
         }
-        else if (this.type_ == 0x25)
+        else if (this.type_ == TYPE_TM_P2)
         {
             TMData tmData = this.tmData_;
             baseY = DEF_WSIZE_H1;
@@ -1646,7 +1646,7 @@ public partial class SubForm : MyFormBase
         // Touch input is registered last, after everything is drawn. Auto-running animation pages
         // use mode 5 to take a tap anywhere. All other screens use option 2.
         bool fullTouch = false;
-        if (((this.type_ == TYPE_ASSO_CHALLENGE_ANIME_NEWVER) && (this.page_ == 0)) || (this.type_ == TYPE_DEVEL_NV_ANIME_ITEM) || (this.type_ == TYPE_DEVEL_NV_ANIME_STUDY) || (((this.type_ == 0x2f) || (this.type_ == TYPE_GAMEROOM2_FINISH)) && (this.page_ == 0)))
+        if (((this.type_ == TYPE_ASSO_CHALLENGE_ANIME_NEWVER) && (this.page_ == 0)) || (this.type_ == TYPE_DEVEL_NV_ANIME_ITEM) || (this.type_ == TYPE_DEVEL_NV_ANIME_STUDY) || (((this.type_ == TYPE_VACATION_P2_CAP_FINISH) || (this.type_ == TYPE_GAMEROOM2_FINISH)) && (this.page_ == 0)))
         {
             fullTouch = true;
         }

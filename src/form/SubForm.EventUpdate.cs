@@ -11,7 +11,7 @@ namespace form
 	{
 		public void Update_eventCommon(int type)
 		{
-			if (type_ == 47 || type_ == TYPE_GAMEROOM2_FINISH) {
+			if (type_ == TYPE_VACATION_P2_CAP_FINISH || type_ == TYPE_GAMEROOM2_FINISH) {
 				if (frame_ == 1 && page_ == 2) {
 					apdat_.PlayJingle(14);
 				}
@@ -53,7 +53,7 @@ namespace form
 							&& endFrame1 >= CAP_JAMP_TIME[CAP_JAMP_TIME.Length - 1] / 2
 							) {
 							int x = game.GameUtil.RateConvert(i, 0, IDX - 1, max_x_l, max_x_r, true);
-							if (type_ == 47) {
+							if (type_ == TYPE_VACATION_P2_CAP_FINISH) {
 								int[] data = ActivityData.VAEFF_ICONDATA[cand[1]];
 								// 9 when cand[5] is 1, otherwise 11.
 								int val = cand[5] != 1 ? 11 : 9;
@@ -120,7 +120,7 @@ namespace form
 					else if (page_ == 3) {
 						if (textLay_.IsEnd()) {
 							GameData gameData = null;
-							if (type_ == 47) {
+							if (type_ == TYPE_VACATION_P2_CAP_FINISH) {
 								gameData = udat_.GetVacanceGameData();
 							} else if (type_ == TYPE_GAMEROOM2_FINISH) {
 								gameData = udat_.GetGameRoomGameData();
@@ -135,7 +135,7 @@ namespace form
 							for (int i = 0; i < GuestList.Size(); i++) {
 								int[] cand = (int[])GuestParamList.ElementAt(i);
 								GuestData guestData = (GuestData)GuestList.ElementAt(i);
-								if (type_ == 47) {
+								if (type_ == TYPE_VACATION_P2_CAP_FINISH) {
 									// 活動なら変換処理を入れる
 									ActivityData.AddBonusValue(cand[1], cand[2], guestData, gameData, GuestList);
 								} else if (type_ == TYPE_GAMEROOM2_FINISH) {
@@ -148,7 +148,7 @@ namespace form
 								}
 							}
 							// 活動用社員の場合のみ↓
-							if (type_ == 47) {
+							if (type_ == TYPE_VACATION_P2_CAP_FINISH) {
 								ActivityData actData = activityData_;
 								// 交流の場合
 								if (actData.vacationEffect_ == 7) {
@@ -177,7 +177,7 @@ namespace form
 							Update_friendData(2);
 							// TMの場合は、順位表示
 							if (type_ == TYPE_GAMEROOM2_FINISH) {
-								SubForm formm = new SubForm(80);
+								SubForm formm = new SubForm(TYPE_GAMEROOM2_FINISH_BONUS);
 								formm.GuestParamList = GuestParamList;
 								Push(formm);
 								for (int i = 0; i < GuestList.Size(); i++) {
@@ -188,7 +188,7 @@ namespace form
 									guestData.new_ = false;
 								}
 							}
-							if (type_ == 47) {
+							if (type_ == TYPE_VACATION_P2_CAP_FINISH) {
 								apdat_.PlayBgmMain();
 								// 結果ボーナス表示
 								Push(new SubForm(TYPE_VACATION_P2_CAP_FINISH_BONUS));
@@ -211,7 +211,7 @@ namespace form
 					}
 				}
 			}
-			else if (type_ == TYPE_APLAN_TOP_NEWVER_P2 || type_ == 37) {
+			else if (type_ == TYPE_APLAN_TOP_NEWVER_P2 || type_ == TYPE_TM_P2) {
 				const int num = 2;
 				if (canvas_.CheckKeyRepeat(65536)) {
 					select_ = (select_ - 1 + num) % num;
@@ -237,7 +237,7 @@ namespace form
 								return;
 							}
 							// スタッフ選択画面
-							SubForm frm = new SubForm(34);
+							SubForm frm = new SubForm(TYPE_TM_P3_CHARASELECT);
 							// TMデータの参照先を渡す
 							frm.tmData_ = tmData_;
 							// The staff screen is pushed on top, and this screen is not popped.
@@ -256,7 +256,7 @@ namespace form
 
 					if (apdat_.IsPushSoftLabel(49)) {
 
-						SubForm frm = new SubForm(35);
+						SubForm frm = new SubForm(TYPE_TM_P3ENEMYINFO);
 						frm.tmData_ = tmData_;
 						Push(frm);
 					}

@@ -27,7 +27,7 @@ public partial class SubForm : MyFormBase
 		int strtIdx = softLabels_[this.type_][0];
 		int desIdx = softLabels_[this.type_][1];
 		this.SetSoftLabel(AppData.softLabels_[strtIdx], AppData.softLabels_[desIdx], null, null);
-		if (this.type_ == 2)
+		if (this.type_ == TYPE_MAIN_MENU)
 		{
 			this.udat_.SetIsExistBuildNew();
 			this.menus_ = null;
@@ -62,7 +62,7 @@ public partial class SubForm : MyFormBase
 			this.AddMenu(9, 1);
 			this.AddMenu(10, 1);
 		}
-		else if (this.type_ == 3)
+		else if (this.type_ == TYPE_GAME_MENU)
 		{
 			if (this.udat_.ChEventFlg(1024))
 			{
@@ -70,7 +70,7 @@ public partial class SubForm : MyFormBase
 			}
 			this.AddMenu(17, 1);
 		}
-		else if (this.type_ == 4)
+		else if (this.type_ == TYPE_ACT_MENU)
 		{
 			if (this.udat_.ChEventFlg(1024))
 			{
@@ -87,7 +87,7 @@ public partial class SubForm : MyFormBase
 			this.AddMenu(7, 1);
 			this.AddMenu(29, 1);
 		}
-		else if (this.type_ == 6)
+		else if (this.type_ == TYPE_INFO_MENU)
 		{
 			this.AddMenu(32, 1);
 			this.AddMenu(37, 1);
@@ -96,7 +96,7 @@ public partial class SubForm : MyFormBase
 			this.AddMenu(35, 1);
 			this.AddMenu(38, 1);
 		}
-		else if (this.type_ == 7)
+		else if (this.type_ == TYPE_SYSTEM_MENU)
 		{
 			this.AddMenu(39, 1);
 			this.AddMenu(40, 1);
@@ -104,7 +104,7 @@ public partial class SubForm : MyFormBase
 			this.AddMenu(42, 1);
 			this.AddMenu(43, 1);
 		}
-		else if (this.type_ == 10)
+		else if (this.type_ == TYPE_MANUAL)
 		{
 			int hintType = this.value1_;
 			if (hintType == 1)
@@ -146,29 +146,29 @@ public partial class SubForm : MyFormBase
 				this.GuestList.SetElementAt(tmp, index);
 			}
 		}
-		else if (this.type_ == 11)
+		else if (this.type_ == TYPE_SAVE)
 		{
 			this.InitDialog("游戏保存中", string.Empty);
 		}
-		else if (this.type_ == 14)
+		else if (this.type_ == TYPE_CLEARPOINT)
 		{
 			this.apdat_.PlayBgm(6);
 			this.clearPoint_highScore = this.apdat_.GetHighScore();
 			this.clearPoint_highScore_disp = this.clearPoint_highScore;
 			this.udat_.SetClearPoint();
 		}
-		else if (this.type_ == 17)
+		else if (this.type_ == TYPE_SAVE_MENU)
 		{
 			this.AddMenu(44, 1);
 			this.AddMenu(45, 1);
 			this.AddMenu(46, 1);
 		}
-		else if (this.type_ == 18)
+		else if (this.type_ == TYPE_MATCH_MENU)
 		{
 			this.AddMenu(47, 1);
 			this.AddMenu(48, 1);
 		}
-		else if (this.type_ == 20)
+		else if (this.type_ == TYPE_BUILD)
 		{
 			// The bonus-up event runs only the first time this screen opens.
 			if (!this.apdat_.CheckAlreadyEvent(SubForm.TYPE_GENERATION_BONUSUP))
@@ -178,9 +178,9 @@ public partial class SubForm : MyFormBase
 			this.udat_.SetIsExistBuildNew();
 			this.CreateBuldList();
 		}
-		else if (this.type_ != 19)
+		else if (this.type_ != TYPE_DIALOG_SYSTEM)
 		{
-			if (this.type_ == 21)
+			if (this.type_ == TYPE_DESTRUCT_DEVELGAME)
 			{
 				this.GuestList = new Vector();
 				Vector clerkCharas = new Vector();
@@ -208,21 +208,21 @@ public partial class SubForm : MyFormBase
 				}
 				this.apdat_.ExecEvent(SubForm.DEVELROAD_PY, this.gameData_.name_, null);
 			}
-			else if (this.type_ == 23)
+			else if (this.type_ == TYPE_INFO_GUESTLIST)
 			{
 				this.Init_guestSelectCommon(this.type_);
 			}
-			else if (this.type_ == 34)
+			else if (this.type_ == TYPE_TM_P3_CHARASELECT)
 			{
 				this.Init_guestSelectCommon(this.type_);
 			}
-			else if (this.type_ != 35)
+			else if (this.type_ != TYPE_TM_P3ENEMYINFO)
 			{
-				if (this.type_ == 36)
+				if (this.type_ == TYPE_TM_TOP)
 				{
 					this.Init_tmSelectCommon(this.type_);
 				}
-				else if (this.type_ == 37)
+				else if (this.type_ == TYPE_TM_P2)
 				{
 					this.Init_eventCommon(this.type_);
 					TMData tmData = this.tmData_;
@@ -234,12 +234,12 @@ public partial class SubForm : MyFormBase
 						tmData.tm_[7] = tmData.tm_[1];
 						tmData.tm_[8] = tmData.GetTMLvUpAddValue();
 						tmData.tm_[9] += tmData.tm_[8];
-						SubForm reportForm = new SubForm(117);
+						SubForm reportForm = new SubForm(TYPE_REPORT);
 						reportForm.tmData_ = tmData;
 						this.apdat_.Push(reportForm);
 					}
 				}
-				else if (this.type_ == 38)
+				else if (this.type_ == TYPE_TM)
 				{
 					// 前に出てる追加エフェクト
 					this.apdat_.RemoveEffect();
@@ -249,7 +249,7 @@ public partial class SubForm : MyFormBase
 						this.SetSoftLabel(AppData.softLabels_[37], AppData.softLabels_[17], null, null);
 					}
 				}
-				else if (this.type_ == 39)
+				else if (this.type_ == TYPE_TM_BATTLESCORE)
 				{
 					TournamentManager manager = TournamentManager.GetInstance();
 					TMData tmData = this.apdat_.tmData_[(int)this.udat_.tm_[2]];
@@ -447,7 +447,7 @@ public partial class SubForm : MyFormBase
 						this.itemData_ = (ItemData)prizes.ElementAt(prizeIndex);
 					}
 				}
-				else if (this.type_ == 40)
+				else if (this.type_ == TYPE_TM_RESULT)
 				{
 					TMData tmData = this.apdat_.tmData_[(int)this.udat_.tm_[2]];
 					int tmLv = tmData.GetTMLv(0, false);
@@ -491,7 +491,7 @@ public partial class SubForm : MyFormBase
 						this.itemData_ = (ItemData)prizes.ElementAt(prizeIndex);
 					}
 				}
-				else if (this.type_ == 41)
+				else if (this.type_ == TYPE_TM_BONUS_LIST)
 				{
 					this.GuestList = new Vector();
 					for (int i = 0; i < this.apdat_.tmBonusData_.Length; i++)
@@ -503,7 +503,7 @@ public partial class SubForm : MyFormBase
 						}
 					}
 				}
-				else if (this.type_ == 42)
+				else if (this.type_ == TYPE_TM_BONUS_ACHIVE)
 				{
 					this.GuestList = new Vector();
 					for (int i = 0; i < this.apdat_.tmBonusData_.Length; i++)
@@ -520,25 +520,25 @@ public partial class SubForm : MyFormBase
 					// Keeps the selection inside a scroll window five rows tall.
 					this.scrollValue_ = AppData.Clamp(this.select_, 0, this.GuestList.Size() - 5);
 				}
-				else if (this.type_ == 43)
+				else if (this.type_ == TYPE_VACATION_P2_CAP)
 				{
 					GameData vacanceGameData = this.udat_.GetVacanceGameData();
 					BaseGameData baseGameData = vacanceGameData.GetBaseGameData();
 				}
-				else if (this.type_ == 44)
+				else if (this.type_ == TYPE_VACATION_P2_CAP_SELE_GAME)
 				{
 					this.Init_gameSelectCommon(this.type_);
 				}
-				else if (this.type_ == 45 || this.type_ == 46)
+				else if (this.type_ == TYPE_VACATION_P2_CAP_SELE_G || this.type_ == TYPE_VACATION_P2_CAP_SELE_GADD)
 				{
 					this.Init_guestSelectCommon(this.type_);
 				}
-				else if (this.type_ == 47)
+				else if (this.type_ == TYPE_VACATION_P2_CAP_FINISH)
 				{
 					this.Init_eventCommon(this.type_);
 					this.apdat_.PlayBgm(4);
 				}
-				else if (this.type_ == 48)
+				else if (this.type_ == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 				{
 					this.Init_guestSelectCommon(this.type_);
 					int[] bonusRates = UserData.ACTCAPCONTENT_BONUSRATE[(int)this.udat_.activityCapData_[0]];
@@ -568,7 +568,7 @@ public partial class SubForm : MyFormBase
 						}
 					}
 				}
-				else if (this.type_ == 49)
+				else if (this.type_ == TYPE_DEVEL_NV_TOP)
 				{
 					// These exits come before any setup, and Init returns Pop's result: state 3
 					// shows event 141, and state 2 hands over to form 59.
@@ -579,7 +579,7 @@ public partial class SubForm : MyFormBase
 					}
 					if (this.udat_.develParam_[3] == 2)
 					{
-						SubForm paramUpForm = new SubForm(59);
+						SubForm paramUpForm = new SubForm(TYPE_DEVEL_NV_PARAMUP2);
 						this.Push(paramUpForm);
 						return base.Pop();
 					}
@@ -614,29 +614,29 @@ public partial class SubForm : MyFormBase
 					BaseGameData.Update_gameDevelItemList(gameDevelGameData);
 					this.SetGenerationGuestAry();
 				}
-				else if (this.type_ == 50)
+				else if (this.type_ == TYPE_DEVEL_NV_SELE_DEVELOPER)
 				{
 					this.Init_guestSelectCommon(this.type_);
 				}
-				else if (this.type_ == 51)
+				else if (this.type_ == TYPE_DEVEL_NV_SELE_GAME)
 				{
 					this.Init_gameSelectCommon(this.type_);
 				}
-				else if (this.type_ == 52)
+				else if (this.type_ == TYPE_DEVEL_NV_SELE_ITEM)
 				{
 					this.Init_itemSelectCommon(this.type_);
 					this.Init_develItem();
 					this.InitDevelRoadItem();
 				}
-				else if (this.type_ == 53 || this.type_ == 55)
+				else if (this.type_ == TYPE_DEVEL_NV_ANIME || this.type_ == TYPE_DEVEL_NV_ANIME_STUDY)
 				{
 					this.Init_eventCommon(this.type_);
 				}
-				else if (this.type_ == 54)
+				else if (this.type_ == TYPE_DEVEL_NV_ANIME_ITEM)
 				{
 					this.Init_devel();
 				}
-				else if (this.type_ == 57)
+				else if (this.type_ == TYPE_DEVEL_NV_DEVELSTART)
 				{
 					this.GuestList = new Vector();
 					Vector clerkCharas = new Vector();
@@ -662,9 +662,9 @@ public partial class SubForm : MyFormBase
 						this.GuestList.AddElement((GuestData)clerkCharas.ElementAt(i));
 					}
 				}
-				else if (this.type_ == 56 || this.type_ == 58 || this.type_ == 59)
+				else if (this.type_ == TYPE_DEVEL_NV_NEWGAME || this.type_ == TYPE_DEVEL_NV_PARAMUP || this.type_ == TYPE_DEVEL_NV_PARAMUP2)
 				{
-					if (this.type_ == 58 || this.type_ == 59)
+					if (this.type_ == TYPE_DEVEL_NV_PARAMUP || this.type_ == TYPE_DEVEL_NV_PARAMUP2)
 					{
 						GameData.Copy_develGameData(this.udat_.GetGameDevelGameData());
 						GameData develGameData = GameData.Get_develGameData();
@@ -756,39 +756,39 @@ public partial class SubForm : MyFormBase
 							this.workI_[SubForm.WORKI_DEVEL_PARAMUP_FINISHANIME] = 1;
 						}
 					}
-					else if (this.type_ == 56)
+					else if (this.type_ == TYPE_DEVEL_NV_NEWGAME)
 					{
 						this.workI_ = new int[SubForm.WORKI_DEVEL_PARAMUP_MAX];
 						this.workI_[SubForm.WORKI_DEVEL_PARAMUP_FINISHANIME] = 1;
 					}
 				}
-				else if (this.type_ == 60)
+				else if (this.type_ == TYPE_DEVEL_NV_LOCATIONTEST)
 				{
 					this.Init_locationTest();
 				}
-				else if (this.type_ == 62)
+				else if (this.type_ == TYPE_APLAN_TOP_NEWVER)
 				{
 					this.Init_activitySelectCommon(this.type_);
 				}
-				else if (this.type_ == 63)
+				else if (this.type_ == TYPE_APLAN_TOP_NEWVER_P2)
 				{
 					this.Init_eventCommon(this.type_);
 				}
-				else if (this.type_ != 64)
+				else if (this.type_ != TYPE_APLAN_TOP_FINISH)
 				{
-					if (this.type_ == 65)
+					if (this.type_ == TYPE_VACATION_TOP)
 					{
 						this.Init_vacationEventSelectCommon(this.type_);
 					}
-					else if (this.type_ == 66)
+					else if (this.type_ == TYPE_ASSO_CHALLENGE_TOP)
 					{
 						this.Init_hscTopSelectCommon(this.type_);
 					}
-					else if (this.type_ == 67)
+					else if (this.type_ == TYPE_ASSO_CHALLENGE)
 					{
 						this.Init_eventCommon(this.type_);
 					}
-					else if (this.type_ == 68)
+					else if (this.type_ == TYPE_ASSO_CHALLENGE_P2)
 					{
 						Vector favorList = new Vector();
 						this.SetHscGuestFavorList(favorList, this.hscData_);
@@ -802,11 +802,11 @@ public partial class SubForm : MyFormBase
 						this.Init_hscValue();
 						this.value1_ = 1;
 					}
-					else if (this.type_ == 69)
+					else if (this.type_ == TYPE_ASSO_CHALLENGE_SELE_G)
 					{
 						this.Init_guestSelectCommon(this.type_);
 					}
-					else if (this.type_ == 70)
+					else if (this.type_ == TYPE_ASSO_CHALLENGE_ANIME_NEWVER)
 					{
 						// Swaps the first and third hsc guests before the event is set up.
 						int tmp = (int)this.udat_.hscGuestAry_[0];
@@ -815,11 +815,11 @@ public partial class SubForm : MyFormBase
 						this.Init_eventCommon(this.type_);
 						this.apdat_.PlayBgm(4);
 					}
-					else if (this.type_ == 71)
+					else if (this.type_ == TYPE_ASSO_CHALLENGE_BONUS)
 					{
 						this.Init_eventCommon(this.type_);
 					}
-					else if (this.type_ == 72 || this.type_ == 73)
+					else if (this.type_ == TYPE_AS_RANKUP_TOWN || this.type_ == TYPE_AS_RANKUP_TOWN_AUTO)
 					{
 						// At rank 5 or above there is no further rank-up; event 54 is shown and
 						// the form closes.
@@ -830,7 +830,7 @@ public partial class SubForm : MyFormBase
 						}
 						RankUpTerm.ChRankUpTerm(this.udat_.nowRank_);
 					}
-					else if (this.type_ == 74)
+					else if (this.type_ == TYPE_AS_RANKUP_TOWN_ANIME)
 					{
 						Vector activeGuests = new Vector();
 						for (int i = 0; i < this.apdat_.guestData_.Length; i++)

@@ -75,7 +75,7 @@ namespace form {
                 //遊園地Top機種選択
                 Init_gameSelectCommon(type_);
             }
-            else if (type_ == TYPE_GAMEROOM2_SELE_GUESTADD || type_ == 77) {
+            else if (type_ == TYPE_GAMEROOM2_SELE_GUESTADD || type_ == TYPE_GAMEROOM2_SELE_GUEST) {
                 // Type 77 shares this guest selection setup.
                 Init_guestSelectCommon(type_);
             }
@@ -83,10 +83,10 @@ namespace form {
                 Init_eventCommon(type_);
                 apdat_.PlayBgm(4);
             }
-            else if (type_ == 80) {
+            else if (type_ == TYPE_GAMEROOM2_FINISH_BONUS) {
                 Init_guestSelectCommon(type_);
             }
-            else if (type_ == 24) {
+            else if (type_ == TYPE_INFO_GAMELIST) {
                 GuestList = new Vector();
                 for (int i=0; i<apdat_.guestData_.Length; i++) {
                     GuestData gdat1 = apdat_.guestData_[i];
@@ -100,7 +100,7 @@ namespace form {
                     GuestParamList.AddElement(bgdat1);
                 }
             }
-            else if (type_ == 26) {
+            else if (type_ == TYPE_INFO_ITEM) {
                 //ゲーム機選択
                 GuestList = new Vector();
                 for (int i=0; i<apdat_.itemData_.Length; i++) {
@@ -116,7 +116,7 @@ namespace form {
                 }
             }
             //テナント機種設置
-            else if (type_ == 27) {
+            else if (type_ == TYPE_INFO_GAMEMACHINE_NEW) {
                 // Five lists, one per index. Indexes 0 and 1 take every machine, while 2, 3 and 4
                 // take machines with playHow_ 0, 2 and 4. A machine can appear in more than one
                 // list.
@@ -181,7 +181,7 @@ namespace form {
                 }
             }
             //テナント機種移設場所選択
-            else if (type_ == 28) {
+            else if (type_ == TYPE_INFO_GAMEMACHINE_SETUP) {
                 GuestList = new Vector();
                 for (int i=0; i<udat_.gameMachineList_.Size(); i++) {
                     GameMachine gmac1 = (GameMachine)udat_.gameMachineList_.ElementAt(i);
@@ -241,13 +241,13 @@ namespace form {
                 }
             }
             //テナント機種難易度変更
-            else if (type_ == 29) {
+            else if (type_ == TYPE_INFO_GAMEMACHINE_SETUP_BUNCH) {
                 workI_ = new int[WORKI_SETTING_MAX];
                 workI_[WORKI_SETTING_VALUE] = 2;
                 workI_[WORKI_SETTING_VALUE_INIT] = 2;
             }
             //テナント専門コーナー設置
-            else if (type_ == 30)
+            else if (type_ == TYPE_INFO_SPCORNER_TOP)
             {
                 GuestList = new Vector();
                 for (int i=0; i<apdat_.spCornerData_.Length; i++) {
@@ -266,7 +266,7 @@ namespace form {
                 SpCornerData.SetDepartSpFloorInfo();
             }
             //テナント専門コーナー移設場所選択
-            else if (type_ == 31) {
+            else if (type_ == TYPE_INFO_SPCORNER_DICTIONARY) {
                 GuestList = new Vector();
                 for (int i=0; i<apdat_.spCornerData_.Length; i++) {
                     SpCornerData spcdat1 = apdat_.spCornerData_[i];
@@ -288,7 +288,7 @@ namespace form {
                 }
             }
             //テナント専門コーナー移設場所選択-強制移動
-            else if (type_ == 32)
+            else if (type_ == TYPE_INFO_SPCORNER_CONFIRM)
             {
                 GuestList = new Vector();
                 // value1_ is used directly as an index into spCornerData_, so it must be a valid
@@ -302,7 +302,7 @@ namespace form {
                 SpCornerData.SetDepartSpFloorInfo();
             }
             //テナント専門コーナー数変更-入れ替え
-            else if (type_ == 33) {
+            else if (type_ == TYPE_INFO_SPCORNER_DISCOVER) {
                 GuestList = new Vector();
                 GuestList.AddElement(spCornerData_);
                 if(GuestList.Size()==0) {
@@ -457,7 +457,7 @@ namespace form {
                 //一時解放店員 勤務店員一覧
                 Init_guestSelectCommon(type_);
             }
-            else if (type_ == 90) {
+            else if (type_ == TYPE_CLERK_INFO) {
                 //店舗制服一覧
                 if(charaInfoChase_==0) SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3], null, null);
                 GuestParamList = new Vector();
@@ -469,7 +469,7 @@ namespace form {
                         GuestParamList.AddElement(new JInteger(i));
                     }
                 }
-                if (type_ == 90) {
+                if (type_ == TYPE_CLERK_INFO) {
                     GuestData gdat1 = guestData_;
                     int uniform1 = gdat1.uniform_;
                     //値初期化
@@ -698,7 +698,7 @@ namespace form {
                     apdat_.ExecEvent(eventid, str1, null);
                 }
             }
-            else if (type_ == 99) {
+            else if (type_ == TYPE_SHOPPING_ITEMSELECT) {
                 //商品選択
                 GuestList = new Vector();
                 //通常品
@@ -729,7 +729,7 @@ namespace form {
                 }
                 SetHelpMsgInit(value1_);
             }
-            else if (type_ == 100) {
+            else if (type_ == TYPE_SHOPPING_ITEMSELECT2) {
                 //ヘルプメッセージ
                 value2_ = 1;
             }

@@ -18,7 +18,7 @@ namespace form
             int dy2 = dy * 5 - 2;
             bool arrow_situation = true;
             string btl_swtch = string.Empty;
-            if (type == 44)
+            if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
             {
                 btl_swtch = "选择游戏机" + (page_ + 1) + "/2";
             }
@@ -44,7 +44,7 @@ namespace form
             int num4 = 0;
             y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER - dy2 / 2;
             g.SetColor(SC_WINDOW_BLACK);
-            if (type == 44)
+            if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
             {
                 if (page_ == 0)
                 {
@@ -135,7 +135,7 @@ namespace form
                 }
                 this.Draw_icon(g, num3, num4 - 2, 6, gameData.icon_);
                 g.SetColor(SC_WINDOW_BLACK);
-                if (((this.page_ == 1) && (((type == TYPE_DEVEL_NV_SELE_GAME) || (type == 44)) || (type == TYPE_GAMEROOM2_SELE_GAME))))
+                if (((this.page_ == 1) && (((type == TYPE_DEVEL_NV_SELE_GAME) || (type == TYPE_VACATION_P2_CAP_SELE_GAME)) || (type == TYPE_GAMEROOM2_SELE_GAME))))
                 {
                 }
                 else if (((this.page_ == 0) && (type == TYPE_DEVEL_NV_SELE_GAME)))
@@ -150,7 +150,7 @@ namespace form
                 {
                     g.DrawString("？？？？", num3 + 0x14, num4);
                 }
-                if (type == 44)
+                if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
                 {
                     if (this.page_ == 0)
                     {
@@ -196,7 +196,7 @@ namespace form
             {
                 g.SetColor(SC_WINDOW_BLACK);
                 string str = string.Empty;
-                if (type == 44)
+                if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
                 {
                     str = "请选择游戏机";
                 }
@@ -206,7 +206,7 @@ namespace form
                 }
                 g.DrawString(str, 120f, y, 2);
             }
-            else if (type == 44)
+            else if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
             {
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString("选择使用的游戏机吧", 120f, y, 2);
@@ -391,7 +391,7 @@ namespace form
         public void Init_guestSelectCommon(int type)
         {
             this.GuestList = new java.util.Vector();
-            if ((type == 0x2e) || (type == 0x17))
+            if ((type == TYPE_VACATION_P2_CAP_SELE_GADD) || (type == TYPE_INFO_GUESTLIST))
             {
                 for (int i = 0; i < this.apdat_.guestData_.Length; i++)
                 {
@@ -444,7 +444,7 @@ namespace form
                     this.GuestList.AddElement(item);
                 }
             }
-            else if ((type == 0x2d) || (type == 0x4d))
+            else if ((type == TYPE_VACATION_P2_CAP_SELE_G) || (type == TYPE_GAMEROOM2_SELE_GUEST))
             {
                 for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
                 {
@@ -452,7 +452,7 @@ namespace form
                     this.GuestList.AddElement(new java.lang.JInteger(data4.id_));
                 }
             }
-            else if (type == 0x30)
+            else if (type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
             {
                 for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
                 {
@@ -476,7 +476,7 @@ namespace form
                     }
                 }
             }
-            else if ((type == TYPE_CLERK_MANAGE) || (type == 50))
+            else if ((type == TYPE_CLERK_MANAGE) || (type == TYPE_DEVEL_NV_SELE_DEVELOPER))
             {
                 for (int i = 0; i < this.apdat_.guestData_.Length; i++)
                 {
@@ -491,7 +491,7 @@ namespace form
                     }
                 }
             }
-            else if (type == 80)
+            else if (type == TYPE_GAMEROOM2_FINISH_BONUS)
             {
                 for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
                 {
@@ -499,12 +499,12 @@ namespace form
                     this.GuestList.AddElement(data8);
                 }
             }
-            if ((type == 0x2d) || (type == 0x4d))
+            if ((type == TYPE_VACATION_P2_CAP_SELE_G) || (type == TYPE_GAMEROOM2_SELE_GUEST))
             {
                 this.GuestList.AddElement(new java.lang.JInteger(-1));
                 this.GuestList.AddElement(new java.lang.JInteger(-2));
             }
-            else if ((type == 0x2e) || (type == TYPE_GAMEROOM2_SELE_GUESTADD))
+            else if ((type == TYPE_VACATION_P2_CAP_SELE_GADD) || (type == TYPE_GAMEROOM2_SELE_GUESTADD))
             {
                 for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
                 {
@@ -512,7 +512,7 @@ namespace form
                     this.GuestList.RemoveElement(data9);
                 }
             }
-            else if (type == 0x22)
+            else if (type == TYPE_TM_P3_CHARASELECT)
             {
                 java.util.Vector vector = new java.util.Vector();
                 java.util.Vector vector2 = new java.util.Vector();
@@ -627,7 +627,7 @@ namespace form
                     }
                 }
             }
-            else if (this.type_ == 0x58)
+            else if (this.type_ == TYPE_CHARA_INFO_GOODFRIEND_LIST)
             {
                 data.GuestData data14 = this.guestData_;
                 for (int i = 0; i < this.GuestList.Size(); i++)
@@ -656,7 +656,7 @@ namespace form
             if (this.GuestList.Size() == 0)
             {
                 kairo.unity.util.Log.Info("■SubForm.java init_gameSelectCommon() ゲストがいません", null);
-                if ((type == 0x2e) || (type == TYPE_GAMEROOM2_SELE_GUESTADD))
+                if ((type == TYPE_VACATION_P2_CAP_SELE_GADD) || (type == TYPE_GAMEROOM2_SELE_GUESTADD))
                 {
                     this.apdat_.ExecEvent(0x0f, null, null);
                 }

@@ -29,37 +29,37 @@ namespace form
 			// The "n/4", "n/2" and "n/3" suffixes show the 1-based page against a fixed page
 			// count. They must match the number of page_ branches drawn further down for that
 			// type.
-			if(type == 45)
+			if(type == TYPE_VACATION_P2_CAP_SELE_G)
 				name = "希望参加的人" + (page_+1) + "/4";
-			else if(type == 46)
+			else if(type == TYPE_VACATION_P2_CAP_SELE_GADD)
 				name = "追加参赛者" + (page_+1) + "/4";
-			else if(type == 77)
+			else if(type == TYPE_GAMEROOM2_SELE_GUEST)
 				name = "希望参加的人" + (page_+1) + "/4";
 			else if(type == TYPE_GAMEROOM2_SELE_GUESTADD)
 				name = "追加参赛者" + (page_+1) + "/4";
-			else if(type == 48)
+			else if(type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 				name = "提供服务";
 			else if(type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
 				name = "好朋友一览表";
 			else if(type == TYPE_CLERK_MANAGE)
 				name = "编组店员" + (page_+1) + "/2";
-			else if(type == 34)
+			else if(type == TYPE_TM_P3_CHARASELECT)
 				name = "选择出场人员" + (page_+1) + "/3";
 			else if(type == TYPE_ASSO_CHALLENGE_SELE_G)
 				name = "店员信息";
-			else if(type == 23)
+			else if(type == TYPE_INFO_GUESTLIST)
 				name = "客人一览" + (page_+1) + "/4";
-			else if(type == 80)
+			else if(type == TYPE_GAMEROOM2_FINISH_BONUS)
 				name = "参加这一览" + (page_+1) + "/2";
-			else if(type == 50)
+			else if(type == TYPE_DEVEL_NV_SELE_DEVELOPER)
 				name = "选择研发人员";
 			
 			apdat_.DrawWindow(g,220,DEF_WSIZE_H1 + h,0,name);
 
 			apdat_.DrawBox(g,17,TYPE_AS_RANKUP_TOWN_ANIME-h/2,219,TYPE_AS_RANKUP_TOWN_ANIME-h/2+110+h);
 			// Only paged types get the title-bar arrows; types with a single page leave them off.
-			if(type == TYPE_CLERK_MANAGE || type == 45 || type == 46 || type == 77
-			 || type == TYPE_GAMEROOM2_SELE_GUESTADD  || type == 34  || type == 23 || type == 80)
+			if(type == TYPE_CLERK_MANAGE || type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_VACATION_P2_CAP_SELE_GADD || type == TYPE_GAMEROOM2_SELE_GUEST
+			 || type == TYPE_GAMEROOM2_SELE_GUESTADD  || type == TYPE_TM_P3_CHARASELECT  || type == TYPE_INFO_GUESTLIST || type == TYPE_GAMEROOM2_FINISH_BONUS)
 				Draw_titleBarArrow(g,220,DEF_WSIZE_H1+h);
 			
 			
@@ -86,7 +86,7 @@ namespace form
 				Draw_icon(g,wposx,wy-2,19,generID);
 				g.DrawString(GuestData.PARAM_NAME[generID],wposx+18,wy);
 			}
-			else if(type == 48)
+			else if(type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 			{
 				// Uses only the first entry of activityCapData_ to choose the greeting text.
 				g.DrawString(UserData.ACTCAPCONTENT_TALKMSG[udat_.activityCapData_[0]] + "辛苦了！",120,wy,2);
@@ -109,7 +109,7 @@ namespace form
 					g.DrawString("工资",185,wy);
 				}
 			}
-			else if(type == 34)
+			else if(type == TYPE_TM_P3_CHARASELECT)
 			{
 				g.SetColor(SC_WINDOW_BLACK);
 				if(page_ == 0)
@@ -139,7 +139,7 @@ namespace form
 					g.DrawString("胜率",wposx,wy);				
 				}
 			}
-			else if(type == 77 || type == TYPE_GAMEROOM2_SELE_GUESTADD)
+			else if(type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD)
 			{
 				GameData gd = udat_.GetGameRoomGameData();	
 				BaseGameData bgd = gd.GetBaseGameData();
@@ -182,7 +182,7 @@ namespace form
 					}
 				}
 			}
-			else if(type == 45 || type == 46)
+			else if(type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_VACATION_P2_CAP_SELE_GADD)
 			{
 				GameData gd = udat_.GetVacanceGameData();	
 				BaseGameData bgd = gd.GetBaseGameData();
@@ -222,7 +222,7 @@ namespace form
 					}
 				}
 			}
-			else if(type == 80)
+			else if(type == TYPE_GAMEROOM2_FINISH_BONUS)
 			{
 				if(page_ == 0)
 				{
@@ -260,7 +260,7 @@ namespace form
 						g.SetColor(SC_WINDOW_BLACK);	
 						g.DrawString(title,120 - titlew/2 + 18,wy);
 			}
-			else if(type == 50)
+			else if(type == TYPE_DEVEL_NV_SELE_DEVELOPER)
 			{
 				wx = 30;
 				// Column 0 is the name. Columns 1 and 2 show parameters 0 and 1, which is why i-1
@@ -291,7 +291,7 @@ namespace form
 					}
 				}
 			}
-			else if(type == 23)
+			else if(type == TYPE_INFO_GUESTLIST)
 			{
 				if(page_ == 0)
 				{
@@ -349,7 +349,7 @@ namespace form
 				GuestData gd = null;
 				// For types 45 and 77, -1 and -2 are placeholder rows and leave gd null. Any other
 				// value is an index into apdat_.guestData_.
-				if(type == 45 || type == 77)
+				if(type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_GAMEROOM2_SELE_GUEST)
 				{
 					int idx = ((JInteger)ary1.ElementAt(i)).IntValue();
 					if(idx == -1)
@@ -381,7 +381,7 @@ namespace form
 				}
 				
 				
-				if(type == 48 || type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
+				if(type == TYPE_VACATION_P2_CAP_FINISH_BONUS || type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
 				{
 					TouchOption op = TouchOption.Create().Margin(20,20,10,10);
 					// Touch area 10 is used when the whole list fits on screen, and 11 when it has
@@ -394,7 +394,7 @@ namespace form
 				else
 				{
 					// Type 80 rows get no highlight and no touch area, so they cannot be selected.
-					if(type != 80)
+					if(type != TYPE_GAMEROOM2_FINISH_BONUS)
 					{
 						if(i == select_)
 						{
@@ -405,7 +405,7 @@ namespace form
 						// flag adds option 16 to the touch. Type 77 sets it only on placeholder
 						// rows, and TYPE_ASSO_CHALLENGE_SELE_G never sets it.
 						bool flag = true;
-						if(type == 77)
+						if(type == TYPE_GAMEROOM2_SELE_GUEST)
 						{
 							flag = false;
 							if(gd == null)
@@ -434,7 +434,7 @@ namespace form
 					if(gd != null)
 					{
 						// This condition reads type_, not the type parameter.
-						if(type_ == 77 || type_ == TYPE_GAMEROOM2_SELE_GUESTADD || type_ == 45 || type_ == 46)
+						if(type_ == TYPE_GAMEROOM2_SELE_GUEST || type_ == TYPE_GAMEROOM2_SELE_GUESTADD || type_ == TYPE_VACATION_P2_CAP_SELE_G || type_ == TYPE_VACATION_P2_CAP_SELE_GADD)
 						{
 							// For these types the same marker image is also drawn when a guest has
 							// not joined, so it can appear for either reason.
@@ -503,7 +503,7 @@ namespace form
 						apdat_.DrawNumImage(g,11,param,wposx+177,wposy+1,0,4);
 						
 					}
-					else if(type == 48)
+					else if(type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 					{
 						g.SetColor(SC_WINDOW_BLACK);
 						g.DrawString(UserData.ACTCAPCOMMENT[gd.activityBonusCommentData_][gd.activityBonusCommentIndex_],wposx + 18,wposy);
@@ -558,7 +558,7 @@ namespace form
 					}
 					// This is a new if, not an else-if: the previous chain ends here. Type 34 and
 					// the types after it are tested separately.
-					if(type == 34)
+					if(type == TYPE_TM_P3_CHARASELECT)
 					{
 						if(page_ == 0)
 						{
@@ -613,7 +613,7 @@ namespace form
 							apdat_.Draw_percent(g,wposx,wposy+1,parsent,9,4);
 						}
 					}
-					else if(type == 77 || type == TYPE_GAMEROOM2_SELE_GUESTADD)
+					else if(type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD)
 					{
 						GameData gameD = udat_.GetGameRoomGameData();
 						
@@ -661,7 +661,7 @@ namespace form
 						}
 						
 					}
-					else if(type == 45 || type == 46)
+					else if(type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_VACATION_P2_CAP_SELE_GADD)
 					{
 						GameData gameD = udat_.GetVacanceGameData();
 						
@@ -703,7 +703,7 @@ namespace form
 							}
 						}
 					}
-					else if(type == 23)
+					else if(type == TYPE_INFO_GUESTLIST)
 					{
 						if(page_ == 0 || page_ == 1)
 						{
@@ -747,7 +747,7 @@ namespace form
 							g.DrawString("种" , 210,wposy,4);
 						}
 					}
-					else if(type == 80)
+					else if(type == TYPE_GAMEROOM2_FINISH_BONUS)
 					{
 						int posi = 0;
 						if(page_ == 0 || page_ == 1)
@@ -826,7 +826,7 @@ namespace form
 							apdat_.resCom_.seb[21].Draw(g,wposx-9-10,wposy+8,apdat_.resCom_.img);
 						}
 					}
-					else if(type == 50)
+					else if(type == TYPE_DEVEL_NV_SELE_DEVELOPER)
 					{
 						g.SetColor(SC_WINDOW_BLACK);
 						g.DrawString(gd.name_, wposx + 18, wposy);
@@ -845,18 +845,18 @@ namespace form
 			// loop. Size()-1 is passed as the final index.
 			apdat_.DrawVerticalScroll2(g,221,TYPE_CHARA_INFO_ITEMSELECT - h/2,4,110+h,scrollValue_,ary1.Size()-1,5); 
 			wposy = 201 + h/2;
-			if(type == 48)
+			if(type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 			{
 				Draw_btmMsg_touch(g,"确认",120,wposy-2);
 			}
-			else if(type == 80)
+			else if(type == TYPE_GAMEROOM2_FINISH_BONUS)
 			{
 				int tmpw = 152;
 				Draw_twoFaceCharaIcon_president(g,120-tmpw/2,120+tmpw/2,wposy-1-1);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("辛苦了！",120,wposy,2);
 			}
-			else if(type == 77 || type == 45)
+			else if(type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_VACATION_P2_CAP_SELE_G)
 			{
 				string fw = "参加";
 				// 34 px are reserved for the count graphic before the label, and the count and
@@ -902,19 +902,19 @@ namespace form
 				string name2 = string.Empty;
 				// Type 44 is not drawn anywhere else in this method. Any type not listed here gets
 				// an empty footer.
-				if(type == 44)
+				if(type == TYPE_VACATION_P2_CAP_SELE_GAME)
 					name2 = "请选择游戏";
-				else if(type == 34)
+				else if(type == TYPE_TM_P3_CHARASELECT)
 					name2 = "请选择出场选手";
 				else if(type == TYPE_ASSO_CHALLENGE_SELE_G)
 					name2 = "热情度很高的客人参加了";
-				else if(type == 23)
+				else if(type == TYPE_INFO_GUESTLIST)
 					name2 = "点击查看详情";
 				else if(type == TYPE_CLERK_MANAGE)
 					name2 = "点击查看详情";
-				else if(type == TYPE_GAMEROOM2_SELE_GUESTADD || type == 46)
+				else if(type == TYPE_GAMEROOM2_SELE_GUESTADD || type == TYPE_VACATION_P2_CAP_SELE_GADD)
 					name2 = "请选择参赛者";
-				else if(type == 50)
+				else if(type == TYPE_DEVEL_NV_SELE_DEVELOPER)
 					name2 = "请选择研发人员";
 				
 				g.DrawString(name2,120,wposy,2);

@@ -9,7 +9,7 @@ public partial class SubForm : MyFormBase
 {
     public void Update_guestSelectCommon(int type)
 	{
-		if (type == 45 || type == 77)
+		if (type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_GAMEROOM2_SELE_GUEST)
 		{
 			if (subForm_ != null)
 			{
@@ -34,7 +34,7 @@ public partial class SubForm : MyFormBase
 				subForm_ = null;
 			}
 		}
-		else if (type == 34 && dialog_ != null)
+		else if (type == TYPE_TM_P3_CHARASELECT && dialog_ != null)
 		{
 			if (dialog_.result_ == 0)
 			{
@@ -80,7 +80,7 @@ public partial class SubForm : MyFormBase
 				guestData.tmInfo_[1] = 0;
 				game.TournamentManager.GetInstance().fromStartForm_ = 1;
 				udat_.Init_tm();
-				SubForm q = new SubForm(38);
+				SubForm q = new SubForm(TYPE_TM);
 				apdat_.Push(q);
 				Pop();
 				return;
@@ -90,7 +90,7 @@ public partial class SubForm : MyFormBase
 				dialog_ = null;
 			}
 		}
-		if (type == 48)
+		if (type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 		{
 			// Type 48 scrolls the window directly instead of moving select_. With 8 guests num2 is
 			// 3, so scrollValue_ wraps within 0..2. With 5 guests or fewer there is no scrolling,
@@ -142,27 +142,27 @@ public partial class SubForm : MyFormBase
 			// This sets the number of detail pages for each screen type. Types not listed here get
 			// 2.
 			int num4 = 2;
-			if (type == 34)
+			if (type == TYPE_TM_P3_CHARASELECT)
 			{
 				num4 = 3;
 			}
-			else if (type == 80)
+			else if (type == TYPE_GAMEROOM2_FINISH_BONUS)
 			{
 				num4 = 2;
 			}
-			else if (type == 45 || type == 46 || type == 23)
+			else if (type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_VACATION_P2_CAP_SELE_GADD || type == TYPE_INFO_GUESTLIST)
 			{
 				num4 = 4;
 			}
-			else if (type == 77 || type == 78)
+			else if (type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD)
 			{
 				num4 = 4;
 			}
-			else if (type == 88)
+			else if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
 			{
 				num4 = 1;
 			}
-			else if (type == 50)
+			else if (type == TYPE_DEVEL_NV_SELE_DEVELOPER)
 			{
 				num4 = 1;
 			}
@@ -177,7 +177,7 @@ public partial class SubForm : MyFormBase
 		}
 		if (canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 		{
-			if (type == 45 || type == 77)
+			if (type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_GAMEROOM2_SELE_GUEST)
 			{
                 // In types 45 and 77 the list holds JInteger guest indexes. The value -1 is the
                 // "add" row and -2 is the "shuffle" row.
@@ -191,13 +191,13 @@ public partial class SubForm : MyFormBase
 						apdat_.ExecEvent(92, null, null);
 						return;
 					}
-					if (type == 45)
+					if (type == TYPE_VACATION_P2_CAP_SELE_G)
 					{
-						subForm_ = new SubForm(46);
+						subForm_ = new SubForm(TYPE_VACATION_P2_CAP_SELE_GADD);
 					}
-					else if (type == 77)
+					else if (type == TYPE_GAMEROOM2_SELE_GUEST)
 					{
-						subForm_ = new SubForm(78);
+						subForm_ = new SubForm(TYPE_GAMEROOM2_SELE_GUESTADD);
 					}
 					Push(subForm_);
 					return;
@@ -212,7 +212,7 @@ public partial class SubForm : MyFormBase
 			}
 			else
 			{
-				if (type == 46 || type == 78)
+				if (type == TYPE_VACATION_P2_CAP_SELE_GADD || type == TYPE_GAMEROOM2_SELE_GUESTADD)
 				{
 					data.GuestData guestData2 = (data.GuestData)GuestList.ElementAt(select_);
                     udat_.activityCapList_.AddElement(guestData2);
@@ -240,13 +240,13 @@ public partial class SubForm : MyFormBase
 					Pop();
 					return;
 				}
-				if (type == 48)
+				if (type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 				{
 					Proc_activityCapBonus();
 					Pop();
 					return;
 				}
-				if (type == 34)
+				if (type == TYPE_TM_P3_CHARASELECT)
 				{
 					data.GuestData guestData3 = (data.GuestData)GuestList.ElementAt(select_);
 					if (guestData3.IsTmHoliday())
@@ -294,26 +294,26 @@ public partial class SubForm : MyFormBase
 				}
 				else
 				{
-					if (type == 69)
+					if (type == TYPE_ASSO_CHALLENGE_SELE_G)
 					{
 						Pop();
 						return;
 					}
-					if (type == 88)
+					if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
 					{
 						Pop();
 						return;
 					}
-					if (type == 89)
+					if (type == TYPE_CLERK_MANAGE)
 					{
 						data.GuestData guestData4 = (data.GuestData)GuestList.ElementAt(select_);
-						SubForm subForm4 = new SubForm(92);
+						SubForm subForm4 = new SubForm(TYPE_CLERK_INFO2);
 						subForm4.guestData_ = guestData4;
 						subForm4.charaInfoChase_ = CHARAINFO_CHASE_OK;
 						Push(subForm4);
 						return;
 					}
-					if (type == 80)
+					if (type == TYPE_GAMEROOM2_FINISH_BONUS)
 					{
 						apdat_.PlayBgmMain();
 						if (!apdat_.CheckAlreadyEvent(217))
@@ -323,15 +323,15 @@ public partial class SubForm : MyFormBase
 						Pop();
 						return;
 					}
-					if (type == 23)
+					if (type == TYPE_INFO_GUESTLIST)
 					{
 						data.GuestData guestData5 = (data.GuestData)GuestList.ElementAt(select_);
-						SubForm subForm5 = new SubForm(84);
+						SubForm subForm5 = new SubForm(TYPE_CHARA_INFO);
 						subForm5.guestData_ = guestData5;
 						Push(subForm5);
 						return;
 					}
-					if (type == 50)
+					if (type == TYPE_DEVEL_NV_SELE_DEVELOPER)
 					{
 						data.GuestData guestData6 = (data.GuestData)GuestList.ElementAt(select_);
 						udat_.develParam_[0] = guestData6.id_;
@@ -346,11 +346,11 @@ public partial class SubForm : MyFormBase
 			if (apdat_.IsPushSoftLabel(3))
 			{
 				udat_.RefreshNewGuest();
-				if (type == 48)
+				if (type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 				{
 					Proc_activityCapBonus();
 				}
-				if (type == 80)
+				if (type == TYPE_GAMEROOM2_FINISH_BONUS)
 				{
 					apdat_.PlayBgmMain();
 					if (!apdat_.CheckAlreadyEvent(217))
@@ -363,7 +363,7 @@ public partial class SubForm : MyFormBase
 			}
 			if (apdat_.IsPushSoftLabel(19))
 			{
-				if (type == 45 || type == 77)
+				if (type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_GAMEROOM2_SELE_GUEST)
 				{
                     int num8 = ((java.lang.JInteger)GuestList.ElementAt(select_)).IntValue();
 					// The sentinel rows are never removed.
@@ -377,10 +377,10 @@ public partial class SubForm : MyFormBase
 			}
 			else if (apdat_.IsPushSoftLabel(21))
 			{
-				if (type == 46 || type == 78)
+				if (type == TYPE_VACATION_P2_CAP_SELE_GADD || type == TYPE_GAMEROOM2_SELE_GUESTADD)
 				{
 					data.GuestData guestData8 = (data.GuestData)GuestList.ElementAt(select_);
-					SubForm subForm6 = new SubForm(84);
+					SubForm subForm6 = new SubForm(TYPE_CHARA_INFO);
 					subForm6.guestData_ = guestData8;
 					subForm6.isConfirm_ = true;
 					Push(subForm6);
@@ -388,7 +388,7 @@ public partial class SubForm : MyFormBase
 			}
 			else if (apdat_.IsPushSoftLabel(49))
 			{
-				SubForm subForm7 = new SubForm(35);
+				SubForm subForm7 = new SubForm(TYPE_TM_P3ENEMYINFO);
 				subForm7.tmData_ = tmData_;
 				Push(subForm7);
 			}

@@ -675,9 +675,9 @@ namespace form
         {
             GuestList = new Vector();
             
-            // Only types 44, TYPE_DEVEL_NV_SELE_GAME and TYPE_GAMEROOM2_SELE_GAME fill the list.
+            // Only types TYPE_VACATION_P2_CAP_SELE_GAME, TYPE_DEVEL_NV_SELE_GAME and TYPE_GAMEROOM2_SELE_GAME fill the list.
             // Any other type ends up empty and closes below.
-            if (type == 44 || type == TYPE_DEVEL_NV_SELE_GAME || type == TYPE_GAMEROOM2_SELE_GAME)
+            if (type == TYPE_VACATION_P2_CAP_SELE_GAME || type == TYPE_DEVEL_NV_SELE_GAME || type == TYPE_GAMEROOM2_SELE_GAME)
             {
                 for (int i = 0; i < udat_.gameDataList_.Size(); i++)
                 {
@@ -757,7 +757,7 @@ namespace form
             int help = 21;
 
             // Only type 44 has pages, two of them.
-            if (type == 44)
+            if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
             {
                 int w2 = 2;
                 if (canvas_.CheckKeyRepeat(65536))
@@ -777,7 +777,7 @@ namespace form
                 
                 // Confirm stores the chosen uid in the slot for the caller's type. The develop
                 // selector also rebuilds that game's item list before closing.
-                if (type == 44)
+                if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
                 {
                     udat_.activityCapData_[1] = ds.uid_;
                     Pop();

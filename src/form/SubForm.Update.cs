@@ -72,7 +72,7 @@ namespace form
 			apdat_.resCom_.seb[21].Frame();
 			apdat_.resCom_.seb[23].Frame();
  
-			if(type_ == 1 || type_ == 16)
+			if(type_ == TYPE_DIALOG || type_ == TYPE_NO_MYMENU)
 			{
 				//メニュー
 				if(canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
@@ -91,7 +91,7 @@ namespace form
 					// choice 0 also opens the site after closing.
 					result_ = select_;
 					formMan.Pop();
-					if(type_ == 16 && result_ == 0)
+					if(type_ == TYPE_NO_MYMENU && result_ == 0)
 					{
 						Canvas.OpenBrowser(AppData.SITE_URL);
 					}
@@ -99,7 +99,7 @@ namespace form
 				else if (apdat_.IsPushSoftLabel(3)) {
 					formMan.Pop();
 				}
-			} else if (type_ == 2) {
+			} else if (type_ == TYPE_MAIN_MENU) {
 				int dlgResult;
 				// A dialog result is read once and then dropped. -1 closes every menu form.
 				if (dialog_ != null) {
@@ -116,18 +116,18 @@ namespace form
 					int itemHeight = 23;
 					if (acshins_uiIndex == 0) {//救済措置
 						apdat_.RemoveAllMenuForms ();
-						return Push (new SubForm (20));				
+						return Push (new SubForm (TYPE_BUILD));				
 					} else if (acshins_uiIndex == 3) {//宝箱ガチャ
 						// Sub-menus open 68 px right of this menu, one 23 px row per entry. With
 						// select_ 2 that is menuY + 46.
-						return Push (new SubForm (4, menuX + augValue, menuY + itemHeight * select_));
+						return Push (new SubForm (TYPE_ACT_MENU, menuX + augValue, menuY + itemHeight * select_));
 					} else if (acshins_uiIndex == 2) {//商店街
-						return Push (new SubForm (3, menuX + augValue, menuY + itemHeight * select_));
+						return Push (new SubForm (TYPE_GAME_MENU, menuX + augValue, menuY + itemHeight * select_));
 					} else if (acshins_uiIndex == 5) {//競技場
 					} else if (acshins_uiIndex == 9) {//B1F
-						return Push (new SubForm (6, menuX + augValue, menuY + itemHeight * select_));
+						return Push (new SubForm (TYPE_INFO_MENU, menuX + augValue, menuY + itemHeight * select_));
 					} else if (acshins_uiIndex == 10) {//B2F
-						return Push (new SubForm (7, menuX + augValue, menuY + itemHeight * select_));
+						return Push (new SubForm (TYPE_SYSTEM_MENU, menuX + augValue, menuY + itemHeight * select_));
 					} else if (acshins_uiIndex == 14) {//B5F
 						udat_.OffEventFlg (2048);
 						// The event runs only the first time, but the flag is cleared on every
@@ -144,7 +144,7 @@ namespace form
 						Push (new SubForm (TYPE_GAMEROOM2_TOP));
 					} else if (acshins_uiIndex == 21) {//BOSSの巣窟
 						udat_.OffEventFlg (32);
-						SubForm f = new SubForm (36);
+						SubForm f = new SubForm (TYPE_TM_TOP);
 						Push (f);
 					} else if (acshins_uiIndex == 23) {//ペットショップ
 						udat_.OffEventFlg (8192);
@@ -157,10 +157,10 @@ namespace form
 				} else {
 					if (apdat_.IsPushSoftLabel (7)) {
 						formMan.Pop ();
-						return Push (new SubForm (11));
+						return Push (new SubForm (TYPE_SAVE));
 					}
 				}		
-			} else if (type_ == 3) {
+			} else if (type_ == TYPE_GAME_MENU) {
 				int[] itemsValue = FrameMenu();
 				if (itemsValue != null) {
 					int shopping_uiIndex = itemsValue [0];
@@ -172,7 +172,7 @@ namespace form
 						}
 						Push (new SubForm (TYPE_GAMEROOM2_TOP));
 					} else if (shopping_uiIndex == 16) {//制作ショップ
-						Push (new SubForm (43));
+						Push (new SubForm (TYPE_VACATION_P2_CAP));
 					} else if (shopping_uiIndex == 20) {//連勝BONUSチャレンジへ
 						udat_.OffEventFlg (8);
 						if (!apdat_.CheckAlreadyEvent(31)) {
@@ -184,7 +184,7 @@ namespace form
 					return apdat_.RemoveAllMenuForms ();
 					
 				}
-			} else if (type_ == 4) {
+			} else if (type_ == TYPE_ACT_MENU) {
 				int[] itemsValue = FrameMenu();
 				if (itemsValue != null) {
 					int town_uiIndex = itemsValue [0];
@@ -207,7 +207,7 @@ namespace form
 					} else if (town_uiIndex == 7) {//レベルポイント
 						Push (new SubForm (TYPE_APLAN_TOP_NEWVER));				
 					} else if (town_uiIndex == 29) {//B0Fへ
-						Push (new SubForm (28));
+						Push (new SubForm (TYPE_INFO_GAMEMACHINE_SETUP));
 					} else if (
 						town_uiIndex == 18 || town_uiIndex == 19
 					) {//空きフロア
@@ -221,7 +221,7 @@ namespace form
 					return apdat_.RemoveAllMenuForms ();
 					
 				}
-			} else if (type_ == 5) {
+			} else if (type_ == TYPE_SETTING_MENU) {
 				// A yes (result 0) in the dialog closes this form too. Either way the frame ends
 				// with false.
 				if (dialog_ != null) {
@@ -238,31 +238,31 @@ namespace form
 					return apdat_.RemoveAllMenuForms ();
 					
 				}
-			} else if (type_ == 6) {
+			} else if (type_ == TYPE_INFO_MENU) {
 				int[] itemsValue = FrameMenu(); 
 				if (itemsValue != null) {
 					int ASParade_uiIndex = itemsValue [0];
 					if (ASParade_uiIndex == 32) {//B1F遊び知識ランキング
-						Push (new SubForm (22));
+						Push (new SubForm (TYPE_INFO_TOWN));
 					} else if (ASParade_uiIndex == 33) {//B1F攻撃夫ランキング
-						Push (new SubForm (24));
+						Push (new SubForm (TYPE_INFO_GAMELIST));
 					} else if (ASParade_uiIndex == 34) {//B1F撤去王ランキング
-						Push (new SubForm (25));
+						Push (new SubForm (TYPE_INFO_INCOME));
 					} else if (ASParade_uiIndex == 35) {//B1F先輩推薦夫シェア
-						Push (new SubForm (26));
+						Push (new SubForm (TYPE_INFO_ITEM));
 					} else if (ASParade_uiIndex == 12) {//B1F名誉勲章授与
-						Push (new SubForm (27));
+						Push (new SubForm (TYPE_INFO_GAMEMACHINE_NEW));
 					} else if (ASParade_uiIndex == 36) {//B2Fクラーク交代バー
 						Push (new SubForm (TYPE_CLERK_MANAGE));
 					} else if (ASParade_uiIndex == 37) {//B1F勝率ランキング
-						Push (new SubForm (23));
+						Push (new SubForm (TYPE_INFO_GUESTLIST));
 					} else if (ASParade_uiIndex == 38) {//B1F最優秀アルバイター賞受賞
-						Push (new SubForm (30));
+						Push (new SubForm (TYPE_INFO_SPCORNER_TOP));
 					}
 					return apdat_.RemoveAllMenuForms ();
 					
 				}
-			} else if (type_ == 7) {
+			} else if (type_ == TYPE_SYSTEM_MENU) {
 				if (dialog_ != null) {
 					if (dialog_.result_ == 0) {
 						// dialogId_ 99 marks the site-link confirm. Any other yes here removes all
@@ -281,11 +281,11 @@ namespace form
 					int QProcessSub1_uiIndex = itemsValue [0];
 					
 					if (QProcessSub1_uiIndex == 39) {//カード帳
-						Push (new SubForm (11));
+						Push (new SubForm (TYPE_SAVE));
 					} else if (QProcessSub1_uiIndex == 40) {//トライアルの部屋
-						Push (new SubForm (9));
+						Push (new SubForm (TYPE_CONFIG));
 					} else if (QProcessSub1_uiIndex == 41) {//攻略BOOK
-						Push (new SubForm (10));
+						Push (new SubForm (TYPE_MANUAL));
 					} else if (QProcessSub1_uiIndex == 42) {//殿堂入りランキング
 						Push (new RankForm ());
 					} else if (QProcessSub1_uiIndex == 43) {//しばらく休む選択肢
@@ -301,7 +301,7 @@ namespace form
 					dialog_.dialogId_ = 99;
 					return Push (dialog_);
 				}
-			} else if (type_ == 17) {
+			} else if (type_ == TYPE_SAVE_MENU) {
 				// A yes on the overwrite or delete confirm closes this form, keeping the result_ 1
 				// or 2 set before the dialog opened.
 				if (dialog_ != null) {
@@ -331,7 +331,7 @@ namespace form
 					}
 					
 				}
-			} else if (type_ == 18) {
+			} else if (type_ == TYPE_MATCH_MENU) {
 				if (dialog_ != null) {
 					if (dialog_.result_ == 0) {
 						return Pop ();
@@ -352,7 +352,7 @@ namespace form
 					}
 					
 				}
-			} else if (type_ == 0) {
+			} else if (type_ == TYPE_TALK) {
 				textLay_.Frame();
 				// Accept while text is still typing shows it all at once. Accept on a finished
 				// page moves to the next one.
@@ -399,7 +399,7 @@ namespace form
 					}
 				}
 			}
-			else if(type_ == 8)
+			else if(type_ == TYPE_EVENT)
 			{//エンディング
 				int eventId = eventIds_[page_];
 				// The ending jingle is chosen by eventId and plays only on the frame where frame_
@@ -440,7 +440,7 @@ namespace form
                 {
                     formMan.Pop();
                 }
-			} else if (type_ == 9) {
+			} else if (type_ == TYPE_CONFIG) {
 				// Together with the increment at the top, frame_ steps by 2 per update here and
 				// stays in 0..19.
 				frame_ = (frame_ + 1) % 20;
@@ -484,7 +484,7 @@ namespace form
 					}
 					return Pop ();
 				}
-			} else if (type_ == 10) {//説明書き
+			} else if (type_ == TYPE_MANUAL) {//説明書き
 				
 				int oldPage = page_;
 				// One extra page past the manual texts is the contents page, which sets no text.
@@ -508,7 +508,7 @@ namespace form
 				}
 				
 				
-			} else if (type_ == 11) {//ゲームのset
+			} else if (type_ == TYPE_SAVE) {//ゲームのset
 				// State 0 only moves to 1, so the save runs one frame after the form opens, not on
 				// its first frame.
 				if (saveState_ == 0) {
@@ -540,7 +540,7 @@ namespace form
 						return formMan.Pop ();
 					}
 				}
-			} else if (type_ == 12) {//一般フォーム　遊び方ページ説明　/ ブラックジャック説明ページ
+			} else if (type_ == TYPE_NEWS) {//一般フォーム　遊び方ページ説明　/ ブラックジャック説明ページ
 				
 				frame_ = (frame_ + 1) % 20;
 				
@@ -562,16 +562,16 @@ namespace form
 					return formMan.Pop();
 				}
 				
-			} else if (type_ == 13) {//クリア後のギャクレ
+			} else if (type_ == TYPE_WAIT) {//クリア後のギャクレ
 				
 				// value1_ counts frames until the form closes itself.
 				value1_--;
 				if (value1_ <= 0) {
 					return formMan.Pop();
 				}
-			} else if (type_ == 14) {
+			} else if (type_ == TYPE_CLEARPOINT) {
 				Update_clearPoint();
-			} else if (type_ == 19) {
+			} else if (type_ == TYPE_DIALOG_SYSTEM) {
 				//レアリティモニタを獲得　アイテムをちょっとズームする演出画面
 				formMan_.DrawAllForms();
 				// Input is ignored for the first frames of this screen.
@@ -585,7 +585,7 @@ namespace form
 						return Pop ();
 					}
 				}
-			} else if (type_ == 20) {
+			} else if (type_ == TYPE_BUILD) {
 
 				formMan_.DrawAllForms ();
 				// -99 means no entry under the cursor. -1 and -2 are the two plan entries, and 0
@@ -706,7 +706,7 @@ namespace form
 						Push (frm2);
 					}
 				}
-			} else if (type_ == 21) {
+			} else if (type_ == TYPE_DESTRUCT_DEVELGAME) {
 				if (page_ == 0) {
 					if (canvas_.CheckKeyRepeat (Canvas.KEY_LEFT)) {
 						select_ = (select_ - 1 + 2) % 2;
@@ -777,7 +777,7 @@ namespace form
 					result_ = 1;
 					return Pop ();
 				}
-			} else if (type_ == 22) {
+			} else if (type_ == TYPE_INFO_TOWN) {
 				int RECORD_PAGES = 4;
 				if (canvas_.CheckKeyRepeat (Canvas.KEY_LEFT)) {
 					page_ = (page_ - 1 + RECORD_PAGES) % RECORD_PAGES;
@@ -794,24 +794,24 @@ namespace form
 				} else if (apdat_.IsPushSoftLabel(3)) {
 					return Pop ();
 				}
-			} else if (type_ == 23) {//社長室
+			} else if (type_ == TYPE_INFO_GUESTLIST) {//社長室
 				Update_guestSelectCommon (type_);
 			}
-			else if (type_ == 34) {//名誉勲章授与
-				Update_guestSelectCommon (34);
+			else if (type_ == TYPE_TM_P3_CHARASELECT) {//名誉勲章授与
+				Update_guestSelectCommon (TYPE_TM_P3_CHARASELECT);
 				
-			} else if (type_ == 35) {//委員会
+			} else if (type_ == TYPE_TM_P3ENEMYINFO) {//委員会
 				if (canvas_.CheckKeyPulse (Canvas.KEY_ACCEPT) || Config.DEBUG_CMD && canvas_.CheckKeyState (Canvas.KEY_DEBUG)) {
 					Pop ();
 					
 				} else if (apdat_.IsPushSoftLabel(3)) {
 					Pop ();
 				}	
-			} else if (type_ == 36) {//クブラク室
-				Update_tmSelectCommon (36);
+			} else if (type_ == TYPE_TM_TOP) {//クブラク室
+				Update_tmSelectCommon (TYPE_TM_TOP);
 				
-			} else if (type_ == 37) {//BOSSの到達テストクールタイム
-				Update_eventCommon (37);
+			} else if (type_ == TYPE_TM_P2) {//BOSSの到達テストクールタイム
+				Update_eventCommon (TYPE_TM_P2);
 			} else {
 				// Types not handled here are passed to UpdateTournamentToRankUp.
 				return UpdateTournamentToRankUp ();

@@ -234,7 +234,7 @@ namespace form
 					return Pop();
 				}
 			}
-			else if (type_ == 26) {
+			else if (type_ == TYPE_INFO_ITEM) {
 				// The label uses the selection from before this frame's cursor keys and catches up
 				// on the next frame. It is only reset when it differs, not every frame.
 				ItemData itemData	= (ItemData)GuestList.ElementAt(select_);

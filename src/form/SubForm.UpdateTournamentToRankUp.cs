@@ -16,7 +16,7 @@ using game;
 namespace form {
 	public partial class SubForm : MyFormBase {
 		public bool UpdateTournamentToRankUp() {
-			if( type_ == 38 ) {
+			if( type_ == TYPE_TM ) {
 				if( Config.DEBUG_CMD ) {
 					if( canvas_.CheckKeyPulse( 1 ) ) {
 						return formMan_.Push( new DebugForm() );
@@ -194,15 +194,15 @@ namespace form {
 				if( apdat_.IsPushSoftLabel( 3 ) ) {
 					return this.Pop();
 				}else if( apdat_.IsPushSoftLabel( 37 ) ) {
-					SubForm subF = new SubForm( 18 );
+					SubForm subF = new SubForm( TYPE_MATCH_MENU );
 					this.Push( subF );
 				}
 				if( apdat_.IsPushSoftLabel( 17 ) ) {
-					SubForm subF = new SubForm( 10 );
+					SubForm subF = new SubForm( TYPE_MANUAL );
 					subF.value1_ = 1;
 					this.Push( subF );
 				}
-			}else if( type_ == 39 ) {
+			}else if( type_ == TYPE_TM_BATTLESCORE ) {
 				int num = 1;
 				if( canvas_.CheckKeyState( UiCanvas.KEY_SKIP ) ) {
 					num = 3;
@@ -308,7 +308,7 @@ namespace form {
 						}
 					}
 				}
-			}else if( type_ == 40 ) {
+			}else if( type_ == TYPE_TM_RESULT ) {
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
 					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
 					udat_.AddPopularActBonus( this.value2_ );
@@ -319,7 +319,7 @@ namespace form {
 					}
 					this.Pop();
 				}
-			}else if( type_ == 41 ) {
+			}else if( type_ == TYPE_TM_BONUS_LIST ) {
 				int aNum = 5;
 				// aMax is the number of scroll positions with 5 rows visible; for example, 8
 				// guests give 4. With 5 guests or fewer it is 0 and scrolling is off, which also
@@ -338,7 +338,7 @@ namespace form {
 				}else if( apdat_.IsPushSoftLabel( 3 ) ) {
 					this.Pop();
 				}
-			}else if( type_ == 42 ) {
+			}else if( type_ == TYPE_TM_BONUS_ACHIVE ) {
 				if( frame_ == ANIME_TMBONUS[0] ) {
 					apdat_.PlaySe( 21 );
 				}
@@ -366,7 +366,7 @@ namespace form {
 						return this.Pop();
 					}
 				}
-			}else if( type_ == 43 ) {
+			}else if( type_ == TYPE_VACATION_P2_CAP ) {
 				// value1_ and value2_ count down the 3 frames set by a left or right press.
 				if( value1_ > 0 ) {
 					value1_--;
@@ -411,9 +411,9 @@ namespace form {
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) ) {
 					SubForm aSubF = null;
 					if( select_ == 0 ) {
-						aSubF = new SubForm( 44 );
+						aSubF = new SubForm( TYPE_VACATION_P2_CAP_SELE_GAME );
 					}else if( select_ == 1 ) {
-						aSubF = new SubForm( 45 );
+						aSubF = new SubForm( TYPE_VACATION_P2_CAP_SELE_G );
 					}else if( select_ == 2 || select_ == 3 ) {
 						if( select_ == 2 ) {
 							// At least two guests are needed. With 0 or 1, a message is raised and
@@ -444,7 +444,7 @@ namespace form {
 								return false;
 							}
 							apdat_.SubMoney( cost, 4 );
-							SubForm assoSubF = new SubForm( 47 );
+							SubForm assoSubF = new SubForm( TYPE_VACATION_P2_CAP_FINISH );
 							assoSubF.activityData_ = activityData_;
 							this.Push( assoSubF );
 							// result_ tells the caller how this screen closed: 0 after starting, 1
@@ -464,14 +464,14 @@ namespace form {
 				}else if( apdat_.IsPushSoftLabel( TYPE_DEVEL_NV_ANIME_ITEM ) ) {
 					Proc_activityCapListSuffle();
 				}
-			}else if( type_ == 44 ) {
+			}else if( type_ == TYPE_VACATION_P2_CAP_SELE_GAME ) {
 				Update_gameSelectCommon( type_ );
-			}else if( type_ == 45 ||
-					  type_ == 46 ) {
+			}else if( type_ == TYPE_VACATION_P2_CAP_SELE_G ||
+					  type_ == TYPE_VACATION_P2_CAP_SELE_GADD ) {
 				Update_guestSelectCommon( type_ );
-			}else if( type_ == 47 ) {
+			}else if( type_ == TYPE_VACATION_P2_CAP_FINISH ) {
 				Update_eventCommon( type_ );
-			}else if( type_ == 48 ) {
+			}else if( type_ == TYPE_VACATION_P2_CAP_FINISH_BONUS ) {
 				Update_guestSelectCommon( type_ );
 			}else if( type_ == TYPE_DEVEL_NV_TOP ) {
 				int aNum = 4;
@@ -494,7 +494,7 @@ namespace form {
 					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
 					if( page_ == 0 ) {
 						if( select_ == 1 ) {
-							SubForm aSubF = new SubForm( 50 );
+							SubForm aSubF = new SubForm( TYPE_DEVEL_NV_SELE_DEVELOPER );
 							return this.Push( aSubF );
 						}else if( select_ == 0 ) {
 							SubForm aSubF = new SubForm( TYPE_DEVEL_NV_SELE_GAME );
@@ -539,7 +539,7 @@ namespace form {
 					return this.Pop();
 				}else if( apdat_.IsPushSoftLabel( 19 ) ) {
 				}
-			}else if( type_ == 50 ) {
+			}else if( type_ == TYPE_DEVEL_NV_SELE_DEVELOPER ) {
 				Update_guestSelectCommon( type_ );
 			}else if( type_ == TYPE_DEVEL_NV_SELE_GAME ) {
 				Update_gameSelectCommon( type_ );
@@ -636,7 +636,7 @@ namespace form {
 					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
 					return this.Pop();
 				}
-			}else if( type_ == 57 ) {
+			}else if( type_ == TYPE_DEVEL_NV_DEVELSTART ) {
 				if( frame_ % 4 == 1 ) {
 					int aSizeX = 29;
 					int aSizeY = 15;
