@@ -125,7 +125,7 @@ namespace form
             bool create = apdat_.IsPushSoftLabel(3);
             bool back = apdat_.IsPushSoftLabel(1);
 
-            if (canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH)))
+            if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT) || (Config.DEBUG_CMD && canvas_.CheckKeyState(Canvas.KEY_DEBUG)))
             {
                 ItemData t3 = null;
 
@@ -770,7 +770,7 @@ namespace form
                 }
             }
             
-            if (canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH)))
+            if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT) || (Config.DEBUG_CMD && canvas_.CheckKeyState(Canvas.KEY_DEBUG)))
             {
                 GameData ds = ((GameData) GuestList.ElementAt(select_));
                 BaseGameData cbd = ds.GetBaseGameData();

@@ -82,7 +82,7 @@ namespace form
 
 				// && binds tighter than ||, so the held-key shortcut counts only when
 				// Config.DEBUG_CMD is set.
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					SubForm subForm = null;
 					if (select_ == 0) {
@@ -205,7 +205,7 @@ namespace form
 				{
 					page_ = (page_ +1) % num2;
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					GuestData t = (GuestData)GuestList.ElementAt(select_);
 					for (int i = 0; i < GuestList.Size(); i ++) {
@@ -311,7 +311,7 @@ namespace form
 				if (scrollValue_ + MAX <= select_) {
 					scrollValue_ = select_ -MAX+1;
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					// This guard covers an empty page, where select_ stays 0.
 					if (select_ < ((java.util.Vector)arys[page_]).Size()) {
@@ -387,7 +387,7 @@ namespace form
 				}
 				oldSelect_ = select_;
 
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 				}
 				else {
@@ -440,7 +440,7 @@ namespace form
 				}
 				// Soft label 1 also confirms. On row 0, confirming does nothing. Only row 1
 				// applies the setting to every machine.
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH) || apdat_.IsPushSoftLabel(1)))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG) || apdat_.IsPushSoftLabel(1)))
 				{
 					if (select_ == 0) {
 					} else {
@@ -481,7 +481,7 @@ namespace form
 				if (scrollValue_ + MAX <= select_) {
 					scrollValue_ = select_ -MAX+1;
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					SpCornerData spD2	= (SpCornerData)GuestList.ElementAt(select_);
 					SubForm subForm = new SubForm(TYPE_AREAINFO);
@@ -512,7 +512,7 @@ namespace form
 				{
 					page_ = (page_ +1) % n2;
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					// Only TYPE_AREAINFO clears the new-spot flags; the _2 and _3 variants leave
 					// them alone.
@@ -536,7 +536,7 @@ namespace form
 				}
 
 				// モーション完了待ち
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					// Confirming is ignored until frame_ reaches the last entry of
 					// MANYHUMAN_ANIME. Only the first guest in the list is assigned.
@@ -566,7 +566,7 @@ namespace form
 					bool motionFinish = Update_anime(type_);
 					if (motionFinish) {
 						// モーション完了待ち
-						if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+						if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 						{
 							for (int j = 0; j < GuestList.Size(); j ++) {
 								GuestData staff = (GuestData)GuestList.ElementAt(j);
@@ -598,7 +598,7 @@ namespace form
                 }
                 old_page_ = page_;
 
-                if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+                if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
                 {
                     if (page_ == -1 || page_ == 0 || page_ == 1 || page_ == 2 || page_ == 3)
                     {
@@ -779,7 +779,7 @@ namespace form
 					}
 				}
 
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					if (isConfirm_)
 					{
@@ -937,7 +937,7 @@ namespace form
 				}
 				old_page_ = scrollValue_;
 				
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					if (type_ == TYPE_CLERK_INFO2) {
 						if (scrollValue_ == 0) {
@@ -1067,7 +1067,7 @@ namespace form
 					}
 				}
 
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					if (isConfirm_)
 					{
@@ -1147,7 +1147,7 @@ namespace form
 				}
 
 
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					if (page_ == 0) {
 						frame_ = 0;
@@ -1210,7 +1210,7 @@ namespace form
 					}
 				}
 
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH) || apdat_.IsPushSoftLabel(1)))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG) || apdat_.IsPushSoftLabel(1)))
 				{
 					if (select_ == 0) {
 					} else {
@@ -1239,7 +1239,7 @@ namespace form
 				{
 					select_ = (select_ +1) % num;
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					if (select_ == 0) {
 						// value1_ sets the mode of the list screen; later it is compared with
@@ -1295,7 +1295,7 @@ namespace form
 				if (scrollValue_ + MAX <= select_) {
 					scrollValue_ = select_ -MAX+1;
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					// ヘルプ画面表示中
 					if (shopMode_helpMsgCnt > 0) {
@@ -1539,7 +1539,7 @@ namespace form
 				if (frame_ == 1) {
 					apdat_.PlayJingle(8);
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					// モーションの後半に飛ばしまーす
 					if (frame_ < 40) {
@@ -1596,7 +1596,7 @@ namespace form
 					}
 					apdat_.PlayJingle(jingleId);
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					// モーションの後半に飛ばしまーす
 					if (frame_ < 40) {
@@ -1694,7 +1694,7 @@ namespace form
 				if (page_ == 0) {
 					Update_anime(type_);
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					// Page 0 needs two presses. The first forces the anime state to 999. The
 					// second, once the state is 999, starts page 1 with both frame counters reset.
@@ -1817,7 +1817,7 @@ namespace form
 				if (frame_ == 1) {
 					apdat_.PlayJingle(8);
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					// モーションの後半に飛ばしまーす
 					if (frame_ < 40) {
@@ -1835,7 +1835,7 @@ namespace form
 				if (page_ == 1 && frame_ == 41) {
 					apdat_.PlaySe(SE_VALIDATED_ACTION);
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					if (page_ == 0) {
 						// モーションの後半に飛ばしまーす
@@ -1881,7 +1881,7 @@ namespace form
 				{
 					page_ = (page_ +1) % 2;
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_APLAN_TOP_FINISH))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					Pop();
 				}

@@ -31,7 +31,7 @@ namespace form {
 				}
 				int num = 1;
 				if( canvas_.CheckKeyState( UiCanvas.KEY_SKIP ) || 
-					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					if( !tmFlg ) {
 						num = 4;
 					}
@@ -285,7 +285,7 @@ namespace form {
 							// used for speeding up, before the rewards are applied. The reward is
 							// the item if one is set, otherwise workI_[9] hearts.
 							if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
-								Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+								Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 								udat_.tm_[9] = 0;
 								game.TournamentManager.GetInstance().comboNumMax_ = 0;
 								data.GuestData challenger1 = null;
@@ -310,7 +310,7 @@ namespace form {
 				}
 			}else if( type_ == TYPE_TM_RESULT ) {
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
-					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					udat_.AddPopularActBonus( this.value2_ );
 					udat_.AddActivityMeter( 0, this.value3_ );
 					if( itemData_ != null ) {
@@ -491,7 +491,7 @@ namespace form {
 				}
 
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
-					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					if( page_ == 0 ) {
 						if( select_ == 1 ) {
 							SubForm aSubF = new SubForm( TYPE_DEVEL_NV_SELE_DEVELOPER );
@@ -587,7 +587,7 @@ namespace form {
 					}
 				}
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
-					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					if( page_ == 0 ) {
 						// Skip does nothing on page 0 until animeData_[0] reaches 999.
 						if( animeData_[0] == 999 ) {
@@ -622,7 +622,7 @@ namespace form {
 				}
 
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
-					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					bool finish = devel_[0] == 4 && !( devel_[1] < ANIME_DEVEL[ANIME_DEVEL.Length - 1] );
 					if( finish ) {
 						SubForm aSubF = new SubForm( TYPE_DEVEL_NV_PARAMUP2 );
@@ -633,7 +633,7 @@ namespace form {
 				}
 			}else if( type_ == TYPE_DEVEL_NV_ANIME_STUDY ) {
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
-					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					return this.Pop();
 				}
 			}else if( type_ == TYPE_DEVEL_NV_DEVELSTART ) {
@@ -648,7 +648,7 @@ namespace form {
 				}
 
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
-					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					apdat_.AddPopupMessage( 19, (string)null );
 					this.Pop();
 				}
@@ -785,7 +785,7 @@ namespace form {
 					apdat_.PlayJingle( 7 );
 				}
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
-					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					if( frame_ < 40 ) {
 						frame_ = 40;
 					}else if( frame_ >= 40 ) {
@@ -830,7 +830,7 @@ namespace form {
 					apdat_.PlaySe( 21 );
 				}
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
-					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					if( frame_ < 40 ) {
 						frame_ = 40;
 					}else {
@@ -868,7 +868,7 @@ namespace form {
 				}
 
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
-					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					if( select_ != 0 ) {
 						data.RankUpTerm aTerm = this.apdat_.rankUpTerm_[udat_.nowRank_];
 						int aTerm1 = aTerm.terms_[select_-1];
@@ -966,7 +966,7 @@ namespace form {
 				}
 
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) || 
-					Config.DEBUG_CMD && canvas_.CheckKeyState( TYPE_APLAN_TOP_FINISH ) ) {
+					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					if( page_ == 2 ) {
 						if( frame_ >= TOWNRANKUP_ANIME_ALL[2][TOWNRANKUP_ANIME_ALL[2].Length-1] ) {
 							apdat_.PlayBgmMain();
