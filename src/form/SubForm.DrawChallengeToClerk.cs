@@ -47,15 +47,15 @@ namespace form
 			else if( type_ == TYPE_AS_RANKUP_TOWN || type_ == TYPE_AS_RANKUP_TOWN_AUTO )
 			{
 				apdat_.DrawWindow( g_arg,228,DEF_WSIZE_H1,0,"店铺的排名" );
-				apdat_.DrawBox( g_arg,13,TYPE_AS_RANKUP_TOWN_ANIME,223,184 );
+				apdat_.DrawBox( g_arg,13,74,223,184 );
 				//
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				b = 70;
 				g_arg.SetColor( SC_WINDOW_BLACK );
 				g_arg.DrawString( apdat_.save_.strs[0],26,b );
 				//
 				Draw_star( g_arg,211,b,udat_.nowRank_,5,4 );
 				//
-				b = TYPE_TENANT_SETUP_CHANGE;
+				b = 97;
 				string str;
 				str = "排名上升的条件";
 				int str_w = 27+f.StringWidth( str );
@@ -67,7 +67,7 @@ namespace form
 				g_arg.DrawString( str,120+str_w/2,b,4 );
 				//
 				a = 22;
-				b = TYPE_CHANGE_MAINFORM;
+				b = 116;
 				// Conditions come from the rank the player holds now. The rank shown after the
 				// star row is nowRank_+1, the rank being aimed for.
 				data.RankUpTerm term = apdat_.rankUpTerm_[udat_.nowRank_];
@@ -118,7 +118,7 @@ namespace form
 						apdat_.resCom_.seb[21].Draw( g_arg,c-4-5+3,d+7+1,apdat_.resCom_.img,-1 );
 					}
 					//---- ゲーム数
-					int disp_x1 = c+TYPE_GET_OBJ_FROM_TMAWARD+8;
+					int disp_x1 = c+106+8;
 					int disp_x2 = c+166+4+8;
 					if( rankup_term == 3 )
 					{
@@ -225,7 +225,7 @@ namespace form
 				Vector v = udat_.activityCapList_;
 				//---- アイコン、ゲーム名前
 				a = 24;
-				b = TYPE_APLAN_TOP_FINISH;
+				b = 64;
 				// Row 0 shows the game and row 1 the joining guests. Their touch values are
 				// 131072|0 and 131072|1, matching select_ 0 and 1. The two buttons below use
 				// select_ 2 and 3.
@@ -244,7 +244,7 @@ namespace form
 					//---
 					if( i == 0 )
 					{
-						int x_ = c+TYPE_APLAN_TOP_NEWVER-4;
+						int x_ = c+62-4;
 						int y_ = d+12;
 						//---- アイコン
 						if( base_data != null )
@@ -268,7 +268,7 @@ namespace form
 								display = game.GameMachine.GetGameDisplayModeUpdate( base_data,frame_ );
 							}
 							data.MapchipData mapchip_data = apdat_.mapchipData_[base_data.mapchipDataId_];
-							data.MapchipData.Draw_mapchip( g_arg,x_+TYPE_TENANT_ITEM_ANIME-14,y_-1+1,0,mapchip_data,1,display,0 );
+							data.MapchipData.Draw_mapchip( g_arg,x_+96-14,y_-1+1,0,mapchip_data,1,display,0 );
 						}
 					}
 					else
@@ -356,7 +356,7 @@ namespace form
 					Draw_icon( g_arg,x4,y4,19,(int)base_data.gameRoomUpValue_[0] );
 				}
 				//
-				apdat_.DrawSeb( g_arg,x4+19,y4+1,apdat_.resCom_.seb[TYPE_APLAN_TOP_NEWVER_P2],apdat_.resCom_.img[263],0 );
+				apdat_.DrawSeb( g_arg,x4+19,y4+1,apdat_.resCom_.seb[63],apdat_.resCom_.img[263],0 );
 				//
 				g_arg.SetColor( SC_WINDOW_BLACK );
 				if( base_data != null )
@@ -396,7 +396,7 @@ namespace form
 				int nextlv_value = data.ActivityData.GetNextLvUpValue( now_actMeter2 );
 				// The bar shows actMeter_[0] against the amount needed for the next level. No
 				// second value is shown, since sub_value is 0.
-				udat_.Draw_activityBar( g_arg,x5+TYPE_APLAN_TOP_NEWVER-4,y5+2,main_value,sub_value,nextlv_value );
+				udat_.Draw_activityBar( g_arg,x5+62-4,y5+2,main_value,sub_value,nextlv_value );
 				//---------------------------
 				//消費コイン表示
 				//---------------------------
@@ -467,12 +467,12 @@ namespace form
 			{
 				// The title shows page_+1 out of ary2.Size(). ary2 holds one base game per page.
 				apdat_.DrawWindow( g_arg,220,DEF_WSIZE_H1,0,"游戏菜单"+(page_+1)+"/"+ary2.Size() );
-				apdat_.DrawBox( g_arg,17,TYPE_AS_RANKUP_TOWN_ANIME,219,184 );
+				apdat_.DrawBox( g_arg,17,74,219,184 );
 				Draw_titleBarArrow( g_arg,220,DEF_WSIZE_H1 );
 				//
 				data.BaseGameData bd = (data.BaseGameData)ary2.ElementAt( page_ );
 				//
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				b = 70;
 				g_arg.SetColor( SC_WINDOW_BLACK );
 				g_arg.DrawString( bd.name_,30,b );
 				//
@@ -480,7 +480,7 @@ namespace form
 				g_arg.DrawString( "能力",150,b );
 				//
 				a = 30;
-				b = TYPE_TENANT_SETUP_CHANGE;
+				b = 97;
 				// At most 5 rows are visible, starting from scrollValue_. A row's y is b+ci*19,
 				// where ci is its position on screen.
 				for( int i = scrollValue_;i<ary1.Size();i++ )
@@ -522,7 +522,7 @@ namespace form
 					g_arg.DrawString( gd2.name_,c+18,d );
 				}
 				// The scrollbar range is 0..Size()-1 with 5 rows visible.
-				apdat_.DrawVerticalScroll2( g_arg,221,TYPE_CHARA_INFO_ITEMSELECT,4,TYPE_BEFRIEND_ACTIVITY,scrollValue_,ary1.Size()-1,5 );
+				apdat_.DrawVerticalScroll2( g_arg,221,85,4,111,scrollValue_,ary1.Size()-1,5 );
 			}
 			else if( type_ == TYPE_INFO_INCOME )
 			{
@@ -533,15 +533,15 @@ namespace form
 			else if( type_ == TYPE_INFO_ITEM )
 			{
 				apdat_.DrawWindow( g_arg,220,DEF_WSIZE_H1,0,"道具列表" );
-				apdat_.DrawBox( g_arg,17,TYPE_AS_RANKUP_TOWN_ANIME,219,184 );
+				apdat_.DrawBox( g_arg,17,74,219,184 );
 				//
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				b = 70;
 				g_arg.SetColor( SC_WINDOW_BLACK );
 				g_arg.DrawString( "名称",30,b );
 				g_arg.DrawString( "拥有",185,b );
 				//
 				a = 30;
-				b = TYPE_TENANT_SETUP_CHANGE;
+				b = 97;
 				for( int i = scrollValue_;i<ary1.Size();i++ )
 				{
 					int ci = i-scrollValue_;
@@ -573,7 +573,7 @@ namespace form
 					{
 						// The auto-stock marker appears only on items that allow the switch; frame
 						// 0 means it is on.
-						apdat_.DrawSeb( g_arg,c-1,d-2-4,apdat_.resCom_.seb[TYPE_TENANT_SETUP_CHANGE],apdat_.resCom_.img[381],id.isAutoStock_ ? 0 : 1 );
+						apdat_.DrawSeb( g_arg,c-1,d-2-4,apdat_.resCom_.seb[97],apdat_.resCom_.img[381],id.isAutoStock_ ? 0 : 1 );
 					}
 					//---- 名前
 					g_arg.SetColor( SC_WINDOW_BLACK );
@@ -582,7 +582,7 @@ namespace form
 					int num = id.haveNum_;
 					apdat_.Draw_count_objNum( g_arg,210,d+1,num,9,4 );
 				}
-				apdat_.DrawVerticalScroll2( g_arg,221,TYPE_CHARA_INFO_ITEMSELECT,4,110,scrollValue_,ary1.Size()-1,5 );
+				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,scrollValue_,ary1.Size()-1,5 );
 				//---
 				b = DUNGEONGATHER_ANIME_TIME_MAX;
 				// select_ indexes ary1 directly, so the explanation below follows the selected
@@ -617,10 +617,10 @@ namespace form
 					ws = "抓娃娃游戏机列表"+(page_+1)+"/"+(5);
 				}
 				apdat_.DrawWindow( g_arg,220,DEF_WSIZE_H1,0,ws );
-				apdat_.DrawBox( g_arg,17,TYPE_AS_RANKUP_TOWN_ANIME,219,184 );
+				apdat_.DrawBox( g_arg,17,74,219,184 );
 				Draw_titleBarArrow( g_arg,220,DEF_WSIZE_H1 );
 				//
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				b = 70;
 				g_arg.SetColor( SC_WINDOW_BLACK );
 				g_arg.DrawString( "名称",26,b );
 				g_arg.SetColor( SC_WINDOW_BLACK );
@@ -655,7 +655,7 @@ namespace form
 				}
 				//
 				a = 30;
-				b = TYPE_TENANT_SETUP_CHANGE;
+				b = 97;
 				// arys[page_] holds the machines for the current page. Rows are paged 5 at a time
 				// from scrollValue_.
 				for( int i = scrollValue_;i<((Vector)arys[page_]).Size();i++ )
@@ -746,7 +746,7 @@ namespace form
 							//
 							apdat_.Draw_fukidashiBack( g_arg,dispx+vv_size/2,dispy-3,vv_size,true );
 							itemData.Draw_icon( g_arg,dispx,dispy,0 );
-							apdat_.DrawSeb( g_arg,dispx-1,dispy-4,apdat_.resCom_.seb[TYPE_TENANT_SETUP_CHANGE],apdat_.resCom_.img[381],itemData.isAutoStock_ ? 0 : 1 );
+							apdat_.DrawSeb( g_arg,dispx-1,dispy-4,apdat_.resCom_.seb[97],apdat_.resCom_.img[381],itemData.isAutoStock_ ? 0 : 1 );
 							apdat_.Draw_count_objNum( g_arg,dispx+18,dispy+3,num,beamColorNo,1 );
 						}
 						g_arg.DrawImage( apdat_.resCom_.img[38],130,d+2 );
@@ -774,7 +774,7 @@ namespace form
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					g_arg.DrawString( s,120,97,2 );
 				}
-				apdat_.DrawVerticalScroll2( g_arg,221,TYPE_CHARA_INFO_ITEMSELECT,4,110,scrollValue_,((Vector)arys[page_]).Size()-1,5 );
+				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,scrollValue_,((Vector)arys[page_]).Size()-1,5 );
 				//--
 				b = 201;
 				g_arg.SetColor( SC_WINDOW_BLACK );
@@ -790,15 +790,15 @@ namespace form
 				int offset_y = 21;
 				//----
 				apdat_.DrawWindow( g_arg,220,DEF_WSIZE_H1+offset_y,0,"改变设置" );
-				apdat_.DrawBox( g_arg,17,TYPE_AS_RANKUP_TOWN_ANIME-offset_y/2,219,TYPE_AS_RANKUP_TOWN_ANIME-offset_y/2+110+offset_y );
+				apdat_.DrawBox( g_arg,17,74-offset_y/2,219,74-offset_y/2+110+offset_y );
 				//
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER-offset_y/2;
+				b = 70-offset_y/2;
 				g_arg.SetColor( SC_WINDOW_BLACK );
 				g_arg.DrawString( "名称",30,b );
 				g_arg.DrawImage( apdat_.resCom_.img[385],161,b+1 );
 				//
 				a = 30;
-				b = TYPE_TENANT_SETUP_CHANGE-offset_y/2;
+				b = 97-offset_y/2;
 				for( int i = scrollValue_;i<ary1.Size();i++ )
 				{
 					int ci = i-scrollValue_;
@@ -835,7 +835,7 @@ namespace form
 						//
 						apdat_.Draw_fukidashiBack( g_arg,dispx+vv_size/2,dispy-3,vv_size,true );
 						itemData.Draw_icon( g_arg,dispx,dispy,0 );
-						apdat_.DrawSeb( g_arg,dispx-1,dispy-4,apdat_.resCom_.seb[TYPE_TENANT_SETUP_CHANGE],apdat_.resCom_.img[381],itemData.isAutoStock_ ? 0 : 1 );
+						apdat_.DrawSeb( g_arg,dispx-1,dispy-4,apdat_.resCom_.seb[97],apdat_.resCom_.img[381],itemData.isAutoStock_ ? 0 : 1 );
 						apdat_.Draw_count_objNum( g_arg,dispx+18,dispy+3,num,beamColorNo,1 );
 					}
 					//---- 数値表示
@@ -897,7 +897,7 @@ namespace form
 				g_arg.SetColor( SC_WINDOW_NEW_BLACK );
 				g_arg.DrawString( data.BaseGameData.INFO_DIFFICULTSTR4[index1],c+16+2,d,1 );
 				g_arg.SetColor( SC_WINDOW_NEW_BLUE );
-				g_arg.DrawString( data.BaseGameData.INFO_DIFFICULTSTR3[index1][v2],c+TYPE_GENERATION_BONUSUP-11+12,d,2 );
+				g_arg.DrawString( data.BaseGameData.INFO_DIFFICULTSTR3[index1][v2],c+114-11+12,d,2 );
 				int seb_dist = 6;
 				int seb_dist2 = 2;
 				for( int i = 0;i<5;i++ )
@@ -909,7 +909,7 @@ namespace form
 					int seb_frm = i > v2 ? 1 : 0;
 					apdat_.DrawSeb( g_arg,x2,y2,apdat_.resCom_.seb[80],apdat_.resCom_.img[202],seb_frm );
 				}
-				apdat_.DrawVerticalScroll2( g_arg,221,TYPE_CHARA_INFO_ITEMSELECT-offset_y/2,4,110+offset_y,scrollValue_,ary1.Size()-1,5 );
+				apdat_.DrawVerticalScroll2( g_arg,221,85-offset_y/2,4,110+offset_y,scrollValue_,ary1.Size()-1,5 );
 				//---- 画面情報表示
 				a = 26;
 				b = 201+offset_y/2;
@@ -917,7 +917,7 @@ namespace form
 				//---- 名称表示
 				for( int i = 0;i<2;i++ )
 				{
-					c = a+TYPE_GET_OBJ_FROM_AWARD*i;
+					c = a+104*i;
 					d = b;
 					if( i == 0 )
 					{
@@ -928,7 +928,7 @@ namespace form
 					else
 					{
 						//---- 年間収益表示
-						Draw_yearIncome( g_arg,c,c+TYPE_CLERK_INFO2,d+1,gm3 );
+						Draw_yearIncome( g_arg,c,c+92,d+1,gm3 );
 					}
 				}
 			}
@@ -947,8 +947,8 @@ namespace form
 				apdat_.DrawWindow( g_arg,220+v1,DEF_WSIZE_H1+v3+v2,0,"改变全部设置" );
 				apdat_.DrawBox( g_arg,17-v1/2,57-v2/2+v3/2,17-v1/2+202+v1,57-v2/2+v3/2+110+v2+17 );
 				//
-				a = TYPE_DEVEL_NV_TOP;
-				b = TYPE_CHARA_INFO;
+				a = 49;
+				b = 84;
 				c = a;
 				d = b;
 				int m1 = c+2;
@@ -978,7 +978,7 @@ namespace form
 					// black.
 					if( in1 == 4 )
 					{
-						g_arg.SetColor( kairo.unity.ui.Graphics.GetColorOfRGB( 255,99,TYPE_ASSO_CHALLENGE_BONUS ) );
+						g_arg.SetColor( kairo.unity.ui.Graphics.GetColorOfRGB( 255,99,71 ) );
 					}
 					else if( in1 == 0 )
 					{
@@ -986,9 +986,9 @@ namespace form
 					}
 					g_arg.DrawString( str,120+str_w/2-3,d+5,4 );
 				}
-				int w2_x = c+TYPE_GENERATION_ALLINFO;
+				int w2_x = c+115;
 				int w2_y = d;
-				g_arg.DrawImage( apdat_.resCom_.img[360],c+TYPE_GENERATION_ALLINFO,d );
+				g_arg.DrawImage( apdat_.resCom_.img[360],c+115,d );
 				workI_[WORKI_SETTING_ARROW2_X] = w2_x+11;
 				workI_[WORKI_SETTING_ARROW2_Y] = w2_y+11+g_arg.GetOriginY();
 				touch_op = TouchOption.Create();
@@ -1031,7 +1031,7 @@ namespace form
 					g_arg.SetColor( SC_WINDOW_NEW_BLACK );
 					g_arg.DrawString( data.BaseGameData.INFO_DIFFICULTSTR4[index1],c+16+2,d,1 );
 					g_arg.SetColor( SC_WINDOW_NEW_BLUE );
-					g_arg.DrawString( data.BaseGameData.INFO_DIFFICULTSTR3[index1][in2],c+TYPE_GENERATION_BONUSUP-11+12,d,2 );
+					g_arg.DrawString( data.BaseGameData.INFO_DIFFICULTSTR3[index1][in2],c+114-11+12,d,2 );
 					int seb_dist = 6;
 					int seb_dist2 = 2;
 					for( int j = 0; j<5;j++ )
@@ -1060,18 +1060,18 @@ namespace form
 				// highlight.
 				int offset_y = row_add*5-2;
 				apdat_.DrawWindow( g_arg,220,DEF_WSIZE_H1+offset_y,0,"专属专区图鉴" );
-				apdat_.DrawBox( g_arg,17,TYPE_AS_RANKUP_TOWN_ANIME-offset_y/2,219,TYPE_AS_RANKUP_TOWN_ANIME-offset_y/2+110+offset_y );
+				apdat_.DrawBox( g_arg,17,74-offset_y/2,219,74-offset_y/2+110+offset_y );
 				int shop_dx = 14;
 				int game_dx = 5;
 				//
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER-offset_y/2;
+				b = 70-offset_y/2;
 				g_arg.SetColor( SC_WINDOW_BLACK );
 				g_arg.DrawString( "名称",30,b );
 				g_arg.DrawString( "店内",147+shop_dx-37,b );
 				g_arg.DrawString( "游戏机",196+game_dx-12,b,2 );
 				//
 				a = 30;
-				b = TYPE_TENANT_SETUP_CHANGE-offset_y/2;
+				b = 97-offset_y/2;
 				for( int i = scrollValue_;i<ary1.Size();i++ )
 				{
 					int ci = i-scrollValue_;
@@ -1117,7 +1117,7 @@ namespace form
 						apdat_.resCom_.seb[21].Draw( g_arg,c-4-5,d+8,apdat_.resCom_.img,-1 );
 					}
 				}
-				apdat_.DrawVerticalScroll2( g_arg,221,TYPE_CHARA_INFO_ITEMSELECT-offset_y/2,4,110+offset_y,scrollValue_,ary1.Size()-1,5 );
+				apdat_.DrawVerticalScroll2( g_arg,221,85-offset_y/2,4,110+offset_y,scrollValue_,ary1.Size()-1,5 );
 				//---- 店内の数
 				int exist_num = 0;
 				// The footer count goes over the whole list, not only the visible rows.
@@ -1150,7 +1150,7 @@ namespace form
 					title = "专属专区图鉴";
 				}
 				apdat_.DrawWindow( g_arg,220+add_w,DEF_WSIZE_H1,0,title );
-				apdat_.DrawBox( g_arg,15-add_w/2,TYPE_AS_RANKUP_TOWN_ANIME,15-add_w/2+202+add_w+8,184 );
+				apdat_.DrawBox( g_arg,15-add_w/2,74,15-add_w/2+202+add_w+8,184 );
 				// page_ indexes ary1, so it must be within 0..Size()-1. The arrows appear only
 				// when there is more than one entry.
 				data.SpCornerData sp = (data.SpCornerData)ary1.ElementAt( page_ );
@@ -1159,7 +1159,7 @@ namespace form
 					Draw_titleBarArrow( g_arg,220,DEF_WSIZE_H1 );
 				}
 				//---- 名前
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				b = 70;
 				a = 120;
 				g_arg.SetColor( SC_WINDOW_BLACK );
 				g_arg.DrawString( sp.name_,a,b,2 );
@@ -1174,7 +1174,7 @@ namespace form
 				//---- 発見演出
 				if( type_ == TYPE_INFO_SPCORNER_DISCOVER )
 				{
-					b = TYPE_TENANT_ITEM_ANIME;
+					b = 96;
 					// The discovery frames are clipped to a 20-pixel band above b. The clip is
 					// popped right after.
 					g_arg.ClipRect( 0,b-30,240,20,true );
@@ -1188,7 +1188,7 @@ namespace form
 					g_arg.PopClip();
 				}
 				//---- ゲーム機一覧
-				int[][] layout = new int[][] { new int[] { 120,0 },new int[] { 120,0 },new int[] { TYPE_TENANT_SETUP_CHANGE,2 },new int[] { TYPE_APLAN_TOP_FINISH,2 },new int[] { 47,2 } };
+				int[][] layout = new int[][] { new int[] { 120,0 },new int[] { 120,0 },new int[] { 97,2 },new int[] { 64,2 },new int[] { 47,2 } };
 				// Only entries other than -1 are counted. The loop below draws the first
 				// tenant_num entries, so the -1 entries are expected at the end of tenantList_.
 				int tenant_num = 0;
@@ -1200,10 +1200,10 @@ namespace form
 					}
 				}
 				// layout is indexed by the tenant count (0 to 4) and gives the cell width and the
-				// gap. Two tenants use width TYPE_TENANT_SETUP_CHANGE with a gap of 2.
+				// gap. Two tenants use width 97 with a gap of 2.
 				int cell_w = layout[tenant_num][0];
 				a = 22;
-				b = TYPE_GET_OBJ_TOGATHER;
+				b = 108;
 				for( int i = 0;i<tenant_num;i++ )
 				{
 					data.BaseGameData bd = apdat_.baseGameData_[sp.tenantList_[i]];
@@ -1216,7 +1216,7 @@ namespace form
 					// The 10-point font is pushed only for the name and popped straight after, so
 					// later text keeps the normal size.
 					MyFormBase.PushFontSize( g_arg,10 );
-					g_arg.DrawString( bd.name_,c+cell_w/2,d+TYPE_DEVEL_NV_TOP+1,2 );
+					g_arg.DrawString( bd.name_,c+cell_w/2,d+49+1,2 );
 					MyFormBase.BackFontSize( g_arg );
 				}
 				//---- 配置可能か
@@ -1258,7 +1258,7 @@ namespace form
 			{
 				apdat_.DrawWindow( g_arg,222,DEVELROAD_PY,0,"事件" );
 				apdat_.DrawBox( g_arg,15,139,224,202 );
-				b = TYPE_ASSO_CHALLENGE_TOP;
+				b = 66;
 				g_arg.DrawImage( apdat_.resEvent_.img[9],30,b );
 				//---- 歩いてくるゲスト
 				int x = 0;
@@ -1288,7 +1288,7 @@ namespace form
 					data.GuestData gd = (data.GuestData)ary1.ElementAt( 0 );
 					// The comment is chosen from id_ modulo the table length, so any id gives a
 					// valid entry.
-					apdat_.Draw_fukidashi( g_arg,APPEARGUEST_COMMENT[gd.id_%APPEARGUEST_COMMENT.Length],end_x,y-TYPE_DEVEL_NV_ANIME_ITEM );
+					apdat_.Draw_fukidashi( g_arg,APPEARGUEST_COMMENT[gd.id_%APPEARGUEST_COMMENT.Length],end_x,y-54 );
 				}
 				//---- メッセージ
 				b = DEF_WSIZE_H6;
@@ -1315,7 +1315,7 @@ namespace form
 			{
 				apdat_.DrawWindow( g_arg,222,DEVELROAD_PY,0,"事件" );
 				apdat_.DrawBox( g_arg,15,139,224,202 );
-				b = TYPE_ASSO_CHALLENGE_TOP;
+				b = 66;
 				g_arg.DrawImage( apdat_.resEvent_.img[9],30,b );
 				//---- 歩いてくるゲスト
 				int x = 0;
@@ -1349,7 +1349,7 @@ namespace form
 				if( animeData_[0] > 1 )
 				{
 					data.GuestData gd = (data.GuestData)ary1.ElementAt( 0 );
-					apdat_.Draw_fukidashi( g_arg,APPEARGUEST_COMMENT[gd.id_%APPEARGUEST_COMMENT.Length],end_x,y-TYPE_DEVEL_NV_ANIME_ITEM );
+					apdat_.Draw_fukidashi( g_arg,APPEARGUEST_COMMENT[gd.id_%APPEARGUEST_COMMENT.Length],end_x,y-54 );
 				}
 				//---- メッセージ
 				b = DEF_WSIZE_H6;
@@ -1388,9 +1388,9 @@ namespace form
 			{
 				data.GuestData guestData = guestData_;
 				apdat_.DrawWindow( g_arg,220,DEF_WSIZE_H1,0,guestData.name_+"的信息" );
-				apdat_.DrawBox( g_arg,17,TYPE_AS_RANKUP_TOWN_ANIME,219,184 );
+				apdat_.DrawBox( g_arg,17,74,219,184 );
 				//
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				b = 70;
 				// Pages -1, 0 and 1 share the name-and-generation header. Page -1 draws only the
 				// header and the button.
 				if( page_ == -1 || page_ == 0 || page_ == 1 )
@@ -1428,19 +1428,19 @@ namespace form
 					{
 						//---- 背景
 						a = 25;
-						b = TYPE_CLERK_INFO_RECRUIT;
-						g_arg.DrawImage( apdat_.resEvent_.img[9],a,b,TYPE_CLERK_MANAGE,18,90,57 );
+						b = 91;
+						g_arg.DrawImage( apdat_.resEvent_.img[9],a,b,89,18,90,57 );
 						g_arg.SetColor( kairo.unity.ui.Graphics.GetColorOfRGB( 148,148,148 ) );
 						g_arg.DrawRect( a,b,89,56 );
 						//---- ゲストキャラ
-						a = TYPE_ASSO_CHALLENGE_P2;
+						a = 68;
 						b = 144;
 						int animeIndex = frame2_%16/4;
 						game.UserData.SetDispPlayerData( 0,guestData,animeIndex,1,0 );
 						game.UserData.DrawDispPlayer( g_arg,a,b,0,animeIndex );
 						//---- ゲームLV
 						c = 131;
-						d = TYPE_TENANT_INFO_ITEMSELECT;
+						d = 94;
 						g_arg.DrawImage( apdat_.resCom_.img[38],c,d+3 );
 						apdat_.DrawNumImage( g_arg,17,(long)guestData.gameLv_,c+21,d+2,0,2 );
 						//---- 経験値バー
@@ -1466,18 +1466,18 @@ namespace form
 						c = -60;
 						d = 174;
 						g_arg.SetColor( SC_WINDOW_BLACK );
-						g_arg.DrawString( "对战角色",c+14+TYPE_GAMEROOM2_SELE_GUESTADD-2,d-20 );
-						Draw_icon( g_arg,c+TYPE_AS_RANKUP_TOWN_ANIME+TYPE_GAMEROOM2_SELE_GUESTADD,d+14-20,13,guestData.tmUseChara_ );
+						g_arg.DrawString( "对战角色",c+14+78-2,d-20 );
+						Draw_icon( g_arg,c+74+78,d+14-20,13,guestData.tmUseChara_ );
 						//
 						g_arg.SetColor( SC_WINDOW_BLACK );
-						g_arg.DrawString( "能力",c+TYPE_CLERK_INFO2-2,d );
+						g_arg.DrawString( "能力",c+92-2,d );
 						int eva = guestData.GetTmCharaEva();
 						int rank_index = data.GuestData.GetTmCharaRankIndex( eva );
 						Draw_icon( g_arg,c+133-8,d,23,rank_index );
 						Draw_tmParamMeter( g_arg,c+TRCX,d+1,eva );
 						//---- パラメータ
 						a = 127;
-						b = TYPE_BEFRIEND_ACTIVITY;
+						b = 111;
 						for( int i = 0;i<data.GuestData.PARAM_NAME.Length;i++ )
 						{
 							c = a;
@@ -1492,7 +1492,7 @@ namespace form
 							{
 								param = chara_.GetParam( i );
 							}
-							apdat_.DrawNumImage( g_arg,11,(long)param,c+TYPE_ASSO_CHALLENGE_SELE_G+10,d+3,0,4 );
+							apdat_.DrawNumImage( g_arg,11,(long)param,c+69+10,d+3,0,4 );
 						}
 					}
 					if( page_ == 1 )
@@ -1569,7 +1569,7 @@ namespace form
 					// and a count.
 					int disp_num = main.AppData.ClampMax( ary1.Size(),5 );
 					a = 30;
-					b = TYPE_TENANT_SETUP_CHANGE;
+					b = 97;
 					if( ary1.Size() == 0 )
 					{
 						g_arg.DrawString( "还没有",120,b,2 );
@@ -1591,20 +1591,20 @@ namespace form
 				//-------------------------------------------
 				else if( page_ == 3 )
 				{
-					d = TYPE_SHOPPING_TOP;
+					d = 98;
 					string str = "好朋友";
 					int goodFriendNum = ary3.Size();
 					c = 27;
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					g_arg.DrawString( str,c,d );
-					g_arg.DrawString2( "<co=0065FF>"+goodFriendNum+"</co>人",c+TYPE_DEVEL_NV_ANIME_ITEM+11,d+1,4 );
+					g_arg.DrawString2( "<co=0065FF>"+goodFriendNum+"</co>人",c+54+11,d+1,4 );
 					//
 					str = "玩1次的费用";
 					int price1 = guestData_.playMoneyAdd_goodFriend_;
-					c = TYPE_GET_OBJ_FROM_AWARD_MANY;
+					c = 105;
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					g_arg.DrawString( str,c,d );
-					apdat_.Draw_plusMoney( g_arg,c+TYPE_GET_OBJ_FROM_TMAWARD,d+1,price1,9,4 );
+					apdat_.Draw_plusMoney( g_arg,c+106,d+1,price1,9,4 );
 					//
 					int seb_w = 14;
 					int seb_w2 = seb_w/2;
@@ -1687,7 +1687,7 @@ namespace form
 					game.UserData.SetDispPlayerData( char_type2,guestData,animeIndex2,1,frame2_ );
 					game.UserData.DrawDispPlayer( g_arg,c,d,0,animeIndex2 );
 					//---- 吹き出し
-					apdat_.Draw_fukidashi( g_arg,str2,c,d-TYPE_DEVEL_NV_SELE_ITEM );
+					apdat_.Draw_fukidashi( g_arg,str2,c,d-52 );
 				}
 				//---- ボタン
 				if( page_ == -1 || page_ == 0 || page_ == 1 || page_ == 2 || page_ == 3 )
@@ -1719,7 +1719,7 @@ namespace form
 					}
 				}
 				// The scrollbar shows which of the four info pages (0 to 3) is open.
-				apdat_.DrawVerticalScroll2( g_arg,221,TYPE_CHARA_INFO_ITEMSELECT,4,110,page_,3,1,917504 );
+				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,page_,3,1,917504 );
 			}
 			else if( type_ == TYPE_CHARA_INFO_ITEMSELECT || type_ == TYPE_CHARA_INFO_ITEMSELECT_UFO )
 			{
@@ -1756,14 +1756,14 @@ namespace form
 				}
 				//----
 				apdat_.DrawWindow( g_arg,220,DEF_WSIZE_H1,0,windowTitle );
-				apdat_.DrawBox( g_arg,17,TYPE_AS_RANKUP_TOWN_ANIME,219,184 );
+				apdat_.DrawBox( g_arg,17,74,219,184 );
 				if( type_ == TYPE_CLERK_INFO_RECRUIT )
 				{
 					Draw_titleBarArrow( g_arg,220,DEF_WSIZE_H1 );
 				}
-				apdat_.DrawVerticalScroll2( g_arg,221,TYPE_CHARA_INFO_ITEMSELECT,4,110,0,0,1 );
+				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,0,0,1 );
 				//
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				b = 70;
 				if( type_ == TYPE_CLERK_INFO )
 				{
 					a = 30;
@@ -1782,9 +1782,9 @@ namespace form
 					g_arg.DrawString( guestData.name_,120,b,2 );
 				}
 				//
-				a = TYPE_GAMEROOM2_TOP;
-				b = TYPE_CLERK_INFO_RECRUIT;
-				g_arg.DrawImage( apdat_.resEvent_.img[9],a,b,TYPE_CLERK_MANAGE,18,90,57 );
+				a = 75;
+				b = 91;
+				g_arg.DrawImage( apdat_.resEvent_.img[9],a,b,89,18,90,57 );
 				g_arg.SetColor( kairo.unity.ui.Graphics.GetColorOfRGB( 148,148,148 ) );
 				g_arg.DrawRect( a,b,89,56 );
 				a = 120;
@@ -1805,7 +1805,7 @@ namespace form
 					c = 124;
 					d = 153;
 					touch_op = TouchOption.Create().Margin( 20,20,10,10 );
-					surface.GameView.AddTouch( g_arg,27,c,d,TYPE_GAMEROOM2_SELE_GAME,16,131073,touch_op );
+					surface.GameView.AddTouch( g_arg,27,c,d,76,16,131073,touch_op );
 					//
 					c = 166;
 					d = 155;
@@ -1830,24 +1830,24 @@ namespace form
 					a = 160;
 					b = 155;
 					int wwp = 18+f.StringWidth( game.UserData.UNIFORM_NAME[art_index] );
-					apdat_.DrawSeb( g_arg,a-wwp/2,b-2,apdat_.resCom_.seb[TYPE_AS_RANKUP_TOWN_AUTO],apdat_.resCom_.img[329],game.UserData.UNIFORM_FRAME[art_index][guestData.gender_] );
+					apdat_.DrawSeb( g_arg,a-wwp/2,b-2,apdat_.resCom_.seb[73],apdat_.resCom_.img[329],game.UserData.UNIFORM_FRAME[art_index][guestData.gender_] );
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					g_arg.DrawString( game.UserData.UNIFORM_NAME[art_index],a+wwp/2,b,4 );
 				}
 				else if( type_ == TYPE_CLERK_INFO_RECRUIT )
 				{
 					b = 155;
-					a = TYPE_AS_RANKUP_TOWN;
+					a = 72;
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					g_arg.DrawString( data.GuestData.CLERKDATA_NAME[0],a,b,1 );
-					apdat_.Draw_money( g_arg,a+TYPE_TENANT_ITEM_ANIME,b+1,(long)guestData.GetClerkData( 0 ),9 );
+					apdat_.Draw_money( g_arg,a+96,b+1,(long)guestData.GetClerkData( 0 ),9 );
 				}
 				//---- 
 				a = 14;
 				b = 174;
 				for( int i = 0; i<3;i++ )
 				{
-					c = a+i%3*TYPE_APLAN_TOP_NEWVER;
+					c = a+i%3*62;
 					d = b;
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					//
@@ -1870,7 +1870,7 @@ namespace form
 					}
 					g_arg.DrawString( pStr,c+18,d+2 );
 					//
-					apdat_.DrawNumImage( g_arg,11,(long)pInt,c+TYPE_ASSO_CHALLENGE,d+3,0,4 );
+					apdat_.DrawNumImage( g_arg,11,(long)pInt,c+67,d+3,0,4 );
 				}
 				//---
 				if( isConfirm_ )
@@ -1914,14 +1914,14 @@ namespace form
 				}
 				//----
 				apdat_.DrawWindow( g_arg,220,DEF_WSIZE_H1,0,windowTitle );
-				apdat_.DrawBox( g_arg,17,TYPE_AS_RANKUP_TOWN_ANIME,219,184 );
+				apdat_.DrawBox( g_arg,17,74,219,184 );
 				// The page arrows appear only when recruiting with more than one candidate.
 				if( type_ == TYPE_CLERK_INFO_RECRUIT && ary1.Size() > 1 )
 				{
 					Draw_titleBarArrow( g_arg,220,DEF_WSIZE_H1 );
 				}
 				//
-				b = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				b = 70;
 				// scrollValue_ works as the page number here: 0 is the status page and 1 is the
 				// good-friend page.
 				if( scrollValue_ == 0 )
@@ -1952,12 +1952,12 @@ namespace form
 				{
 					// 外枠
 					a = 25;
-					b = TYPE_CLERK_INFO_RECRUIT;
-					g_arg.DrawImage( apdat_.resEvent_.img[9],a,b,TYPE_CLERK_MANAGE,18,90,57 );
+					b = 91;
+					g_arg.DrawImage( apdat_.resEvent_.img[9],a,b,89,18,90,57 );
 					g_arg.SetColor( kairo.unity.ui.Graphics.GetColorOfRGB( 148,148,148 ) );
 					g_arg.DrawRect( a,b,89,56 );
 					//---- ゲストキャラ
-					a = TYPE_ASSO_CHALLENGE_P2;
+					a = 68;
 					b = 144;
 					int animeIndex = frame2_%16/4;
 					game.UserData.SetDispPlayerData( 0,guestData,animeIndex,1,0 );
@@ -1966,18 +1966,18 @@ namespace form
 					c = -60;
 					d = 174;
 					g_arg.SetColor( SC_WINDOW_BLACK );
-					g_arg.DrawString( "对战角色",c+14+TYPE_GAMEROOM2_SELE_GUESTADD-2,d-20 );
-					Draw_icon( g_arg,c+TYPE_AS_RANKUP_TOWN_ANIME+TYPE_GAMEROOM2_SELE_GUESTADD,d+14-20,13,guestData.tmUseChara_ );
+					g_arg.DrawString( "对战角色",c+14+78-2,d-20 );
+					Draw_icon( g_arg,c+74+78,d+14-20,13,guestData.tmUseChara_ );
 					//
 					g_arg.SetColor( SC_WINDOW_BLACK );
-					g_arg.DrawString( "能力",c+TYPE_CLERK_INFO2-2,d );
+					g_arg.DrawString( "能力",c+92-2,d );
 					int bbb0 = guestData.GetTmCharaEva();
 					int bbb1 = data.GuestData.GetTmCharaRankIndex( bbb0 );
 					Draw_icon( g_arg,c+133-8,d,23,bbb1 );
 					Draw_tmParamMeter( g_arg,c+TRCX,d+1,bbb0 );
 					//----
 					a = 124;
-					b = TYPE_TENANT_INFO_ITEMSELECT;
+					b = 94;
 					for( int i = 0; i<5;i++ )
 					{
 						c = a;
@@ -1987,7 +1987,7 @@ namespace form
 							g_arg.SetColor( SC_WINDOW_BLACK );
 							g_arg.DrawString( "好朋友",c,d );
 							Draw_icon( g_arg,c+36,d,28,1 );
-							guestData.Draw_goodFriendNum( g_arg,c+TYPE_CHARA_INFO_ITEMSELECT_UFO,d+1,false );
+							guestData.Draw_goodFriendNum( g_arg,c+86,d+1,false );
 						}
 						else
 						{
@@ -2019,7 +2019,7 @@ namespace form
 							g_arg.DrawString( str,c,d+2 );
 							// Salary (ii 3) is drawn as money; the other values are drawn as plain
 							// numbers.
-							int kk = TYPE_CHARA_INFO_ITEMSELECT;
+							int kk = 85;
 							if( ii == 3 )
 							{
 								apdat_.Draw_money( g_arg,c+kk,d+3,(long)vv,11,4 );
@@ -2037,20 +2037,20 @@ namespace form
 				else if( scrollValue_ == 1 )
 				{
 					//---- 上の文字
-					d = TYPE_SHOPPING_TOP;
+					d = 98;
 					string str = "好朋友";
 					int goodFriendNum = ary3.Size();
 					c = 27;
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					g_arg.DrawString( str,c,d );
-					g_arg.DrawString2( "<co=0065FF>"+goodFriendNum+"</co>人",c+TYPE_DEVEL_NV_ANIME_ITEM+11,d+1,4 );
+					g_arg.DrawString2( "<co=0065FF>"+goodFriendNum+"</co>人",c+54+11,d+1,4 );
 					//
 					str = "游戏1费用";
 					int price1 = guestData_.playMoneyAdd_goodFriend_;
-					c = TYPE_GET_OBJ_FROM_AWARD_MANY;
+					c = 105;
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					g_arg.DrawString( str,c,d );
-					apdat_.Draw_plusMoney( g_arg,c+TYPE_GET_OBJ_FROM_TMAWARD,d+1,price1,9,4 );
+					apdat_.Draw_plusMoney( g_arg,c+106,d+1,price1,9,4 );
 					//
 					int seb_w = 14;
 					int seb_w2 = seb_w/2;
@@ -2143,7 +2143,7 @@ namespace form
 					//---------------------------
 					game.UserData.DrawDispPlayer( g_arg,c,d,0,animeIndex2 );
 					//---- 吹き出し
-					apdat_.Draw_fukidashi( g_arg,str2,c,d-TYPE_DEVEL_NV_SELE_ITEM );
+					apdat_.Draw_fukidashi( g_arg,str2,c,d-52 );
 				}
 				//
 				b = 199;
@@ -2161,10 +2161,10 @@ namespace form
 							g_arg.SetColor( SC_WINDOW_BLACK );
 							g_arg.DrawString( "制服",a,b );
 							//
-							c = a+TYPE_CHARA_INFO_ITEMSELECT_UFO-20;
+							c = a+86-20;
 							d = b-2;
 							touch_op = TouchOption.Create().Margin( 20,20,10,10 );
-							surface.GameView.AddTouch( g_arg,27,c,d,TYPE_GAMEROOM2_SELE_GAME,16,131073,touch_op );
+							surface.GameView.AddTouch( g_arg,27,c,d,76,16,131073,touch_op );
 							//
 							c = a+128-20;
 							d = b+1;
@@ -2176,7 +2176,7 @@ namespace form
 							surface.GameView.AddTouch( g_arg,18,c-arrow_w/2-8-2,d+6,apdat_.resCom_.seb[1],0,16,touch_op );
 							surface.GameView.AddTouch( g_arg,18,c+arrow_w/2-2+3,d+6,apdat_.resCom_.seb[1],1,18,touch_op2 );
 							//
-							c = a+TYPE_CHARA_INFO_ITEMSELECT_UFO-20;
+							c = a+86-20;
 							d = b-2+1;
 							g_arg.SetColor( SC_WINDOW_SELECT );
 							g_arg.FillRect( c,d,76,16 );
@@ -2185,7 +2185,7 @@ namespace form
 							c = a+122-20;
 							d = b+1;
 							int wp = 18+f.StringWidth( game.UserData.UNIFORM_NAME[art_index] );
-							apdat_.DrawSeb( g_arg,c-wp/2,d-2,apdat_.resCom_.seb[TYPE_AS_RANKUP_TOWN_AUTO],apdat_.resCom_.img[329],game.UserData.UNIFORM_FRAME[art_index][guestData.gender_] );
+							apdat_.DrawSeb( g_arg,c-wp/2,d-2,apdat_.resCom_.seb[73],apdat_.resCom_.img[329],game.UserData.UNIFORM_FRAME[art_index][guestData.gender_] );
 							g_arg.SetColor( SC_WINDOW_BLACK );
 							g_arg.DrawString( game.UserData.UNIFORM_NAME[art_index],c+wp/2,d,4 );
 						}
@@ -2202,7 +2202,7 @@ namespace form
 				// Recruit view has one page, the staff info view has two; the scrollbar maximum is
 				// pages-1.
 				int vs = type_ != TYPE_CLERK_INFO2 ? 1 : 2;
-				apdat_.DrawVerticalScroll2( g_arg,221,TYPE_CHARA_INFO_ITEMSELECT,4,110,scrollValue_,vs-1,1 );
+				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,scrollValue_,vs-1,1 );
 			}
 			else
 			{

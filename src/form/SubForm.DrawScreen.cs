@@ -90,7 +90,7 @@ namespace form
 					// The extra 2 px of padding keeps the widest label off the highlight's edges.
 					buttonWidth += 2;
 					err_line = 2062;
-					int buttonPitch = TYPE_AS_RANKUP_TOWN;
+					int buttonPitch = 72;
 					int touchMarginW = DUNGEONGATHER_ANIME_TIME_MAX;
 					int touchMarginH = DUNGEONGATHER_ANIME_TIME_MAX;
 					for (int buttonIndex = 0; buttonIndex < this.selectButtons_.Length; buttonIndex++) {
@@ -140,14 +140,14 @@ namespace form
 				surface.GameView.AddTouch(4, 22, kairo.unity.surface.TouchOption.Create(2));
 			} else if (this.type_ == TYPE_TALK) {
 				this.apdat_.DrawWindow(g, 202, 122, 0, "对话窗口");
-				this.apdat_.DrawBox(g, 27, TYPE_GETGUEST_CAP_FINISH, 214, 159, 1);
+				this.apdat_.DrawBox(g, 27, 82, 214, 159, 1);
 				this.apdat_.DrawSeb(g, 174, DEF_WSIZE_H1, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[6], 8);
 				g.SetColor(SC_WINDOW_BLACK);
 				this.textLay_.Draw(g, 37f, 101f);
 				int nameColor = Graphics.GetColorOfRGB(0, 0, 0);
 				posX = 194;
 				posY = 191;
-				int nameX = TYPE_CHARA_INFO;
+				int nameX = 84;
 				int nameY = 177;
 				// humanCharaType_ 0 is a fixed speaker picked by humanCharaIndex_. Any index not
 				// listed here draws no portrait and no name.
@@ -215,7 +215,7 @@ namespace form
 				int eventId = this.eventIds_[this.page_];
 				this.apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, "事件");
 				this.apdat_.DrawBox(g, 15, 139, 224, 202);
-				baseY = TYPE_ASSO_CHALLENGE;
+				baseY = 67;
 				if (eventId == 0) {
 					g.DrawImage(this.apdat_.resEvent_.img[11], 30f, (float)baseY);
 				} else {
@@ -232,16 +232,16 @@ namespace form
 				// The next-page marker blinks. It shows only from frame 40 on, and in frames 21 to
 				// 39 of each 40-frame cycle.
 				if (this.frame_ >= 40 && this.frame_ % 40 > 20) {
-					this.apdat_.DrawSeb(g, 213, DEF_WSIZE_H3, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[TYPE_AS_RANKUP_TOWN], 0);
+					this.apdat_.DrawSeb(g, 213, DEF_WSIZE_H3, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[72], 0);
 				}
-				baseY = TYPE_ASSO_CHALLENGE;
+				baseY = 67;
 				g.ClipRect(0f, (float)baseY, 240f, 79f, true);
 				// The characters step through the offset table once every two frames. Clamping to
 				// the last entry holds the final pose once the table runs out.
 				int animeFrame = this.frame_ / 2;
 				int[] charaX = new int[3]
 				{
-						TYPE_VACATION_TOP,
+						65,
 						120,
 						175
 				};
@@ -265,7 +265,7 @@ namespace form
 					this.apdat_.DrawSeb(g, charaX[2], posY, this.apdat_.resEvent_.seb[5], this.apdat_.resEvent_.img[6], 0);
 				}
 				baseX = 30;
-				baseY = TYPE_ASSO_CHALLENGE;
+				baseY = 67;
 				if (eventId == 0) {
 					// (frame_ % 20) / 10 switches between the two 24 px rows of the image every 10
 					// frames.
@@ -299,9 +299,9 @@ namespace form
 				this.apdat_.DrawWindow(g, MAKERAREA_ONE_W, 166, 0, title);
 				// The arrows register their own touch areas. They drift 0 to 3 px, (frame_ % 20) /
 				// 5, to show they can be pressed.
-				surface.GameView.AddTouch(g, 1, 44 - (this.frame_ % 20) / 5 - arrowShift / 2, TYPE_DEVEL_NV_NEWGAME, this.apdat_.resCom_.seb[3], 3, 16);
-				surface.GameView.AddTouch(g, 1, 193 + (this.frame_ % 20) / 5 + arrowShift / 2, TYPE_DEVEL_NV_NEWGAME, this.apdat_.resCom_.seb[3], 0, 18);
-				this.apdat_.DrawBox(g, 37, TYPE_DEVEL_NV_LOCATIONTEST, 203, 197);
+				surface.GameView.AddTouch(g, 1, 44 - (this.frame_ % 20) / 5 - arrowShift / 2, 56, this.apdat_.resCom_.seb[3], 3, 16);
+				surface.GameView.AddTouch(g, 1, 193 + (this.frame_ % 20) / 5 + arrowShift / 2, 56, this.apdat_.resCom_.seb[3], 0, 18);
+				this.apdat_.DrawBox(g, 37, 60, 203, 197);
 				// page_ equal to manualTexts_.Length selects the extra about page rather than a
 				// manual text.
 				if (this.page_ == this.apdat_.manualTexts_.Length) {
@@ -310,16 +310,16 @@ namespace form
 					g.DrawString("游戏中心俱乐部", 120f, 166f, 2);
 					g.DrawString("(C)示例工作室", 120f, 182f, 2);
 					baseX = 43;
-					baseY = TYPE_NEWGAME;
+					baseY = 101;
 					int frameW = 154;
-					int frameH = TYPE_DEVEL_NV_NEWGAME;
+					int frameH = 56;
 					posX = 30;
 					posY = 90;
-					g.DrawImage(this.apdat_.resEvent_.img[17], 43f, 101f, 9, 15, 154, TYPE_DEVEL_NV_NEWGAME);
+					g.DrawImage(this.apdat_.resEvent_.img[17], 43f, 101f, 9, 15, 154, 56);
 					int[] guestX = new int[4]
 					{
-							TYPE_GAMEROOM2_SELE_GUESTADD,
-							TYPE_GET_OBJ,
+							78,
+							102,
 							138,
 							162
 					};
@@ -352,12 +352,12 @@ namespace form
 						// Only guest 0 speaks, at step 1, and guest 1, at step 3, so the two
 						// bubbles take turns.
 						if (guestIndex == 0 && fukidashiStep == 1) {
-							this.apdat_.Draw_fukidashi(g, "吵吵闹闹", 120, posY - TYPE_DEVEL_NV_SELE_GAME);
+							this.apdat_.Draw_fukidashi(g, "吵吵闹闹", 120, posY - 51);
 						} else if (guestIndex == 1 && fukidashiStep == 3) {
-							this.apdat_.Draw_fukidashi(g, "吵吵嚷嚷", 120, posY - TYPE_DEVEL_NV_SELE_GAME);
+							this.apdat_.Draw_fukidashi(g, "吵吵嚷嚷", 120, posY - 51);
 						}
 					}
-					g.SetColor(Graphics.GetColorOfRGB(43, TYPE_CHANGE_MAINFORM, 190));
+					g.SetColor(Graphics.GetColorOfRGB(43, 116, 190));
 					g.DrawRect((float)baseX, (float)baseY, (float)(frameW - 1), (float)(frameH - 1));
 				} else {
 					this.textLay_.Draw(g, 47f, 80f);
@@ -370,10 +370,10 @@ namespace form
 				g.DrawString(this.name_, 120f, 69f, 2);
 				if (this.pagesNum_ > 1) {
 					// Page arrows appear only when there is more than one page.
-					surface.GameView.AddTouch(g, 1, TYPE_DEVEL_NV_TOP - (this.frame_ % 20) / 5, 46, this.apdat_.resCom_.seb[3], 3, 16);
+					surface.GameView.AddTouch(g, 1, 49 - (this.frame_ % 20) / 5, 46, this.apdat_.resCom_.seb[3], 3, 16);
 					surface.GameView.AddTouch(g, 1, 188 + (this.frame_ % 20) / 5, 46, this.apdat_.resCom_.seb[3], 0, 18);
 				}
-				this.apdat_.DrawBox(g, 31, TYPE_GETGUEST_CAP_FINISH, 210, 209);
+				this.apdat_.DrawBox(g, 31, 82, 210, 209);
 				// The text offset advances 18 * 6 = 108 per page, so page 2 starts at offset 216
 				// of the laid-out text.
 				this.textLay_.Draw(g, 41f, 106f, this.page_ * 18 * 6);
@@ -384,11 +384,11 @@ namespace form
 			} else if (this.type_ == TYPE_ENDING) {
 			} else if (this.type_ == TYPE_DIALOG_SYSTEM) {
 				baseX = 4;
-				baseY = TYPE_GET_OBJ_TOGATHER;
+				baseY = 108;
 				// The box width comes from frame_ through RateConvert and is centred on x = 120 by
 				// the next line.
 				int boxW = GameUtil.RateConvert(this.frame_, 1, 4, 6, DEF_WSIZE_W8, true);
-				int boxH = TYPE_DEVEL_NV_ANIME;
+				int boxH = 53;
 				baseX = 120 - (boxW / 2);
 
 				g.SetColor(Graphics.GetColorOfRGB(43, 37, 32));
@@ -399,7 +399,7 @@ namespace form
 
 				g.SetColor(Graphics.GetColorOfRGB(163, 150, 141));
 				g.DrawRect((float)(baseX + 2), (float)(baseY + 2), (float)(boxW - 5), (float)(boxH - 6));
-				g.SetColor(Graphics.GetColorOfRGB(TYPE_AS_RANKUP_TOWN, TYPE_DEVEL_NV_COMPLETE, TYPE_DEVEL_NV_ANIME_STUDY));
+				g.SetColor(Graphics.GetColorOfRGB(72, 61, 55));
 				g.FillRect((float)(baseX + 3), (float)(baseY + 3), (float)(boxW - 6), (float)(boxH - 7));
 
 				// Text and the blinking marker wait until frame 3, so they never draw over the box
@@ -410,7 +410,7 @@ namespace form
 					posY = 135;
 					TextLayout.Draw(g, this.text_, (float)posX, (float)posY, -1, -1, Graphics.GetColorOfRGB(241, 241, 241), 3, 2);
 					if (this.frame_ % 50 < 30) {
-						this.apdat_.DrawSeb(g, 223, 148, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[TYPE_AS_RANKUP_TOWN], 0);
+						this.apdat_.DrawSeb(g, 223, 148, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[72], 0);
 					}
 				}
 			} else if (this.type_ == TYPE_BUILD) {
@@ -421,13 +421,13 @@ namespace form
 				int windowShiftY = -16;
 				int boxShiftY = -9;
 				this.apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + windowShiftY, 0, "开发游戏的回收");
-				this.apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME + boxShiftY, 219, TYPE_AS_RANKUP_TOWN_ANIME + boxShiftY + 110);
+				this.apdat_.DrawBox(g, 17, 74 + boxShiftY, 219, 74 + boxShiftY + 110);
 
 				data.GameData gameData = this.gameData_;
 				data.BaseGameData baseGameData = gameData.GetBaseGameData();
 
 				baseX = 30;
-				baseY = TYPE_TENANT_INFO_NEWVER + boxShiftY;
+				baseY = 93 + boxShiftY;
 				for (int column = 0; column < 2; column++) {
 					posX = baseX + 133 * column;
 					posY = baseY + (23 * column);
@@ -435,8 +435,8 @@ namespace form
 						// On page 1 the game's mapchip disappears at ANIME_RECYCLE[1], the same
 						// frame the smoke stops.
 						bool showMapchip = this.page_ == 0 || (this.page_ == 1 && this.frame_ < ANIME_RECYCLE[1]);
-						int mapW = TYPE_MANYAPPEAHUMAN;
-						int mapH = TYPE_GAMEROOM2_TOP;
+						int mapW = 81;
+						int mapH = 75;
 						g.SetColor(Graphics.GetColorOfRGB(181, 219, 166));
 						g.DrawRect((float)posX, (float)posY, (float)(mapW - 1), (float)(mapH - 1));
 						g.SetColor(Graphics.GetColorOfRGB(219, 249, 207));
@@ -521,10 +521,10 @@ namespace form
 				// This window always has 4 pages. Pages 2 and 3 are income pages passed on as 0
 				// and 1.
 				this.apdat_.DrawWindow(g, 228, DEF_WSIZE_H6, 0, "店铺信息" + (this.page_ + 1) + "/4");
-				this.apdat_.DrawBox(g, 12, TYPE_ASSO_CHALLENGE_SELE_G, 227, 190);
+				this.apdat_.DrawBox(g, 12, 69, 227, 190);
 				Draw_titleBarArrow(g, 228, DEF_WSIZE_H6);
 
-				baseY = TYPE_ASSO_CHALLENGE;
+				baseY = 67;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(this.apdat_.save_.strs[0], 30f, (float)baseY);
 
@@ -561,10 +561,10 @@ namespace form
 					}
 
 					baseX = 25;
-					baseY = TYPE_TENANT_ITEM_ANIME;
-					g.DrawImage(this.apdat_.resEvent_.img[9], (float)baseX, (float)baseY, 4, 21, TYPE_CHARA_INFO, TYPE_DEVEL_NV_ANIME_ITEM);
+					baseY = 96;
+					g.DrawImage(this.apdat_.resEvent_.img[9], (float)baseX, (float)baseY, 4, 21, 84, 54);
 					baseX = 126;
-					baseY = TYPE_TENANT_ITEM_ANIME;
+					baseY = 96;
 
 					for (int rowIndex = 0; rowIndex < INFOTOWN_STR_FRONT.Length; rowIndex++) {
 						posX = baseX - 4;
@@ -585,7 +585,7 @@ namespace form
 						} else if (rowIndex == 4) {
 							value = this.udat_.hscAchieveNum_;
 						}
-						int numX = posX + TYPE_GETGUEST_CAP_FINISH + 6 + 4;
+						int numX = posX + 82 + 6 + 4;
 						this.apdat_.DrawNumImage(g, 9, value, numX, posY + 1, 0, 4);
 					}
 
@@ -600,7 +600,7 @@ namespace form
 						} else if (row2Index == 1) {
 							value2 = actValue;
 						}
-						int numX2 = posX + TYPE_CHARA_INFO_FAVORGAME_LIST;
+						int numX2 = posX + 87;
 						if (row2Index == 0) {
 							g.DrawImage(this.apdat_.resCom_.img[207], (float)posX, (float)posY);
 							this.apdat_.DrawNumImage(g, 9, value2, numX2, posY, 0, 4);
@@ -660,11 +660,11 @@ namespace form
 				data.TMData tmData = this.tmData_;
 				string title = tmData.name_;
 				this.apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, title);
-				this.apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME, 219, 184);
-				baseY = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				this.apdat_.DrawBox(g, 17, 74, 219, 184);
+				baseY = 70;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("敌人信息", 120f, (float)baseY, 2);
-				baseX = TYPE_ASSO_CHALLENGE;
+				baseX = 67;
 				baseY = 146;
 				for (int memberIndex = 0; memberIndex < tmData.GetMemberNum(); memberIndex++) {
 					posX = baseX + 99 * memberIndex;
@@ -672,7 +672,7 @@ namespace form
 					// A single-match team shifts its one member inward, toward the centre of the
 					// box.
 					if (tmData.IsOneMatch()) {
-						posX += TYPE_DEVEL_NV_TOP;
+						posX += 49;
 					}
 					// ntmGuestData_, ntmPlayerName_ and ntmChara_ are indexed by member, so each
 					// needs GetMemberNum() entries.
@@ -688,14 +688,14 @@ namespace form
 						roundLabel = "第1回合";
 					}
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(roundLabel, (float)posX, (float)(posY - TYPE_DEVEL_NV_TOP), 2);
+					g.DrawString(roundLabel, (float)posX, (float)(posY - 49), 2);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(tmData.ntmPlayerName_[memberIndex], (float)posX, (float)(posY + 7), 2);
 					int iconX = posX + 27 - BASES_PY;
-					int iconY = posY - 36 + TYPE_DEVEL_NV_COMPLETE;
+					int iconY = posY - 36 + 61;
 					g.SetColor(SC_WINDOW_BLACK);
-					this.Draw_icon(g, iconX + TYPE_AS_RANKUP_TOWN_ANIME, iconY - 2 + 16, 13, tmData.ntmChara_[memberIndex]);
-					iconX = posX + 27 - TYPE_GAMEROOM2_SELE_GUESTADD - TYPE_CLERK_INFO_RECRUIT;
+					this.Draw_icon(g, iconX + 74, iconY - 2 + 16, 13, tmData.ntmChara_[memberIndex]);
+					iconX = posX + 27 - 78 - 91;
 					iconY = posY - 36 + 20 + 42;
 					g.SetColor(SC_WINDOW_BLACK);
 					int tmLevel = tmData.GetTMLv(tmData.IsOneMatch() || memberIndex != 0 ? 0 : 1, true);

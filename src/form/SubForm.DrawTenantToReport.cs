@@ -38,9 +38,9 @@ namespace form
                 }
                 // The box is anchored at the same top edge as the window header row, and boxHeight
                 // only moves its bottom edge.
-                apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME, 219, TYPE_AS_RANKUP_TOWN_ANIME + boxHeight);
+                apdat_.DrawBox(g, 17, 74, 219, 74 + boxHeight);
 
-                baseY = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+                baseY = 70;
                 if (pageKind == 0)
                 {
                     baseX = 24;
@@ -56,7 +56,7 @@ namespace form
                     }
                     if (machine != null)
                     {
-                        Draw_yearIncome(g, baseX + TYPE_BEFRIEND_ACTIVITY - 5, baseX + DEF_WSIZE_H8 + 9, baseY + 1, machine);
+                        Draw_yearIncome(g, baseX + 111 - 5, baseX + DEF_WSIZE_H8 + 9, baseY + 1, machine);
                         // The upkeep line in the header is shown only when playHow_ is not 0, 2 or
                         // 4.
                         if (baseData.playHow_ != 0 && baseData.playHow_ != 2 && baseData.playHow_ != 4)
@@ -66,16 +66,16 @@ namespace form
                             Draw_icon(g, x, y - 2, 18, 8);
                             g.SetColor(SC_WINDOW_BLACK);
                             g.DrawString(data.BaseGameData.PARAM_NAME[4], x + 16 + 2, y);
-                            apdat_.Draw_money(g, x + TYPE_CLERK_INFO2, y + 1, machine.GetParam(4), 14);
+                            apdat_.Draw_money(g, x + 92, y + 1, machine.GetParam(4), 14);
                         }
                     }
                     else if (baseData.buildTabType_ == 0 && baseData.GetParam(4) > 0)
                     {
                         // This is a two-column row: column 0 draws the icon and label, and column
-                        // 1 draws the value TYPE_CLERK_INFO2 pixels to the right.
+                        // 1 draws the value 92 pixels to the right.
                         for (int column = 0; column < 2; column++)
                         {
-                            x = baseX + 100 + TYPE_CLERK_INFO2 * column;
+                            x = baseX + 100 + 92 * column;
                             y = baseY;
                             if (column == 0)
                             {
@@ -129,7 +129,7 @@ namespace form
                         }
                         else if (column == 1)
                         {
-                            x = baseX + TYPE_TENANT_INFO_NEWVER - 3;
+                            x = baseX + 93 - 3;
                         }
                         else if (column == 2)
                         {
@@ -161,10 +161,10 @@ namespace form
                     // explanation text instead.
                     if (infoType != 3)
                     {
-                        int frameW = TYPE_MANYAPPEAHUMAN;
-                        int frameH = TYPE_GAMEROOM2_TOP;
+                        int frameW = 81;
+                        int frameH = 75;
                         baseX = 30;
-                        baseY = TYPE_CHARA_INFO_GOODFRIEND_LIST;
+                        baseY = 88;
                         g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(181, 219, 166));
                         // The outline is drawn one pixel short on each side, and the fill is inset
                         // by one, so the fill never covers the border.
@@ -188,8 +188,8 @@ namespace form
                             // appears as level 3.
                             apdat_.DrawNumImage(g, 17, machine.gameDifficult_ + 1, levelX + 21, y + 1, 0, 2);
                         }
-                        baseX = TYPE_CHANGE_MAINFORM;
-                        baseY = TYPE_TENANT_ITEM_ANIME;
+                        baseX = 116;
+                        baseY = 96;
                         for (int row = 0; row < 5; row++)
                         {
                             x = baseX;
@@ -255,22 +255,22 @@ namespace form
                             {
                                 if (baseData.playHow_ == 2)
                                 {
-                                    apdat_.Draw_medalValue(g, x + TYPE_TENANT_INFO_ITEMSELECT + 2, y + 1, paramValue, 9, 4);
+                                    apdat_.Draw_medalValue(g, x + 94 + 2, y + 1, paramValue, 9, 4);
                                 }
                                 else
                                 {
-                                    apdat_.Draw_money(g, x + TYPE_TENANT_INFO_ITEMSELECT + 2, y + 1, paramValue, 9, 4);
+                                    apdat_.Draw_money(g, x + 94 + 2, y + 1, paramValue, 9, 4);
                                 }
                             }
                             else if (row == 4)
                             {
                                 // Row 4 always uses colour 14, the same colour used below for
                                 // negative income.
-                                apdat_.Draw_money(g, x + TYPE_TENANT_INFO_ITEMSELECT + 2, y + 1, paramValue, 14, 4);
+                                apdat_.Draw_money(g, x + 94 + 2, y + 1, paramValue, 14, 4);
                             }
                             else
                             {
-                                apdat_.DrawNumImage(g, 11, paramValue, x + TYPE_TENANT_INFO_ITEMSELECT + 2, y + 1, 0, 4);
+                                apdat_.DrawNumImage(g, 11, paramValue, x + 94 + 2, y + 1, 0, 4);
                             }
                         }
                         x = 24;
@@ -279,14 +279,14 @@ namespace form
                         g.DrawString(data.BaseGameData.DATA_NAME[0], x, y);
                         // DATA_NAME[0] and GetDataParam(0) are read from the base data even when a
                         // machine exists, so this line does not follow the placed machine.
-                        apdat_.DrawNumImage(g, 11, baseData.GetDataParam(0), x + TYPE_CHARA_INFO_ITEMSELECT_UFO, y + 1, 0, 4);
+                        apdat_.DrawNumImage(g, 11, baseData.GetDataParam(0), x + 86, y + 1, 0, 4);
                     }
                     else
                     {
-                        int frameW = TYPE_MANYAPPEAHUMAN;
-                        int frameH = TYPE_GAMEROOM2_TOP;
+                        int frameW = 81;
+                        int frameH = 75;
                         baseX = 120 - frameW / 2;
-                        baseY = TYPE_CHARA_INFO_GOODFRIEND_LIST;
+                        baseY = 88;
                         g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(181, 219, 166));
                         g.DrawRect(baseX, baseY, frameW - 1, frameH - 1);
                         g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(219, 249, 207));
@@ -300,7 +300,7 @@ namespace form
                 else if (pageKind == -1)
                 {
                     baseX = 48;
-                    baseY = TYPE_GET_OBJ_FROM_CHARA;
+                    baseY = 103;
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString("游戏次数", baseX, baseY);
                     int playCount = 0;
@@ -320,7 +320,7 @@ namespace form
                         clearCount = machine.playData_[1];
                     }
                     g.DrawString(clearCount + "次", baseX + 138, baseY, 4);
-                    x = TYPE_DEVEL_NV_COMPLETE;
+                    x = 61;
                     y = 173;
                     g.DrawString("年收益", x, y);
                     int income = 0;
@@ -350,7 +350,7 @@ namespace form
                 else if (pageKind >= 2)
                 {
                     baseX = 30;
-                    baseY = TYPE_TENANT_SETUP_CHANGE;
+                    baseY = 97;
                     java.util.Vector<object> corners = (java.util.Vector<object>)ary1;
                     // An empty corner list shows a single "no reward" line instead of rows.
                     if (corners.Size() == 0)
@@ -380,7 +380,7 @@ namespace form
                 }
 
                 // The scroll bar position is the page index, out of the page count minus one.
-                apdat_.DrawVerticalScroll2(g, 221, TYPE_CHARA_INFO_ITEMSELECT, 4, 110, page_, pageKinds.Size() - 1, 1, 917504);
+                apdat_.DrawVerticalScroll2(g, 221, 85, 4, 110, page_, pageKinds.Size() - 1, 1, 917504);
 
                 baseY = 199;
                 bool drawBottomMessage = true;
@@ -441,7 +441,7 @@ namespace form
                                 {
                                     // The auto-stock marker appears only on items that allow
                                     // toggling it. State 0 means on and 1 means off.
-                                    apdat_.DrawSeb(g, x - labelWidth / 2 - 1, y - 4, apdat_.resCom_.seb[TYPE_TENANT_SETUP_CHANGE], apdat_.resCom_.img[381], item.isAutoStock_ ? 0 : 1);
+                                    apdat_.DrawSeb(g, x - labelWidth / 2 - 1, y - 4, apdat_.resCom_.seb[97], apdat_.resCom_.img[381], item.isAutoStock_ ? 0 : 1);
                                 }
                                 g.SetColor(SC_WINDOW_BLACK);
                                 g.DrawString(label, x - labelWidth / 2 + 18, y + 2, 1);
@@ -503,7 +503,7 @@ namespace form
                         y = baseY + 1;
                         if (column == 1)
                         {
-                            x = TYPE_GET_OBJ_TOGATHER;
+                            x = 108;
                         }
                         if (column == 0)
                         {
@@ -515,7 +515,7 @@ namespace form
                             Draw_icon(g, x, y - 2, 18, 8);
                             g.SetColor(SC_WINDOW_BLACK);
                             g.DrawString(data.BaseGameData.PARAM_NAME[4], x + 18, y);
-                            int valueX = x + TYPE_ASSO_CHALLENGE_ANIME_NEWVER + 25;
+                            int valueX = x + 70 + 25;
                             // Without a machine the reduction is drawn as 0.
                             int cutRate = gameMachine_ != null ? gameMachine_.GetUpkeepCutRate() : 0;
                             int color = 9;
@@ -565,8 +565,8 @@ namespace form
                 // the combined width, and the caption is right-aligned at the right edge.
                 g.DrawString(caption, 120 + captionWidth / 2, baseY, 4);
 
-                baseX = TYPE_DEVEL_NV_TOP;
-                baseY = TYPE_MANYAPPEAHUMAN;
+                baseX = 49;
+                baseY = 81;
                 for (int row = 0; row < 2; row++)
                 {
                     x = baseX;
@@ -577,7 +577,7 @@ namespace form
                         g.SetColor(SC_WINDOW_NEW_BLACK);
                         g.DrawString(data.BaseGameData.INFO_DIFFICULTSTR4[infoIndex], x + 8, y + 5, 1);
                         g.SetColor(SC_WINDOW_NEW_BLUE);
-                        g.DrawString(data.BaseGameData.INFO_DIFFICULTSTR3[infoIndex][setting], x + 8 + TYPE_GET_OBJ_FROM_TMAWARD, y + 5, 2);
+                        g.DrawString(data.BaseGameData.INFO_DIFFICULTSTR3[infoIndex][setting], x + 8 + 106, y + 5, 2);
                     }
                     else if (row == 1)
                     {
@@ -609,9 +609,9 @@ namespace form
                         g.DrawImage(apdat_.resCom_.img[38], x + 80, y + 7);
                         // The setting is shown one-based, from 1 to 5.
                         apdat_.DrawNumImage(g, 17, setting + 1, x + 80 + 21, y + 7 - 1, 0, 2);
-                        int rightX = x + TYPE_GENERATION_ALLINFO;
+                        int rightX = x + 115;
                         int rightY = y;
-                        g.DrawImage(apdat_.resCom_.img[360], x + TYPE_GENERATION_ALLINFO, y);
+                        g.DrawImage(apdat_.resCom_.img[360], x + 115, y);
                         workI_[WORKI_SETTING_ARROW2_X] = rightX + 11;
                         workI_[WORKI_SETTING_ARROW2_Y] = rightY + 11 + g.GetOriginY();
                         kairo.unity.surface.TouchOption rightTouch = kairo.unity.surface.TouchOption.Create();
@@ -621,9 +621,9 @@ namespace form
                     }
                 }
 
-                baseX = TYPE_DEVEL_NV_NEWGAME;
+                baseX = 56;
                 baseY = 151;
-                x = baseX - TYPE_DEVEL_NV_SELE_GAME;
+                x = baseX - 51;
                 y = baseY + 15;
                 data.BaseGameData setBaseData = setGameData.GetBaseGameData();
                 data.MapchipData.Draw_mapchip(g, x, y, 0, setBaseData.GetMapchipData(), 1, (int[])null, 0);
@@ -654,10 +654,10 @@ namespace form
                     Draw_icon(g, x, y - 2, 18, iconIndex);
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(paramName, x + 19, y);
-                    apdat_.DrawNumImage(g, 11, paramValue, x + TYPE_GAMEROOM2_TOP + 8, y + 1, 0, 4);
-                    // The meter sprite sets and images are picked by row: seb[TYPE_CLERK_INFO2 +
+                    apdat_.DrawNumImage(g, 11, paramValue, x + 75 + 8, y + 1, 0, 4);
+                    // The meter sprite sets and images are picked by row: seb[92 +
                     // row] and img[366 + row].
-                    apdat_.DrawSeb(g, x + TYPE_CHARA_INFO + 5, y, apdat_.resCom_.seb[TYPE_CLERK_INFO2 + row], apdat_.resCom_.img[366 + row], meter);
+                    apdat_.DrawSeb(g, x + 84 + 5, y, apdat_.resCom_.seb[92 + row], apdat_.resCom_.img[366 + row], meter);
                     if (row == 0)
                     {
                         Draw_icon(g, x + 118 + 5, y - 2, 18, 0);
@@ -684,20 +684,20 @@ namespace form
             else if (type_ == TYPE_SHOPPING_TOP)
             {
                 apdat_.DrawWindow(g, 220, 146, 0, "南瓜协会");
-                baseX = TYPE_ASSO_CHALLENGE_BONUS;
-                baseY = TYPE_GETGUEST_CAP_FINISH;
+                baseX = 71;
+                baseY = 82;
                 g.DrawImage(apdat_.resCom_.img[219], baseX, baseY);
-                x = TYPE_DEVEL_NV_SELE_ITEM;
-                baseY = TYPE_CHARA_INFO_ITEMSELECT_UFO;
+                x = 52;
+                baseY = 86;
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString("欢迎光临", x + 24 + 10, baseY + 1 - 2, 1);
                 Draw_eventCharaClip(g, x, baseY - 3, 3, 1, 18, 18);
                 baseX = 34;
-                baseY = TYPE_NEWGAME;
+                baseY = 101;
                 g.DrawImage(apdat_.resEvent_.img[18], baseX, baseY);
                 string[] menu = new string[] { "购买道具", "出售道具" };
-                baseX = TYPE_DEVEL_NV_NEWGAME;
-                baseY = TYPE_REPORT;
+                baseX = 56;
+                baseY = 117;
                 for (int index = 0; index < menu.Length; index++)
                 {
                     y = baseY + 26 * index;
@@ -753,9 +753,9 @@ namespace form
                 // example "2/4".
                 string windowTitle = "南瓜协会" + (page_ + 1) + "/" + 4;
                 apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, windowTitle);
-                apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME, 219, 184);
+                apdat_.DrawBox(g, 17, 74, 219, 184);
                 Draw_titleBarArrow(g, 220, DEF_WSIZE_H1);
-                baseY = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+                baseY = 70;
                 if (page_ == 0)
                 {
                     g.SetColor(SC_WINDOW_BLACK);
@@ -771,7 +771,7 @@ namespace form
                 }
                 else if (page_ == 2)
                 {
-                    baseX = TYPE_DEVEL_NV_COMPLETE;
+                    baseX = 61;
                     // The four columns show parameters in the order 3, 0, 1, 2. This matches
                     // tenantItemUp_[0..3] drawn under them on page 2.
                     for (int column = 0; column < 4; column++)
@@ -802,7 +802,7 @@ namespace form
                 }
                 else if (page_ == 3)
                 {
-                    baseX = TYPE_DEVEL_NV_TOP;
+                    baseX = 49;
                     // Columns 0 to 5 use icon set 8 for generations, and columns 6 and 7 use set
                     // 9, shifted down 2 pixels.
                     for (int column = 0; column < 8; column++)
@@ -821,7 +821,7 @@ namespace form
 
                 java.util.Vector<object> items = (java.util.Vector<object>)ary1;
                 baseX = 30;
-                baseY = TYPE_TENANT_SETUP_CHANGE;
+                baseY = 97;
                 // At most five rows are drawn, starting from scrollValue_. Rows stay 19 pixels
                 // apart, whatever the scroll.
                 for (int index = scrollValue_; index < items.Size(); index++)
@@ -858,7 +858,7 @@ namespace form
                     item.Draw_icon(g, x, y - 2, 0);
                     if (item.IsAutoStockChangeAble())
                     {
-                        apdat_.DrawSeb(g, x - 1, y - 6, apdat_.resCom_.seb[TYPE_TENANT_SETUP_CHANGE], apdat_.resCom_.img[381], item.isAutoStock_ ? 0 : 1);
+                        apdat_.DrawSeb(g, x - 1, y - 6, apdat_.resCom_.seb[97], apdat_.resCom_.img[381], item.isAutoStock_ ? 0 : 1);
                     }
                     if (page_ == 0 || page_ == 1)
                     {
@@ -930,7 +930,7 @@ namespace form
                                 iconIndex = 3;
                             }
                             int valueX = x + MAKERAREA_ONE_W - 4 + 4;
-                            int labelX = valueX - TYPE_AS_RANKUP_TOWN;
+                            int labelX = valueX - 72;
                             Draw_icon(g, labelX, y - 2, iconSet, iconIndex);
                             labelX += 18;
                             g.SetColor(SC_WINDOW_BLACK);
@@ -976,7 +976,7 @@ namespace form
                         }
                     }
                 }
-                apdat_.DrawVerticalScroll2(g, 221, TYPE_CHARA_INFO_ITEMSELECT, 4, 110, scrollValue_, items.Size() - 1, 5);
+                apdat_.DrawVerticalScroll2(g, 221, 85, 4, 110, scrollValue_, items.Size() - 1, 5);
                 // While the help counter is positive, the help line replaces the item explanation.
                 // It shows the quantity and the total, price times number, as a cost when buying
                 // or a gain when selling.
@@ -990,18 +990,18 @@ namespace form
                     data.ItemData helpItem = apdat_.itemData_[shopMode_helpMsg_itemId];
                     int helpNum = shopMode_helpMsg_num;
                     int helpPrice = shopMode_helpMsg_price;
-                    int iconX = x + TYPE_TENANT_INFO_ITEMSELECT_UFO;
+                    int iconX = x + 95;
                     if (value1_ == 0)
                     {
                         helpItem.Draw_icon(g, iconX, baseY - 1, 0);
                         apdat_.Draw_multiValue(g, iconX + 18, baseY + 2, helpNum, 9, 1);
-                        apdat_.Draw_minusMoney(g, iconX + TYPE_GET_OBJ_FROM_TMAWARD, baseY + 2, helpPrice * helpNum, 14, 4);
+                        apdat_.Draw_minusMoney(g, iconX + 106, baseY + 2, helpPrice * helpNum, 14, 4);
                     }
                     else if (value1_ == 1)
                     {
                         helpItem.Draw_icon(g, iconX, baseY - 1, 0);
                         apdat_.Draw_multiValue(g, iconX + 18, baseY + 2, helpNum, 9, 1);
-                        apdat_.Draw_plusMoney(g, iconX + TYPE_GET_OBJ_FROM_TMAWARD, baseY + 2, helpPrice * helpNum, 9, 4);
+                        apdat_.Draw_plusMoney(g, iconX + 106, baseY + 2, helpPrice * helpNum, 9, 4);
                     }
                 }
                 else
@@ -1027,24 +1027,24 @@ namespace form
             else if (type_ == TYPE_SHOPPING_ITEMSELECT2)
             {
                 apdat_.DrawWindow(g, DUNGEONGATHER_ANIME_TIME_MAX, HSCPOS_Y, 0, string.Empty);
-                apdat_.DrawBox(g, 27, TYPE_TENANT_ITEM_ANIME, 209, 161);
+                apdat_.DrawBox(g, 27, 96, 209, 161);
                 data.ItemData item = itemData_;
                 // value1_ 0 means buying, and any other value means selling. value2_ is the
                 // quantity.
                 bool buying = value1_ == 0;
                 int count = value2_;
-                baseY = TYPE_AS_RANKUP_TOWN_AUTO;
+                baseY = 73;
                 string itemName = item.name_;
                 int nameWidth = 18 + font.StringWidth(itemName);
                 item.Draw_icon(g, 120 - nameWidth / 2, baseY - 2, 0);
                 if (item.IsAutoStockChangeAble())
                 {
-                    apdat_.DrawSeb(g, 120 - nameWidth / 2 - 1, baseY - 2 - 4, apdat_.resCom_.seb[TYPE_TENANT_SETUP_CHANGE], apdat_.resCom_.img[381], item.isAutoStock_ ? 0 : 1);
+                    apdat_.DrawSeb(g, 120 - nameWidth / 2 - 1, baseY - 2 - 4, apdat_.resCom_.seb[97], apdat_.resCom_.img[381], item.isAutoStock_ ? 0 : 1);
                 }
                 g.SetColor(SC_WINDOW_WHITE);
                 g.DrawString(itemName, 120 + nameWidth / 2, baseY, 4);
-                baseX = TYPE_ASSO_CHALLENGE_TOP;
-                baseY = TYPE_CLERK_MANAGE;
+                baseX = 66;
+                baseY = 89;
                 g.DrawImage(apdat_.resCom_.img[219], baseX, baseY);
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString(!buying ? "决定出售量" : "决定购买数", baseX + 34 + 19 - 42, baseY - 1 + 4, 1);
@@ -1068,8 +1068,8 @@ namespace form
                     g.DrawString(label, x, y);
                     if (row == 0)
                     {
-                        int leftX = x + TYPE_ASSO_CHALLENGE_SELE_G - 3;
-                        int rightX = x + TYPE_BEFRIEND10 + 3;
+                        int leftX = x + 69 - 3;
+                        int rightX = x + 113 + 3;
                         kairo.unity.surface.TouchOption leftTouch = kairo.unity.surface.TouchOption.Create().Margin(40, 10, 20, 20);
                         kairo.unity.surface.TouchOption rightTouch = kairo.unity.surface.TouchOption.Create().Margin(10, 40, 20, 20);
                         leftTouch.ExtendValues(131073);
@@ -1084,7 +1084,7 @@ namespace form
                         if (select_ == 1)
                         {
                             g.SetColor(SC_WINDOW_SELECT);
-                            g.FillRect(x + TYPE_GENERATION_ALLINFO, y - 1, 31f, 14f);
+                            g.FillRect(x + 115, y - 1, 31f, 14f);
                         }
                         apdat_.DrawNumImage(g, 11, count, x + 131, y + 1, 0, 2);
                     }
@@ -1115,14 +1115,14 @@ namespace form
                 apdat_.DrawBox(g, 17, 48 - extraH / 2 + shiftY, 219, 48 - extraH / 2 + shiftY + 145 + extraH);
                 data.GuestData hero = data.GuestData.GetHeroData(0);
                 baseX = 0;
-                baseY = TYPE_VACATION_TOP - extraH / 2 + shiftY;
-                g.DrawImage(apdat_.resEvent_.img[9], 30f, baseY, 0, 9, MAKERAREA_ONE_W, TYPE_APLAN_TOP_NEWVER_P2);
-                g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(TYPE_DEVEL_NV_SELE_ITEM, 133, 255));
+                baseY = 65 - extraH / 2 + shiftY;
+                g.DrawImage(apdat_.resEvent_.img[9], 30f, baseY, 0, 9, MAKERAREA_ONE_W, 63);
+                g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(52, 133, 255));
                 g.DrawRect(30f, baseY, 179f, 62f);
                 for (int chara = 0; chara < 2; chara++)
                 {
                     x = baseX + 163 + 21 * chara;
-                    y = baseY + TYPE_APLAN_TOP_NEWVER;
+                    y = baseY + 62;
                     int motion = 0;
                     int charaId = 0;
                     if (chara == 0)
@@ -1183,7 +1183,7 @@ namespace form
                     }
                     else
                     {
-                        apdat_.DrawSeb(g, x - (startWidth + 16) / 2 - 4, y + 9, apdat_.resCom_.seb[21], apdat_.resCom_.img[TYPE_ASSO_CHALLENGE_ANIME_NEWVER], 0);
+                        apdat_.DrawSeb(g, x - (startWidth + 16) / 2 - 4, y + 9, apdat_.resCom_.seb[21], apdat_.resCom_.img[70], 0);
                     }
                 }
 
@@ -1361,7 +1361,7 @@ namespace form
             {
                 apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, "活动");
                 apdat_.DrawBox(g, 15, 139, 224, 202);
-                baseY = TYPE_ASSO_CHALLENGE_TOP;
+                baseY = 66;
                 g.DrawImage(apdat_.resEvent_.img[17], 30f, baseY);
                 bool wide = false;
                 // "Wide" picks the larger backdrop for the listed object kinds, and for item kind
@@ -1372,7 +1372,7 @@ namespace form
                 }
                 if (!wide)
                 {
-                    baseX = TYPE_TENANT_ITEM_ANIME;
+                    baseX = 96;
                     y = baseY + 15;
                     g.DrawImage(apdat_.resEvent_.img[15], baseX, y);
                 }
@@ -1383,7 +1383,7 @@ namespace form
                     g.DrawImage(apdat_.resEvent_.img[16], baseX, y);
                 }
 
-                baseY = TYPE_MANYAPPEAHUMAN;
+                baseY = 81;
                 y = baseY + 31 - 14;
                 if (getObjType_ == 0)
                 {
@@ -1391,7 +1391,7 @@ namespace form
                     // draws right-aligned from the given x.
                     int moneyWidth = main.AppData.GetFig(getObjValue_) * 8 + 10;
                     apdat_.Draw_money(g, 120 + moneyWidth / 2, baseY + 23 - 8 + 22, getObjValue_, 9);
-                    Draw_icon(g, TYPE_BEFRIEND5, baseY + 33 - 8 - 8, 31, 0);
+                    Draw_icon(g, 112, baseY + 33 - 8 - 8, 31, 0);
                 }
                 else if (getObjType_ == 1 || getObjType_ == 2)
                 {
@@ -1447,7 +1447,7 @@ namespace form
                     }
                     else
                     {
-                        wonItem.Draw_icon(g, TYPE_BEFRIEND5, y, 0);
+                        wonItem.Draw_icon(g, 112, y, 0);
                     }
                 }
                 else if (getObjType_ == 5)
@@ -1468,27 +1468,27 @@ namespace form
                 }
                 else if (getObjType_ == 9)
                 {
-                    Draw_icon(g, TYPE_BEFRIEND5, baseY + 14, 18, 2);
+                    Draw_icon(g, 112, baseY + 14, 18, 2);
                     apdat_.DrawNumImage(g, 19, getObjValue_, 120, baseY + 29 + 3, 0, 2);
                 }
                 else if (getObjType_ == 10)
                 {
                     data.ActivityData activity = apdat_.activityData_[getObjValue_];
-                    activity.Draw_icon(g, TYPE_BEFRIEND5, y);
+                    activity.Draw_icon(g, 112, y);
                 }
                 else if (getObjType_ == 11)
                 {
                     data.ItemData wonItem = apdat_.itemData_[getObjValue_];
-                    wonItem.Draw_icon(g, TYPE_BEFRIEND5, y, 0);
+                    wonItem.Draw_icon(g, 112, y, 0);
                 }
                 else if (getObjType_ == 12)
                 {
-                    Draw_icon(g, TYPE_BEFRIEND5, y, 29, 0);
+                    Draw_icon(g, 112, y, 29, 0);
                 }
 
                 if (type_ == TYPE_GET_OBJ_FROM_CHARA)
                 {
-                    y = baseY + TYPE_DEVEL_NV_LOCATIONTEST;
+                    y = baseY + 60;
                     for (int chara = 0; chara < 2; chara++)
                     {
                         if (wide)
@@ -1497,7 +1497,7 @@ namespace form
                         }
                         else
                         {
-                            x = TYPE_DEVEL_NV_ANIME_STUDY + 21 * chara;
+                            x = 55 + 21 * chara;
                         }
                         int motion = 0;
                         int charaId = chara == 0 ? 1 : 0;
@@ -1519,12 +1519,12 @@ namespace form
                     game.UserData.DrawDispPlayer(g, x, y);
                     if (frame_ >= 40)
                     {
-                        apdat_.Draw_fukidashi(g, "请", x, y - TYPE_DEVEL_NV_SELE_ITEM);
+                        apdat_.Draw_fukidashi(g, "请", x, y - 52);
                     }
                 }
                 else if (type_ == TYPE_GET_OBJ_FROM_AWARD || type_ == TYPE_GET_OBJ_FROM_AWARD_MANY || type_ == TYPE_GET_OBJ_FROM_TMAWARD || type_ == TYPE_GET_OBJ_FROM_HSC)
                 {
-                    y = baseY + TYPE_DEVEL_NV_LOCATIONTEST;
+                    y = baseY + 60;
                     for (int chara = 0; chara < 2; chara++)
                     {
                         x = 46 + 17 * chara;
@@ -1544,12 +1544,12 @@ namespace form
                     Draw_eventCharaFrame(g, x, y, 2, 0, 2, 0);
                     if (frame_ >= 40)
                     {
-                        apdat_.Draw_fukidashi(g, "请", x, y - TYPE_DEVEL_NV_SELE_GAME);
+                        apdat_.Draw_fukidashi(g, "请", x, y - 51);
                     }
                 }
                 else if (type_ == TYPE_GET_OBJ_TOGATHER)
                 {
-                    y = baseY + TYPE_DEVEL_NV_LOCATIONTEST;
+                    y = baseY + 60;
                     int jumping = 0;
                     int jumpHeight = 0;
                     if (frame_ >= 40)
@@ -1570,7 +1570,7 @@ namespace form
                     }
                     baseX = 44;
                     Draw_spChara(g, baseX, y - jumpHeight, 7, jumping, 0, 0);
-                    baseX = TYPE_APLAN_TOP_FINISH;
+                    baseX = 64;
                     Draw_spChara(g, baseX, y - jumpHeight, 6, jumping, 0, 0);
                     x = 190;
                     data.GuestData companion = apdat_.guestData_[getObjValue2_];
@@ -1583,7 +1583,7 @@ namespace form
                 }
                 else if (type_ == TYPE_GET_OBJ_KUMAX)
                 {
-                    y = baseY + TYPE_DEVEL_NV_LOCATIONTEST;
+                    y = baseY + 60;
                     for (int chara = 0; chara < 2; chara++)
                     {
                         x = 46 + 17 * chara;
@@ -1603,19 +1603,19 @@ namespace form
                     Draw_eventCharaFrame(g, x, y, 4, 0, 2, 0);
                     if (frame_ >= 40)
                     {
-                        apdat_.Draw_fukidashi(g, "请", x, y - TYPE_DEVEL_NV_SELE_GAME);
+                        apdat_.Draw_fukidashi(g, "请", x, y - 51);
                     }
                 }
                 else if (type_ == TYPE_DEVEL_NV_COMPLETE)
                 {
-                    y = baseY + TYPE_DEVEL_NV_LOCATIONTEST;
-                    x = wide ? TYPE_DEVEL_NV_SELE_ITEM : TYPE_VACATION_TOP;
+                    y = baseY + 60;
+                    x = wide ? 52 : 65;
                     data.GuestData developer = udat_.GetGameDevelDeveloperData();
                     game.UserData.SetDispPlayerData(0, developer, 0, 1, frame_);
                     game.UserData.DrawDispPlayer(g, x, y);
                     if (frame_ >= 40)
                     {
-                        apdat_.Draw_fukidashi(g, "成功啦！", x, y - TYPE_DEVEL_NV_SELE_ITEM);
+                        apdat_.Draw_fukidashi(g, "成功啦！", x, y - 52);
                     }
                     for (int chara = 0; chara < 2; chara++)
                     {
@@ -1625,7 +1625,7 @@ namespace form
                         }
                         else
                         {
-                            x = TYPE_DEVEL_NV_ANIME_STUDY - 21 * chara;
+                            x = 55 - 21 * chara;
                         }
                         int motion = 0;
                         int charaId = chara == 0 ? 1 : 0;
@@ -1643,10 +1643,10 @@ namespace form
                 else
                 {
                     int motion = 0;
-                    y = baseY + TYPE_DEVEL_NV_LOCATIONTEST;
+                    y = baseY + 60;
                     for (int chara = 0; chara < 2; chara++)
                     {
-                        x = TYPE_DEVEL_NV_ANIME_ITEM + 132 * chara;
+                        x = 54 + 132 * chara;
                         int charaId = chara == 0 ? 0 : 1;
                         int facing = 1 + chara;
                         int animeFrame = 0;
@@ -1662,7 +1662,7 @@ namespace form
                 baseY = 152;
                 // The text area opens from frame 5 to frame 40, growing from 0 to its full height.
                 // It is clipped at the top edge, baseY.
-                int revealHeight = game.GameUtil.RateConvert(frame_, 5, 40, 0, TYPE_DEVEL_NV_PARAMUP, true);
+                int revealHeight = game.GameUtil.RateConvert(frame_, 5, 40, 0, 58, true);
                 g.ClipRect(0f, baseY, 240f, revealHeight, true);
                 if (getObjType_ == 0)
                 {
@@ -1891,7 +1891,7 @@ namespace form
                 apdat_.DrawBox(g, 15, 139, 224, 202);
                 data.GuestData first = apdat_.guestData_[value1_];
                 data.GuestData second = apdat_.guestData_[value2_];
-                baseY = TYPE_ASSO_CHALLENGE_P2;
+                baseY = 68;
                 g.DrawImage(apdat_.resEvent_.img[17], 30f, baseY);
                 baseY = DEF_WSIZE_H6;
                 bool reveal = false;
@@ -1988,7 +1988,7 @@ namespace form
                             bonusIcon = 1;
                         }
                         int lineWidth = 18 + font.StringWidth(bonusName);
-                        apdat_.DrawSeb(g, x - lineWidth / 2 + 8, y - 1 + 7, apdat_.resCom_.seb[TYPE_DEVEL_NV_ANIME], apdat_.resCom_.img[217], bonusIcon);
+                        apdat_.DrawSeb(g, x - lineWidth / 2 + 8, y - 1 + 7, apdat_.resCom_.seb[53], apdat_.resCom_.img[217], bonusIcon);
                         if (page_ == 3)
                         {
                             g.DrawString2("<co=0064FF>年龄段差别奖励</co>", x - lineWidth / 2 + 16 + 2, y);
@@ -2111,11 +2111,11 @@ namespace form
                     {
                         if (member == 0 && animeData_[0] == 3)
                         {
-                            apdat_.Draw_fukidashi(g, "呀", x, y - TYPE_DEVEL_NV_SELE_GAME);
+                            apdat_.Draw_fukidashi(g, "呀", x, y - 51);
                         }
                         else if (member == 1 && animeData_[0] == 5)
                         {
-                            apdat_.Draw_fukidashi(g, "你好", x, y - TYPE_DEVEL_NV_SELE_GAME);
+                            apdat_.Draw_fukidashi(g, "你好", x, y - 51);
                         }
                     }
                     else if (page_ == 1)
@@ -2135,11 +2135,11 @@ namespace form
                         }
                         if (member == 0 && talkStep == 1)
                         {
-                            apdat_.Draw_fukidashi(g, "吵闹", 120, y - TYPE_DEVEL_NV_SELE_GAME);
+                            apdat_.Draw_fukidashi(g, "吵闹", 120, y - 51);
                         }
                         else if (member == 1 && talkStep == 3)
                         {
-                            apdat_.Draw_fukidashi(g, "吵闹", 120, y - TYPE_DEVEL_NV_SELE_GAME);
+                            apdat_.Draw_fukidashi(g, "吵闹", 120, y - 51);
                         }
                     }
                 }
@@ -2150,7 +2150,7 @@ namespace form
                 apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, "活动");
                 apdat_.DrawBox(g, 15, 139, 224, 202);
                 data.GuestData guest = guestData_;
-                baseY = TYPE_ASSO_CHALLENGE_P2;
+                baseY = 68;
                 g.DrawImage(apdat_.resEvent_.img[17], 30f, baseY);
                 baseY = DEF_WSIZE_H6;
                 int revealHeight = game.GameUtil.RateConvert(frame_, 5, 40, 0, 48, true);
@@ -2174,7 +2174,7 @@ namespace form
                 y = 131;
                 int[][] fivePositions = new int[][]
                 {
-                    new int[] { TYPE_DEVEL_NV_PARAMUP2, 141 },
+                    new int[] { 59, 141 },
                     new int[] { 77, 135 },
                     new int[] { 154, 132 },
                     new int[] { 171, 138 },
@@ -2182,11 +2182,11 @@ namespace form
                 };
                 int[][] tenPositions = new int[][]
                 {
-                    new int[] { TYPE_ASSO_CHALLENGE_SELE_G, 128 },
-                    new int[] { TYPE_DEVEL_NV_ANIME_STUDY, 135 },
-                    new int[] { TYPE_TENANT_INFO_ITEMSELECT_UFO, 132 },
-                    new int[] { TYPE_GAMEROOM2_SELE_GUESTADD, 139 },
-                    new int[] { TYPE_DEVEL_NV_LOCATIONTEST, 145 },
+                    new int[] { 69, 128 },
+                    new int[] { 55, 135 },
+                    new int[] { 95, 132 },
+                    new int[] { 78, 139 },
+                    new int[] { 60, 145 },
                     new int[] { 171, 128 },
                     new int[] { 185, 135 },
                     new int[] { 145, 132 },
@@ -2236,7 +2236,7 @@ namespace form
                 // The thanks bubble shows during the first 30 frames of each pass.
                 if (danceFrame < 30)
                 {
-                    apdat_.Draw_fukidashi(g, "谢谢", x, y - TYPE_DEVEL_NV_SELE_GAME);
+                    apdat_.Draw_fukidashi(g, "谢谢", x, y - 51);
                 }
                 kairo.unity.surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
             }
@@ -2247,7 +2247,7 @@ namespace form
             else if (type_ == TYPE_GENERATION_ALLINFO)
             {
                 apdat_.DrawWindow(g, 220, DEF_WSIZE_H1, 0, "店铺全体的人气");
-                apdat_.DrawBox(g, 17, TYPE_DEVEL_NV_PARAMUP2, 219, 184);
+                apdat_.DrawBox(g, 17, 59, 219, 184);
                 udat_.GetStorePopular();
                 Draw_gameDevelInfoInBody(g, type_, 1, null);
                 baseY = 199;
@@ -2258,11 +2258,11 @@ namespace form
                 data.TMData tm = tmData_;
                 data.GuestData player = apdat_.guestData_[tm.ntmGuestData_[0]];
                 string reportTitle = MyFormBase.LT("报告");
-                apdat_.DrawWindow(g, 210, TYPE_BEFRIEND5, 0, reportTitle);
-                apdat_.DrawBox(g, 19, TYPE_CHARA_INFO_ITEMSELECT, 221, 171);
+                apdat_.DrawWindow(g, 210, 112, 0, reportTitle);
+                apdat_.DrawBox(g, 19, 85, 221, 171);
                 baseX = 28;
-                baseY = TYPE_GET_OBJ_FROM_TMAWARD;
-                Draw_miniRectWindow(g, baseX, baseY, TYPE_ASSO_CHALLENGE_ANIME_NEWVER, TYPE_ASSO_CHALLENGE_ANIME_NEWVER, 0);
+                baseY = 106;
+                Draw_miniRectWindow(g, baseX, baseY, 70, 70, 0);
                 baseX = 26;
                 baseY = 152;
                 data.BaseGameData tmGame = data.BaseGameData.gameData_tmUse;
@@ -2286,8 +2286,8 @@ namespace form
                 int playerAnime = 0;
                 int playerFacing = 0;
                 // The hand motion switches from 2 to 3 in the later part of each cycle of
-                // TYPE_ASSO_CHALLENGE_ANIME_NEWVER frames, from frame 20 on.
-                game.UserData.dispHuman_.handMotion_ = frame_ % TYPE_ASSO_CHALLENGE_ANIME_NEWVER >= 20 ? 3 : 2;
+                // 70 frames, from frame 20 on.
+                game.UserData.dispHuman_.handMotion_ = frame_ % 70 >= 20 ? 3 : 2;
                 game.UserData.dispHuman_.handMotionCnt_ = frame2_;
                 game.UserData.SetDispPlayerData(playerMotion, player, playerAnime, playerFacing, frame2_);
                 game.UserData.DrawDispPlayer(g, baseX + playerOffsetX, baseY + playerOffsetY, 0, playerAnime);
@@ -2299,14 +2299,14 @@ namespace form
                 int rankIndex = data.GuestData.GetTmCharaRankIndex(tmLevel);
                 Draw_icon(g, infoX + 29 - 4, infoY + 11 - 2, 23, rankIndex);
                 Draw_tmParamMeter(g, infoX + 29 + 8, infoY + 11, tmLevel, false, 31);
-                baseX = TYPE_GET_OBJ_FROM_CHARA;
+                baseX = 103;
                 baseY = 110;
                 g.DrawImage(apdat_.resCom_.img[363], baseX, baseY);
                 g.SetColor(SC_WINDOW_BLUE);
                 g.DrawString("疯狂练习游戏！", baseX + 23 + 4, baseY + 5);
                 for (int line = 0; line < 2; line++)
                 {
-                    x = baseX + TYPE_DEVEL_NV_PARAMUP;
+                    x = baseX + 58;
                     y = baseY + 33 + 16 * line;
                     string text = line != 0 ? "技术提升了！" : tm.ntmPlayerName_[0] + "选手的";
                     g.SetColor(SC_WINDOW_BLACK);

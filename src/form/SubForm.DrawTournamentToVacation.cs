@@ -53,11 +53,11 @@ namespace form
 				// placement.
 				int asx = -33 + ANIMEBATTLERESULT_LISTDX;
 				int asy = -51 + ANIMEBATTLERESULT_LISTDY;
-				// rw = TYPE_CHARA_INFO - 100 / 2 + 4, that is TYPE_CHARA_INFO - 46.
-				int rw = TYPE_CHARA_INFO - ANIMEBATTLERESULT_LISTDY / 2 + 4;
+				// rw = 84 - 100 / 2 + 4, that is 84 - 46.
+				int rw = 84 - ANIMEBATTLERESULT_LISTDY / 2 + 4;
 				this.apdat_.DrawWindow(g, 220 + asx, DEF_WSIZE_H1 + asy, 0, "分数奖励");
 				// The box spans x = 35 - 10 = 25 to 25 + 169 + 20 = 214.
-				this.apdat_.DrawBox(g, 35 - ANIMEBATTLERESULT_LISTDX / 2, rw, 35 - ANIMEBATTLERESULT_LISTDX / 2 + 169 + ANIMEBATTLERESULT_LISTDX, rw + TYPE_ASSO_CHALLENGE_SELE_G - 15 + ANIMEBATTLERESULT_LISTDY);
+				this.apdat_.DrawBox(g, 35 - ANIMEBATTLERESULT_LISTDX / 2, rw, 35 - ANIMEBATTLERESULT_LISTDX / 2 + 169 + ANIMEBATTLERESULT_LISTDX, rw + 69 - 15 + ANIMEBATTLERESULT_LISTDY);
 				TournamentManager tm = TournamentManager.GetInstance();
 				int i6 = this.value1_;
 				TMData tMData = this.apdat_.tmData_[this.udat_.tm_[2]];
@@ -123,7 +123,7 @@ namespace form
 				int height7 = 0;
 				int width7 = 128;
 				int cx7 = cursorY + 120 - width7 / 2 + 2;
-				int cy7 = animeY + TYPE_GET_OBJ_FROM_AWARD_MANY - 36 - 7;
+				int cy7 = animeY + 105 - 36 - 7;
 				for (int j7 = 0; j7 < 4; j7++)
 				{
 					px7 = cx7;
@@ -141,7 +141,7 @@ namespace form
 					}
 					else if (j7 == 3)
 					{
-						py7 += TYPE_DEVEL_NV_ANIME_ITEM;
+						py7 += 54;
 					}
 					if (j7 == 3)
 					{
@@ -191,7 +191,7 @@ namespace form
 						// resTM_ is loaded and the current power equals GetPowerMax().
 						if (j7 == 0 && tm.bp_[0] != null && this.apdat_.resTM_ != null && tm.bp_[0].powerP_[0] == tm.bp_[0].GetPowerMax())
 						{
-							g.DrawImage(this.apdat_.resTM_.img[TYPE_DEVEL_NV_LOCATIONTEST], (float)(px7 + 41), (float)(py7 + 1));
+							g.DrawImage(this.apdat_.resTM_.img[60], (float)(px7 + 41), (float)(py7 + 1));
 						}
 						else if (j7 == 2)
 						{
@@ -240,11 +240,11 @@ namespace form
 				{
 					gd = this.apdat_.guestData_[0];
 				}
-				int ddY = TYPE_CLERK_INFO2;
+				int ddY = 92;
 				for (int k = 0; k < 2; k++)
 				{
 					px6 = cx7 - 10;
-					py6 = cy7 + TYPE_GAMEROOM2_SELE_GUESTADD;
+					py6 = cy7 + 78;
 					if (k == 1)
 					{
 						px6 += -16;
@@ -254,11 +254,11 @@ namespace form
 					{
 						g.DrawImage(this.apdat_.resCom_.img[353], (float)(px6 - 1), (float)(py6 - 3));
 						this.Draw_icon(g, px6 + 3 + 1, py6, 24, gd.id_);
-						this.Draw_icon(g, px6 + 150 - TYPE_DEVEL_NV_TOP - TYPE_VACATION_TOP - 14, py6 - 2 + 16 + 1, 13, gd.tmUseChara_);
+						this.Draw_icon(g, px6 + 150 - 49 - 65 - 14, py6 - 2 + 16 + 1, 13, gd.tmUseChara_);
 						int t0Value = this.workI_[10];
 						int rank = GuestData.GetTmCharaRankIndex(t0Value);
-						this.Draw_icon(g, px6 + TYPE_GETGUEST_POPULAR_BUILD - 39, py6 + 4 - 2, 23, rank);
-						this.Draw_tmParamMeter(g, px6 + TYPE_GETGUEST_POPULAR_BUILD, py6 + 4, t0Value);
+						this.Draw_icon(g, px6 + 83 - 39, py6 + 4 - 2, 23, rank);
+						this.Draw_tmParamMeter(g, px6 + 83, py6 + 4, t0Value);
 						// The plus value appears from page 5 on. On page 5 only, it rides a
 						// parabola built from ANIME_TBR_JT and frame_, which makes it hop into
 						// place.
@@ -275,7 +275,7 @@ namespace form
 					else
 					{
 						g.DrawImage(this.apdat_.resCom_.img[354], (float)(px6 - 4), (float)(py6 - 2));
-						g.DrawImage(this.apdat_.resCom_.img[355], (float)(px6 + TYPE_APLAN_TOP_FINISH), (float)(py6 + 4));
+						g.DrawImage(this.apdat_.resCom_.img[355], (float)(px6 + 64), (float)(py6 + 4));
 						string str2;
 						// When itemData_ is null the prize is the participation money drawn from
 						// workI_[9]. When it is set, value1_ 3 (or 2 in a one-match tournament)
@@ -297,19 +297,19 @@ namespace form
 							str2 = "参与奖";
 						}
 						g.SetColor(Graphics.GetColorOfRGB(254, 254, 0));
-						g.DrawString(str2, (float)(px6 + TYPE_APLAN_TOP_NEWVER - 1), (float)(py6 + 10), 4);
+						g.DrawString(str2, (float)(px6 + 62 - 1), (float)(py6 + 10), 4);
 						// The prize stays masked until page 9, and the button's cursor only
 						// becomes active from page 10.
 						if (this.page_ < 9)
 						{
-							int tqx = px6 + TYPE_ASSO_CHALLENGE_P2;
+							int tqx = px6 + 68;
 							int tqy = py6 + 9;
 							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString("？？？？？", (float)tqx, (float)tqy);
 						}
 						else if (this.itemData_ != null)
 						{
-							int tqx2 = px6 + TYPE_ASSO_CHALLENGE_P2;
+							int tqx2 = px6 + 68;
 							int tqy2 = py6 + 9;
 							this.Draw_icon(g, tqx2, tqy2 - 2, 3, this.itemData_.icon_);
 							g.SetColor(SC_WINDOW_BLACK);
@@ -317,7 +317,7 @@ namespace form
 						}
 						else
 						{
-							int tqx3 = px6 + TYPE_ASSO_CHALLENGE_P2 + 26;
+							int tqx3 = px6 + 68 + 26;
 							int tqy3 = py6 + 9;
 							int num2 = this.workI_[9];
 							this.Draw_icon(g, tqx3, tqy3 - 2, 18, 0);
@@ -335,17 +335,17 @@ namespace form
 				int ofx2 = 0;
 				int ofy = UPARROW_ADDH;
 				this.apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + ofy, 0, "比赛结果");
-				this.apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_AUTO - ofy / 2, 219, TYPE_AS_RANKUP_TOWN_AUTO - ofy / 2 + 110 + ofy);
+				this.apdat_.DrawBox(g, 17, 73 - ofy / 2, 219, 73 - ofy / 2 + 110 + ofy);
 				TournamentManager tm2 = TournamentManager.GetInstance();
 				TMData tMData2 = this.apdat_.tmData_[this.udat_.tm_[2]];
 				bool isOneMatch = tMData2.IsOneMatch();
 				int i7 = this.value1_;
-				pointerY = TYPE_ASSO_CHALLENGE_BONUS - ofy / 2 - 1;
-				px7 = TYPE_DEVEL_NV_PARAMUP2;
+				pointerY = 71 - ofy / 2 - 1;
+				px7 = 59;
 				py7 = pointerY;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("分数", (float)px7, (float)py7);
-				this.apdat_.DrawNumImage(g, 17, (long)this.udat_.tm_[9], px7 + TYPE_REPORT, py7 + 1, 0, 4);
+				this.apdat_.DrawNumImage(g, 17, (long)this.udat_.tm_[9], px7 + 117, py7 + 1, 0, 4);
 				int tsx = 120;
 				int tsy = 99 - ofy / 2 - 6;
 				// This screen reads playerList_[0] without the null fallback used by type 39, so
@@ -437,11 +437,11 @@ namespace form
 					GuestData gd3 = this.apdat_.guestData_[tMData2.ntmGuestData_[k2]];
 					this.Draw_icon(g, px7 + 50 - 8, py7 - 2, 25, gd3.id_);
 				}
-				px7 = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+				px7 = 70;
 				py7 = 136;
 				for (int j7 = 0; j7 < 2; j7++)
 				{
-					px7 = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+					px7 = 70;
 					py7 = 136 + 18 * j7;
 					g.SetColor(SC_WINDOW_BLACK);
 					if (j7 == 0)
@@ -522,7 +522,7 @@ namespace form
 			{
 				int ofy2 = 28;
 				this.apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + ofy2, 0, "季节事件", 0);
-				this.apdat_.DrawBox(g, 17, TYPE_DEVEL_NV_NEWGAME, 223, 143);
+				this.apdat_.DrawBox(g, 17, 56, 223, 143);
 				ActivityData aData = this.activityData_;
 				int apCapLevel = this.udat_.activityCapData_[0];
 				GameData gData = this.udat_.GetVacanceGameData();
@@ -530,18 +530,18 @@ namespace form
 				Vector vList = this.udat_.activityCapList_;
 				int ofx3 = -3;
 				px7 = 44 + ofx3;
-				py7 = TYPE_DEVEL_NV_PARAMUP2;
+				py7 = 59;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.SetColor(SC_WINDOW_NEW_BLACK);
 				g.DrawString(aData.name_, 120f, (float)(py7 - 4), 2);
 				int charaDx = 138;
-				this.Draw_twoFaceCharaIcon_president(g, 50, TYPE_ASSO_CHALLENGE_P2, py7 - 6, 1, 1);
+				this.Draw_twoFaceCharaIcon_president(g, 50, 68, py7 - 6, 1, 1);
 				px7 = 24;
-				py7 = TYPE_AS_RANKUP_TOWN_AUTO;
+				py7 = 73;
 				for (int j7 = 0; j7 < 2; j7++)
 				{
 					px7 = 24;
-					py7 = TYPE_AS_RANKUP_TOWN_AUTO + 40 * j7;
+					py7 = 73 + 40 * j7;
 					bool isSele = j7 == this.select_;
 					g.DrawImage(this.apdat_.resCom_.img[348 + ((!isSele) ? 0 : 1)], (float)px7, (float)py7);
 					TouchOption op = TouchOption.Create().Margin(20, 20, 10, 10);
@@ -551,7 +551,7 @@ namespace form
 					g.DrawImage(this.apdat_.resCom_.img[346 + j7], (float)(px7 + 15 - 3), (float)(py7 + 15 - 2));
 					if (j7 == 0)
 					{
-						int ofceX = px7 + TYPE_APLAN_TOP_NEWVER - 4;
+						int ofceX = px7 + 62 - 4;
 						int ofceY = py7 + 12;
 						if (bgData != null)
 						{
@@ -570,7 +570,7 @@ namespace form
 								displayMaptip = GameMachine.GetGameDisplayModeUpdate(bgData, this.frame_);
 							}
 							MapchipData mapchipData = this.apdat_.mapchipData_[bgData.mapchipDataId_];
-							MapchipData.Draw_mapchip(g, ofceX + TYPE_TENANT_ITEM_ANIME - 14, ofceY - 1 + 1, 0, mapchipData, 1, displayMaptip, 0);
+							MapchipData.Draw_mapchip(g, ofceX + 96 - 14, ofceY - 1 + 1, 0, mapchipData, 1, displayMaptip, 0);
 						}
 					}
 					else
@@ -629,7 +629,7 @@ namespace form
 				}
 				pointerX = 20;
 				py7 = 145;
-				this.apdat_.DrawBox(g, pointerX, py7, pointerX + 199, py7 + TYPE_TENANT_INFO_ITEMSELECT - 42 + 2, 1);
+				this.apdat_.DrawBox(g, pointerX, py7, pointerX + 199, py7 + 94 - 42 + 2, 1);
 				for (int j7 = 0; j7 < 3; j7++)
 				{
 					// Only the first row gets an extra 9 px. Row 1 is skipped by the continue
@@ -711,12 +711,12 @@ namespace form
 				// page_ is zero-based, so page 0 reads "1/2".
 				string title = "游戏开发" + (this.page_ + 1) + "/2";
 				this.apdat_.DrawWindow(g, DEF_WSIZE_W8, DEF_WSIZE_H8, 0, title);
-				this.apdat_.DrawBox(g, 11, TYPE_APLAN_TOP_FINISH, 230, 195);
+				this.apdat_.DrawBox(g, 11, 64, 230, 195);
 				this.Draw_titleBarArrow(g, DEF_WSIZE_W8, DEF_WSIZE_H8);
 				GameData gData2 = this.udat_.GetGameDevelGameData();
 				BaseGameData bData = gData2.GetBaseGameData();
 				GuestData dev = this.udat_.GetGameDevelDeveloperData();
-				py7 = TYPE_DEVEL_NV_LOCATIONTEST;
+				py7 = 60;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("开发新游戏", 120f, (float)py7, 2);
 				int cnum = 80;
@@ -724,32 +724,32 @@ namespace form
 				if (this.page_ == 0)
 				{
 					px7 = 21;
-					py7 = TYPE_GETGUEST_POPULAR_BUILD;
+					py7 = 83;
 					for (int j7 = 0; j7 < 3; j7++)
 					{
 						px7 = 21;
-						py7 = TYPE_GETGUEST_POPULAR_BUILD;
+						py7 = 83;
 						int width8 = 0;
 						int height8 = 0;
 						if (j7 == 0)
 						{
 							px7 = 21;
-							py7 = TYPE_GETGUEST_POPULAR_BUILD;
-							width8 = TYPE_CHARA_INFO;
-							height8 = TYPE_AS_RANKUP_TOWN_ANIME;
+							py7 = 83;
+							width8 = 84;
+							height8 = 74;
 						}
 						else if (j7 == 1)
 						{
-							px7 = 21 + TYPE_CLERK_INFO_RECRUIT;
-							py7 = TYPE_GETGUEST_POPULAR_BUILD + 1;
-							width8 = TYPE_GET_OBJ_TOGATHER;
+							px7 = 21 + 91;
+							py7 = 83 + 1;
+							width8 = 108;
 							height8 = 40;
 						}
 						else if (j7 == 2)
 						{
-							px7 = 21 + TYPE_CLERK_INFO_RECRUIT;
-							py7 = TYPE_GETGUEST_POPULAR_BUILD + TYPE_DEVEL_NV_TOP;
-							width8 = TYPE_GET_OBJ_TOGATHER;
+							px7 = 21 + 91;
+							py7 = 83 + 49;
+							width8 = 108;
 							height8 = 26;
 						}
 						this.Draw_selectFrame(g, px7, py7, width8, height8, j7 == this.select_);
@@ -778,7 +778,7 @@ namespace form
 							g.DrawString(dev.name_, (float)(px7 + 9), (float)(py7 + 23));
 							MyFormBase.BackFontSize(g);
 							UserData.SetDispPlayerData(0, dev, 0, 2, this.frame2_);
-							UserData.DrawDispPlayer(g, px7 + TYPE_CLERK_INFO_RECRUIT, py7 + 34, 0, 0);
+							UserData.DrawDispPlayer(g, px7 + 91, py7 + 34, 0, 0);
 						}
 						else if (j7 == 2)
 						{
@@ -786,15 +786,15 @@ namespace form
 							MyFormBase.PushFontSize(g, 10);
 							g.DrawString("道具", (float)(px7 + 8), (float)(py7 + 8));
 							MyFormBase.BackFontSize(g);
-							g.SetColor(Graphics.GetColorOfRGB(255, 217, TYPE_CHARA_INFO_ITEMSELECT));
+							g.SetColor(Graphics.GetColorOfRGB(255, 217, 85));
 							MyFormBase.PushFontSize(g, 10);
-							g.DrawStringBold("个使用", (float)(px7 + TYPE_TENANT_ITEM_ANIME), (float)(py7 + 8 + 1), Graphics.GetColorOfRGB(TYPE_GET_OBJ_FROM_AWARD, TYPE_AS_RANKUP_TOWN_ANIME, 34), 4);
+							g.DrawStringBold("个使用", (float)(px7 + 96), (float)(py7 + 8 + 1), Graphics.GetColorOfRGB(104, 74, 34), 4);
 							MyFormBase.BackFontSize(g);
 							// The figure is the list size minus one, and 0 when the list holds at
 							// most one entry. For example, size 3 shows 2, and sizes 0 and 1 show
 							// 0.
 							int r = (this.udat_.develBtmItemList_.Size() > 1) ? (this.udat_.develBtmItemList_.Size() - 1) : 0;
-							this.apdat_.DrawNumImage(g, 8, (long)r, px7 + TYPE_DEVEL_NV_LOCATIONTEST, py7 + 7, 0, 4);
+							this.apdat_.DrawNumImage(g, 8, (long)r, px7 + 60, py7 + 7, 0, 4);
 						}
 						if (j7 == this.select_)
 						{
@@ -859,12 +859,12 @@ namespace form
 				GuestData dev2 = this.udat_.GetGameDevelDeveloperData();
 				string title2 = "游戏开发" + (this.page_ + 1) + "/2";
 				this.apdat_.DrawWindow(g, DEF_WSIZE_W8, DEF_WSIZE_H8, 0, title2);
-				this.apdat_.DrawBox(g, 11, TYPE_APLAN_TOP_FINISH, 230, 195);
+				this.apdat_.DrawBox(g, 11, 64, 230, 195);
 				if (isOutro)
 				{
 					this.Draw_titleBarArrow(g, DEF_WSIZE_W8, DEF_WSIZE_H8);
 				}
-				pointerY = TYPE_DEVEL_NV_COMPLETE;
+				pointerY = 61;
 				string str4 = string.Empty;
 				if (this.type_ == TYPE_DEVEL_NV_PARAMUP || this.type_ == TYPE_DEVEL_NV_PARAMUP2)
 				{
@@ -914,26 +914,26 @@ namespace form
 				if (this.page_ == 0)
 				{
 					px7 = 21;
-					py7 = TYPE_GETGUEST_POPULAR_BUILD;
+					py7 = 83;
 					for (int j7 = 0; j7 < 2; j7++)
 					{
 						px7 = 21;
-						py7 = TYPE_GETGUEST_POPULAR_BUILD + 0;
+						py7 = 83 + 0;
 						int width9 = 0;
 						int height9 = 0;
 						if (j7 == 0)
 						{
 							px7 = 21;
-							py7 = TYPE_GETGUEST_POPULAR_BUILD + 0;
-							width9 = TYPE_CHARA_INFO;
-							height9 = TYPE_AS_RANKUP_TOWN_ANIME;
+							py7 = 83 + 0;
+							width9 = 84;
+							height9 = 74;
 						}
 						else if (j7 == 1)
 						{
-							px7 = 21 + TYPE_CLERK_INFO_RECRUIT;
-							py7 = TYPE_GETGUEST_POPULAR_BUILD + 0 + 1;
-							width9 = TYPE_GET_OBJ_TOGATHER;
-							height9 = TYPE_AS_RANKUP_TOWN_AUTO;
+							px7 = 21 + 91;
+							py7 = 83 + 0 + 1;
+							width9 = 108;
+							height9 = 73;
 						}
 						this.Draw_selectFrame(g, px7, py7, width9, height9, false);
 						if (j7 == 0)
@@ -958,18 +958,18 @@ namespace form
 								g.DrawString(dev2.name_, (float)(px7 + 9), (float)(py7 + 23));
 								MyFormBase.BackFontSize(g);
 								UserData.SetDispPlayerData(0, dev2, 0, 2, this.frame2_);
-								UserData.DrawDispPlayer(g, px7 + TYPE_CLERK_INFO_RECRUIT, py7 + 34, 0, 0);
+								UserData.DrawDispPlayer(g, px7 + 91, py7 + 34, 0, 0);
 								this.Draw_icon(g, px7 + 11, py7 + 45 - 2, 19, 0);
 								g.SetColor(SC_WINDOW_BLACK);
 								g.DrawString(GuestData.PARAM_NAME[0], (float)(px7 + 11 + 18), (float)(py7 + 45));
 							}
 							else if (this.type_ == TYPE_DEVEL_NV_NEWGAME)
 							{
-								int x9 = px7 + TYPE_DEVEL_NV_ANIME_ITEM;
+								int x9 = px7 + 54;
 								int y2 = py7 + 35;
 								g.SetColor(SC_WINDOW_BLUE);
 								g.DrawString("改变名称", (float)x9, (float)(y2 - 20), 2);
-								int nwidth3 = TYPE_CHARA_INFO;
+								int nwidth3 = 84;
 								if (this.select_ == 1)
 								{
 									g.SetColor(SC_WINDOW_SELECT);
@@ -1044,12 +1044,12 @@ namespace form
 				ActivityData aData2 = this.activityData_;
 				this.apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, "事件");
 				this.apdat_.DrawBox(g, 15, 139, 224, 202);
-				py7 = TYPE_ASSO_CHALLENGE;
+				py7 = 67;
 				g.DrawImage(this.apdat_.resEvent_.img[11], 30f, (float)py7);
 				py7 = 152;
-				// RateConvert is given frames 5 to 40 and the range 0 to TYPE_DEVEL_NV_PARAMUP,
+				// RateConvert is given frames 5 to 40 and the range 0 to 58,
 				// and its result is the height of the clip that reveals the effect text.
-				int scaledValue = GameUtil.RateConvert(this.frame_, 5, 40, 0, TYPE_DEVEL_NV_PARAMUP, true);
+				int scaledValue = GameUtil.RateConvert(this.frame_, 5, 40, 0, 58, true);
 				g.ClipRect(0f, (float)py7, 240f, (float)scaledValue, true);
 				pointerY = py7 + 8;
 				// Only effect codes 1, 2 and 9 produce text; any other code leaves the area empty.
@@ -1104,16 +1104,16 @@ namespace form
 				// and is hidden when it is 0 to 20.
 				if (this.frame_ >= 40 && this.frame_ % 40 > 20)
 				{
-					this.apdat_.DrawSeb(g, 213, DEF_WSIZE_H3, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[TYPE_AS_RANKUP_TOWN], 0);
+					this.apdat_.DrawSeb(g, 213, DEF_WSIZE_H3, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[72], 0);
 				}
-				py7 = TYPE_ASSO_CHALLENGE;
+				py7 = 67;
 				g.ClipRect(0f, (float)py7, 240f, 79f, true);
 				// The bounce advances every other frame and holds on its last offset once frame_ /
 				// 2 passes the end of EVENT_HAPPY_ANIME_OY.
 				int fx = this.frame_ / 2;
 				int[] randX = new int[]
 				{
-					TYPE_VACATION_TOP,
+					65,
 					120,
 					175
 				};
@@ -1126,7 +1126,7 @@ namespace form
 				this.apdat_.DrawSeb(g, randX[1], pointerY, this.apdat_.resEvent_.seb[1], this.apdat_.resEvent_.img[2], 0);
 				this.apdat_.DrawSeb(g, randX[2], pointerY, this.apdat_.resEvent_.seb[2], this.apdat_.resEvent_.img[3], 0);
 				px7 = 30;
-				py7 = TYPE_ASSO_CHALLENGE;
+				py7 = 67;
 				// Every 10 frames the source rectangle switches between rows 0 and 24 of the
 				// image, giving a two-frame flicker.
 				if (this.frame_ % 20 / 10 == 0)

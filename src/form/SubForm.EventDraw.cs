@@ -90,14 +90,14 @@ public partial class SubForm : MyFormBase
         // These three types draw their own panel or backing, so they skip the shared box.
         if ((type != TYPE_VACATION_P2_CAP_FINISH) && (type != TYPE_GAMEROOM2_FINISH) && (type != TYPE_ASSO_CHALLENGE_ANIME_NEWVER))
         {
-            this.apdat_.DrawBox(g, 15, 0x8b - (windowOffset / 2), 0xe0, (0x8b - (windowOffset / 2)) + TYPE_APLAN_TOP_NEWVER_P2 + windowOffset);
+            this.apdat_.DrawBox(g, 15, 0x8b - (windowOffset / 2), 0xe0, (0x8b - (windowOffset / 2)) + 63 + windowOffset);
         }
         int baseX = 0;
         int baseY = 0;
         int posX = 0;
         int posY = 0;
         Font font = g.GetFont(null);
-        baseY = TYPE_ASSO_CHALLENGE_TOP - (windowOffset / 2);
+        baseY = 66 - (windowOffset / 2);
         // The scene backdrop is drawn unclipped at x 30. The clip rectangles below match its 180
         // by 82 area.
         g.DrawImage(this.apdat_.resEvent_.img[0x11], 30f, (float) baseY);
@@ -124,14 +124,14 @@ public partial class SubForm : MyFormBase
             // the cell index. The result is a two-cell machine.
             for (int i = 0; i < 2; i++)
             {
-                int x = (posX - TYPE_DEVEL_NV_LOCATIONTEST) + (i * TYPE_DEVEL_NV_LOCATIONTEST);
+                int x = (posX - 60) + (i * 60);
                 int y = posY;
                 int[] displayMode = null;
                 displayMode = GameMachine.GetGameDisplayModeUpdate(baseGameData, this.frame_);
                 MapchipData md = this.apdat_.mapchipData_[baseGameData.mapchipDataId_];
                 MapchipData.Draw_mapchip(g, x, y, i, md, 1, displayMode, 0);
             }
-            posY = baseY + TYPE_AS_RANKUP_TOWN_ANIME;
+            posY = baseY + 74;
             // The guest line widens with the number of guests. The count is scaled over 3 to 10
             // onto the range between the two L2 or R2 edge values.
             int fromPos = GameUtil.RateConvert(this.GuestList.Size(), 3, 10, YOKOLINE_POS_L2[0], YOKOLINE_POS_L2[1], true);
@@ -237,7 +237,7 @@ public partial class SubForm : MyFormBase
             BaseGameData baseGameData = this.apdat_.baseGameData_[hscData.game_];
             for (int k = 0; k < 2; k++)
             {
-                posX = TYPE_ASSO_CHALLENGE_TOP + (20 * k);
+                posX = 66 + (20 * k);
                 posY = 0x8d;
                 int frameType = 0;
                 int charaNo = 0;
@@ -283,11 +283,11 @@ public partial class SubForm : MyFormBase
             {
                 // value1_ indexes RANKUP_ADDPRICE and must be within its length.
                 int addPrice = HscData.RANKUP_ADDPRICE[this.value1_];
-                posY = TYPE_CHARA_INFO_FAVORGAME_LIST;
+                posY = 87;
                 this.apdat_.Draw_plusMoney(g, 120, posY, addPrice, 9, 2);
-                // The sparkle plays only from frame 40 up to TYPE_DEVEL_NV_SELE_ITEM. (elapsed %
+                // The sparkle plays only from frame 40 up to 52. (elapsed %
                 // 12) / 4 cycles 0, 1, 2, changing every 4 frames.
-                if ((this.frame_ >= 40) && (this.frame_ < TYPE_DEVEL_NV_SELE_ITEM))
+                if ((this.frame_ >= 40) && (this.frame_ < 52))
                 {
                     int elapsed = this.frame_ - 40;
                     if (elapsed >= 0)
@@ -318,18 +318,18 @@ public partial class SubForm : MyFormBase
                         total += this.hscValue_[k][0];
                     }
                 }
-                int totalWidth = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+                int totalWidth = 70;
                 posX = 0x24;
-                posY = TYPE_AS_RANKUP_TOWN_AUTO;
+                posY = 73;
                 g.SetColor(SC_WINDOW_WHITE);
                 g.DrawStringBold("合计", (float) posX, (float) (posY - 1), Graphics.GetColorOfRGB(0, 0, 0x99));
                 g.SetColor(SC_WINDOW_BLACK);
-                // The total is drawn at posX plus the value of TYPE_ASSO_CHALLENGE_ANIME_NEWVER,
+                // The total is drawn at posX plus totalWidth,
                 // which serves as a pixel offset here.
                 this.apdat_.Draw_scoreValue(g, posX + totalWidth, posY, total, 20, 4);
-                int bestWidth = TYPE_GAMEROOM2_SELE_GUESTADD;
+                int bestWidth = 78;
                 posX = 0x7d;
-                posY = TYPE_AS_RANKUP_TOWN_AUTO;
+                posY = 73;
                 g.SetColor(SC_WINDOW_WHITE);
                 g.DrawStringBold("最高得分", (float) posX, (float) (posY - 1), Graphics.GetColorOfRGB(0, 0, 0x99));
                 g.SetColor(SC_WINDOW_BLACK);
@@ -549,7 +549,7 @@ public partial class SubForm : MyFormBase
                         {
                             int gaugeX = (posX - 0x12) + 4;
                             int gaugeY = posY - 50;
-                            this.apdat_.DrawSeb(g, gaugeX, gaugeY, this.apdat_.resCom_.seb[TYPE_APLAN_TOP_FINISH], this.apdat_.resCom_.img[290], 0);
+                            this.apdat_.DrawSeb(g, gaugeX, gaugeY, this.apdat_.resCom_.seb[64], this.apdat_.resCom_.img[290], 0);
                             int gaugeLevel = 4;
                             if (step == 0)
                             {
@@ -565,7 +565,7 @@ public partial class SubForm : MyFormBase
                             {
                                 // Each gauge level moves the pip 5 px right. Level 4, used on
                                 // every step other than playing, sits at x + 22.
-                                this.apdat_.DrawSeb(g, gaugeX + 2 + (5 * gaugeLevel), gaugeY + 9, this.apdat_.resCom_.seb[TYPE_APLAN_TOP_FINISH], this.apdat_.resCom_.img[290], 1);
+                                this.apdat_.DrawSeb(g, gaugeX + 2 + (5 * gaugeLevel), gaugeY + 9, this.apdat_.resCom_.seb[64], this.apdat_.resCom_.img[290], 1);
                             }
                         }
                     }
@@ -622,7 +622,7 @@ public partial class SubForm : MyFormBase
             {
                 for (int k = 0; k < 2; k++)
                 {
-                    posX = TYPE_DEVEL_NV_COMPLETE + (0x15 * k);
+                    posX = 61 + (0x15 * k);
                     posY = 0x8e;
                     int frameType = 0;
                     int charaNo = 0;
@@ -650,7 +650,7 @@ public partial class SubForm : MyFormBase
                     // dispFukidashiType_ row.
                     if (k == 1)
                     {
-                        this.apdat_.Draw_fukidashi(g, ActivityData.DISP_COMMENT[activityData.dispFukidashiType_][ActivityData.DISP_COMMENTINDEX], posX, posY - TYPE_DEVEL_NV_SELE_GAME);
+                        this.apdat_.Draw_fukidashi(g, ActivityData.DISP_COMMENT[activityData.dispFukidashiType_][ActivityData.DISP_COMMENTINDEX], posX, posY - 51);
                     }
                 }
             }
@@ -661,7 +661,7 @@ public partial class SubForm : MyFormBase
             BaseGameData baseGameData = this.baseGameData_;
             for (int k = 0; k < 2; k++)
             {
-                posX = TYPE_DEVEL_NV_SELE_ITEM + (20 * k);
+                posX = 52 + (20 * k);
                 posY = TRCX;
                 int frameType = 0;
                 int frameAnime = 0;
@@ -711,7 +711,7 @@ public partial class SubForm : MyFormBase
                 // Clipping to the 17 px strip above posY makes it appear to rise out of a line.
                 int slideY = GameUtil.RateConvert(this.frame_, 0, 6, 0x11, 0, true);
                 g.ClipRect(85f, (float) (posY - 17), 70f, 17f, true);
-                this.apdat_.DrawSeb(g, 120, posY + slideY, this.apdat_.resCom_.seb[TYPE_GAMEROOM2_TOP], this.apdat_.resCom_.img[0x14d], combiType);
+                this.apdat_.DrawSeb(g, 120, posY + slideY, this.apdat_.resCom_.seb[75], this.apdat_.resCom_.img[0x14d], combiType);
                 g.PopClip();
             }
             for (int k = 0; k < this.GuestList.Size(); k++)
@@ -724,8 +724,8 @@ public partial class SubForm : MyFormBase
                 UserData.SetDispPlayerData(animeType, guest, animeIndex, 2, this.frame2_);
                 UserData.DrawDispPlayer(g, posX, posY, 0, animeIndex);
             }
-            int iconFromY = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
-            int iconToY = TYPE_GENERATION_ALLINFO;
+            int iconFromY = 70;
+            int iconToY = 115;
             if (this.page_ == 0)
             {
                 if (this.animeData_[0] == 1)
@@ -733,7 +733,7 @@ public partial class SubForm : MyFormBase
                     // During step 1 the icon travels from iconFromY to iconToY over
                     // ANIME_GAMESTREN[1] ticks of animeData_[1].
                     posY = GameUtil.RateConvert(this.animeData_[1], 0, ANIME_GAMESTREN[this.animeData_[0]], iconFromY, iconToY, true);
-                    this.Draw_icon(g, TYPE_BEFRIEND5, posY - 8, 1, 0);
+                    this.Draw_icon(g, 112, posY - 8, 1, 0);
                 }
             }
             else if ((this.page_ == 1) && (this.frame_ < 12))
@@ -781,7 +781,7 @@ public partial class SubForm : MyFormBase
                 this.Draw_eventCharaFrame(g, posX, posY, charaNo, frameType, 2, frameAnime);
                 if ((type == TYPE_DEVEL_NV_DEVELSTART) && (k == 1))
                 {
-                    this.apdat_.Draw_fukidashi(g, "加油！", posX, posY - TYPE_DEVEL_NV_SELE_ITEM);
+                    this.apdat_.Draw_fukidashi(g, "加油！", posX, posY - 52);
                 }
             }
             posX = 0x78;
@@ -793,7 +793,7 @@ public partial class SubForm : MyFormBase
             for (int k = 0; k < this.GuestList.Size(); k++)
             {
                 GuestData guest = (GuestData) this.GuestList.ElementAt(k);
-                posX = (TYPE_DEVEL_NV_SELE_ITEM + (20 * k)) + 5;
+                posX = (52 + (20 * k)) + 5;
                 posY = 0x88;
                 int animeType = 0;
                 int animeIndex = 0;
@@ -813,7 +813,7 @@ public partial class SubForm : MyFormBase
                 UserData.SetDispPlayerData(animeType, guest, animeIndex, 1, this.frame2_);
                 UserData.DrawDispPlayer(g, posX, posY, 0, animeIndex);
             }
-            int effectY = TYPE_GENERATION_ALLINFO;
+            int effectY = 115;
             if (type == TYPE_DEVEL_NV_ANIME)
             {
                 if ((this.page_ == 1) && (this.frame_ < 12))
@@ -863,11 +863,11 @@ public partial class SubForm : MyFormBase
                 this.Draw_eventCharaFrame(g, posX, posY, charaNo, frameType, 2, frameAnime);
                 if ((type == TYPE_DEVEL_NV_DEVELSTART) && (k == 1))
                 {
-                    this.apdat_.Draw_fukidashi(g, "加油！", posX, posY - TYPE_DEVEL_NV_SELE_ITEM);
+                    this.apdat_.Draw_fukidashi(g, "加油！", posX, posY - 52);
                 }
                 else if (((type == TYPE_DEVEL_NV_ANIME_ITEM) && (k == 1)) && (this.animeData_[0] > 4))
                 {
-                    this.apdat_.Draw_fukidashi(g, "太好啦！", posX, posY - TYPE_DEVEL_NV_SELE_ITEM);
+                    this.apdat_.Draw_fukidashi(g, "太好啦！", posX, posY - 52);
                 }
             }
             posX = 0x78;
@@ -875,7 +875,7 @@ public partial class SubForm : MyFormBase
             int mapchipDataId = this.udat_.GetGameDevelGameData().GetBaseGameData().mapchipDataId_;
             MapchipData.DrawMapchip(g, posX - 30, posY, mapchipDataId, 0);
             GuestData developer = this.udat_.GetGameDevelDeveloperData();
-            posX = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+            posX = 70;
             posY = 0x88;
             int animeType = 0;
             int animeIndex = 0;
@@ -943,9 +943,9 @@ public partial class SubForm : MyFormBase
                 // EVENTOCCUR_DATA rows hold popularity in [0] and price in [1]. value2_ selects
                 // the row and must be in range.
                 int value = GenerationData.EVENTOCCUR_DATA[occurIndex][1];
-                posY = TYPE_CHARA_INFO_FAVORGAME_LIST;
+                posY = 87;
                 this.apdat_.Draw_plusMoney(g, 120, posY, value, 9, 2);
-                if ((this.frame_ >= 40) && (this.frame_ < TYPE_DEVEL_NV_SELE_ITEM))
+                if ((this.frame_ >= 40) && (this.frame_ < 52))
                 {
                     int elapsed = this.frame_ - 40;
                     if (elapsed >= 0)
@@ -960,7 +960,7 @@ public partial class SubForm : MyFormBase
         {
             for (int k = 0; k < 2; k++)
             {
-                posX = TYPE_ASSO_CHALLENGE + (20 * k);
+                posX = 67 + (20 * k);
                 posY = TRCX;
                 int frameType = 0;
                 int frameAnime = 0;
@@ -996,7 +996,7 @@ public partial class SubForm : MyFormBase
                     {
                         str = "好想赢啊！";
                     }
-                    this.apdat_.Draw_fukidashi(g, str, posX, posY - TYPE_DEVEL_NV_ANIME_ITEM);
+                    this.apdat_.Draw_fukidashi(g, str, posX, posY - 54);
                 }
             }
         }
@@ -1008,7 +1008,7 @@ public partial class SubForm : MyFormBase
             // Page 3 replaces the black backing with a framed box and two decorative sprites.
             if (this.page_ != 3)
             {
-                this.Draw_blackBack(g, 9, baseY - 11, 0xde, TYPE_DEVEL_NV_NEWGAME);
+                this.Draw_blackBack(g, 9, baseY - 11, 0xde, 56);
             }
             else
             {
@@ -1016,7 +1016,7 @@ public partial class SubForm : MyFormBase
                 this.apdat_.DrawBox(g, 0x1a, boxY - 0x17, 0xd6, (boxY - 0x17) + 0x2e, 1);
                 this.apdat_.DrawSeb(g, 0xb3, boxY + 0x20, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[6], 8);
                 posX = 0xc7;
-                posY = (boxY + TYPE_DEVEL_NV_SELE_GAME) - 1;
+                posY = (boxY + 51) - 1;
                 this.apdat_.DrawSeb(g, posX, posY, this.apdat_.resCom_.seb[0x30], this.apdat_.resCom_.img[0x7e], 0);
             }
             if ((this.page_ == 0) || (this.page_ == 1))
@@ -1101,7 +1101,7 @@ public partial class SubForm : MyFormBase
             }
             else if (this.page_ != 1)
             {
-                this.Draw_blackBack(g, 9, baseY - 11, 0xde, TYPE_DEVEL_NV_NEWGAME);
+                this.Draw_blackBack(g, 9, baseY - 11, 0xde, 56);
             }
             else
             {
@@ -1109,7 +1109,7 @@ public partial class SubForm : MyFormBase
                 this.apdat_.DrawBox(g, 0x1a, boxY - 0x17, 0xd6, (boxY - 0x17) + 0x2e, 1);
                 this.apdat_.DrawSeb(g, 0xb3, boxY + 0x20, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[6], 8);
                 posX = 0xc7;
-                posY = (boxY + TYPE_DEVEL_NV_SELE_GAME) - 1;
+                posY = (boxY + 51) - 1;
                 this.apdat_.DrawSeb(g, posX, posY, this.apdat_.resCom_.seb[0x30], this.apdat_.resCom_.img[0x7e], 0);
             }
             if (this.page_ == 0)
@@ -1246,7 +1246,7 @@ public partial class SubForm : MyFormBase
                             {
                                 int[] posXList = HSCPOS_X;
                                 posX = posXList[k] + 20;
-                                posY = TYPE_CLERK_INFO_RECRUIT;
+                                posY = 91;
                                 this.apdat_.Draw_scoreValue(g, posX, (posY - 40) + 0x29, this.hscValue_[k][0], 20, 2);
                             }
                         }
@@ -1291,7 +1291,7 @@ public partial class SubForm : MyFormBase
                         // Parameter table: a name column, then one 0x2c px column per slot in
                         // grGuestAry_ and one 16 px row per entry in PARAM_NAME. The drawn right
                         // edge assumes three slot columns.
-                        int nameWidth = TYPE_APLAN_TOP_NEWVER_P2;
+                        int nameWidth = 63;
                         int cellWidth = 0x2c;
                         int tableWidth = (nameWidth - 1) + (cellWidth * 3);
                         int rowHeight = 0x10;
@@ -1332,7 +1332,7 @@ public partial class SubForm : MyFormBase
                                 {
                                     numColor = 15;
                                 }
-                                g.SetColor(Graphics.GetColorOfRGB(0x39, 0x39, TYPE_ASSO_CHALLENGE_ANIME_NEWVER));
+                                g.SetColor(Graphics.GetColorOfRGB(0x39, 0x39, 70));
                                 g.FillRect((float) (posX + 1), (float) (posY + 1), (float) (cellWidth - 2), (float) (rowHeight - 2));
                                 int valueMax = GuestData.PARAM_VALUE_MAX[row];
                                 // The bar fills the inner width (0x2c - 2 = 42 px) in proportion
@@ -1343,15 +1343,15 @@ public partial class SubForm : MyFormBase
                                 // colour set just above.
                                 if (row == 0)
                                 {
-                                    g.SetColor(Graphics.GetColorOfRGB(0xfc, TYPE_DEVEL_NV_ANIME_ITEM, 0));
+                                    g.SetColor(Graphics.GetColorOfRGB(0xfc, 54, 0));
                                 }
                                 else if (row == 1)
                                 {
-                                    g.SetColor(Graphics.GetColorOfRGB(TYPE_CHARA_INFO, 0xbc, 0xff));
+                                    g.SetColor(Graphics.GetColorOfRGB(84, 0xbc, 0xff));
                                 }
                                 else if (row == 2)
                                 {
-                                    g.SetColor(Graphics.GetColorOfRGB(TYPE_GET_OBJ_FROM_CHARA, 0xff, 0x79));
+                                    g.SetColor(Graphics.GetColorOfRGB(103, 0xff, 0x79));
                                 }
                                 else if (row == 3)
                                 {
@@ -1424,11 +1424,11 @@ public partial class SubForm : MyFormBase
             this.Draw_icon(g, nameX, posY - 2, 6, baseGameData.icon_);
             g.SetColor(SC_WINDOW_BLACK);
             g.DrawString(baseGameData.name_, (float) (nameX + 20), (float) posY);
-            int rankX = (posX + TYPE_GET_OBJ_FROM_TMAWARD) - 10;
+            int rankX = (posX + 106) - 10;
             g.SetColor(SC_WINDOW_BLACK);
             g.DrawString("难度", (float) (rankX + 27), (float) posY);
             this.Draw_icon(g, rankX + 27 + 28, posY - 1, 23, hscData.rank_ + 2);
-            baseX = TYPE_ASSO_CHALLENGE_ANIME_NEWVER;
+            baseX = 70;
             baseY = 177;
             g.SetColor(SC_WINDOW_BLACK);
             // COSTMODE 1 charges money and COSTMODE 0 charges hearts. Hearts are drawn in colour
@@ -1499,9 +1499,9 @@ public partial class SubForm : MyFormBase
             else if (this.page_ == 1)
             {
                 // The caption is revealed top-down by a clip that grows from 0 to
-                // TYPE_DEVEL_NV_PARAMUP px between frames 5 and 40. That is also when the cursor
+                // 58 px between frames 5 and 40. That is also when the cursor
                 // appears.
-                int clipHeight = GameUtil.RateConvert(this.frame_, 5, 40, 0, TYPE_DEVEL_NV_PARAMUP, true);
+                int clipHeight = GameUtil.RateConvert(this.frame_, 5, 40, 0, 58, true);
                 g.SetClip(0f, (float) baseY, 240f, (float) clipHeight);
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString("开发出", 120f, (float) baseY, 2);
@@ -1525,14 +1525,14 @@ public partial class SubForm : MyFormBase
         else if (this.type_ == TYPE_GENERATION_BONUSUP)
         {
             baseY = 0x98;
-            int clipHeight = GameUtil.RateConvert(this.frame_, 5, 40, 0, TYPE_DEVEL_NV_PARAMUP, true);
+            int clipHeight = GameUtil.RateConvert(this.frame_, 5, 40, 0, 58, true);
             g.SetClip(0f, (float) baseY, 240f, (float) clipHeight);
             string s = string.Empty;
             int width = 0;
             int generation = this.value1_;
             // value1_ is the generation and picks both the icon and the sprite frame. sprite[4] of
             // that frame is added into the width used for centring.
-            int[] sprite = this.apdat_.resCom_.seb[TYPE_AS_RANKUP_TOWN_ANIME].GetSprite(generation, 0);
+            int[] sprite = this.apdat_.resCom_.seb[74].GetSprite(generation, 0);
             int occurIndex = this.value2_;
             int price = GenerationData.EVENTOCCUR_DATA[occurIndex][1];
             int popularity = GenerationData.EVENTOCCUR_DATA[occurIndex][0];
@@ -1542,7 +1542,7 @@ public partial class SubForm : MyFormBase
                 s = "的年龄段人气";
                 width = (18 + sprite[4]) + 4 + font.StringWidth(s);
                 this.Draw_icon(g, 120 - (width / 2), posY - 2, 8, generation);
-                this.apdat_.DrawSeb(g, (120 - (width / 2)) + 0x12, posY, this.apdat_.resCom_.seb[TYPE_AS_RANKUP_TOWN_ANIME], this.apdat_.resCom_.img[330], generation);
+                this.apdat_.DrawSeb(g, (120 - (width / 2)) + 0x12, posY, this.apdat_.resCom_.seb[74], this.apdat_.resCom_.img[330], generation);
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString(s, (float) (120 + (width / 2)), (float) posY, 4);
                 posY = (baseY + 12) + 0x16;
@@ -1558,7 +1558,7 @@ public partial class SubForm : MyFormBase
                 s = "的使用费";
                 width = (18 + sprite[4]) + 4 + font.StringWidth(s);
                 this.Draw_icon(g, 120 - (width / 2), posY - 2, 8, generation);
-                this.apdat_.DrawSeb(g, (120 - (width / 2)) + 0x12, posY, this.apdat_.resCom_.seb[TYPE_AS_RANKUP_TOWN_ANIME], this.apdat_.resCom_.img[330], generation);
+                this.apdat_.DrawSeb(g, (120 - (width / 2)) + 0x12, posY, this.apdat_.resCom_.seb[74], this.apdat_.resCom_.img[330], generation);
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString(s, (float) (120 + (width / 2)), (float) posY, 4);
                 posY += 0x12;
@@ -1586,7 +1586,7 @@ public partial class SubForm : MyFormBase
             baseY = 0x9a;
             // The same growing clip as elsewhere reveals the star, game and price lines by frame
             // 40.
-            int clipHeight = GameUtil.RateConvert(this.frame_, 5, 40, 0, TYPE_DEVEL_NV_PARAMUP, true);
+            int clipHeight = GameUtil.RateConvert(this.frame_, 5, 40, 0, 58, true);
             g.ClipRect(0f, (float) baseY, 240f, (float) clipHeight, true);
             baseY = 0x9e;
             // Shows rank + 1 stars out of 5, so value1_ 0 gives one star.

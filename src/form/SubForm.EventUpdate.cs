@@ -161,7 +161,7 @@ namespace form
 									int di = game.GameUtil.Random(actData.discoverDevelItem_.Length);
 									ItemData itemData = apdat_.itemData_[actData.discoverDevelItem_[di]];
 									// 報告メッセージ
-									SubForm sfrm = apdat_.ExecEvent(TYPE_REPORT, null, null);
+									SubForm sfrm = apdat_.ExecEvent(117, null, null);
 									sfrm.humanCharaType_ = 1;
 									sfrm.humanCharaIndex_ = guestData.id_;
 									// 獲得表示
@@ -224,7 +224,7 @@ namespace form
 						if (type_ == TYPE_APLAN_TOP_NEWVER_P2) {
 							ActivityData actData = activityData_;
 							actData.ChangeActState(2);
-							apdat_.ExecEvent(TYPE_ASSO_CHALLENGE_TOP, actData.name_, null);
+							apdat_.ExecEvent(66, actData.name_, null);
 							apdat_.AddPopupMessage(14, actData.name_);
 							apdat_.SubMoney(actData.GetCost(), 4);
 						}
@@ -434,9 +434,9 @@ namespace form
 							bool rankover = IsAchieveHighScore(hscData);
 							if (rankover) {
 								// 昇格街の自動通過
-								apdat_.ExecEvent(TYPE_AS_RANKUP_TOWN_AUTO, null, null);
+								apdat_.ExecEvent(73, null, null);
 								// 昇格演出
-								apdat_.ExecEvent(TYPE_AS_RANKUP_TOWN_ANIME, null, null);
+								apdat_.ExecEvent(74, null, null);
 								// 昇格画面へ移動
 								SubForm frm = new SubForm(TYPE_ASSO_CHALLENGE_BONUS);
 								frm.hscData_ = hscData_;

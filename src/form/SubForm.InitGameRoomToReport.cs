@@ -643,7 +643,7 @@ namespace form {
                 SetGenerationGuestAry();
 
                 if (gadat1.IsDevelopGameData()) {
-                    SetSoftLabel(AppData.softLabels_[TYPE_DEVEL_NV_NEWGAME], AppData.softLabels_[3], null, null);
+                    SetSoftLabel(AppData.softLabels_[56], AppData.softLabels_[3], null, null);
                     //テナント情報NEW初回
                     if (!apdat_.CheckAlreadyEvent(172)) {
                         apdat_.ExecEvent(172, null, null);

@@ -33,7 +33,7 @@ namespace form
                 arrow_situation = false;
             }
             apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + dy2, 0, btl_swtch);
-            apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME - dy2 / 2, 219, TYPE_AS_RANKUP_TOWN_ANIME - dy2 / 2 + 110 + dy2);
+            apdat_.DrawBox(g, 17, 74 - dy2 / 2, 219, 74 - dy2 / 2 + 110 + dy2);
             if (arrow_situation)
             {
                 Draw_titleBarArrow(g, 220, DEF_WSIZE_H1 + dy2);
@@ -42,7 +42,7 @@ namespace form
             int y = 0;
             int num3 = 0;
             int num4 = 0;
-            y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER - dy2 / 2;
+            y = 70 - dy2 / 2;
             g.SetColor(SC_WINDOW_BLACK);
             if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
             {
@@ -55,10 +55,10 @@ namespace form
                 }
                 else if (page_ == 1)
                 {
-                    num3 = TYPE_DEVEL_NV_NEWGAME;
+                    num3 = 56;
                     Draw_icon(g, num3, y - 2, 18, 6);
                     g.DrawString(BaseGameData.PARAM_NAME[0], num3 + 18, y);
-                    num3 = TYPE_GENERATION_BONUSUP;
+                    num3 = 114;
                     Draw_icon(g, num3, y - 2, 18, 5);
                     g.DrawString(BaseGameData.PARAM_NAME[1], num3 + 18, y);
                     num3 = 169;
@@ -77,17 +77,17 @@ namespace form
                 else if (page_ == 1)
                 {
                     g.DrawString("游戏名", 30, y);
-                    num3 = TYPE_CLERK_INFO_RECRUIT;
+                    num3 = 91;
                     g.DrawString("容量", num3, y);
                     num3 = 152;
                     g.DrawString("研发点数", num3, y);
                 }
                 else if (page_ == 2)
                 {
-                    num3 = TYPE_DEVEL_NV_NEWGAME;
+                    num3 = 56;
                     Draw_icon(g, num3, y - 2, 18, 6);
                     g.DrawString(BaseGameData.PARAM_NAME[0], num3 + 18, y);
-                    num3 = TYPE_GENERATION_BONUSUP;
+                    num3 = 114;
                     Draw_icon(g, num3, y - 2, 18, 5);
                     g.DrawString(BaseGameData.PARAM_NAME[1], num3 + 18, y);
                     num3 = 169;
@@ -103,7 +103,7 @@ namespace form
                 g.DrawString("研发点数", num3, y);
             }
             x = 30;
-            y = TYPE_TENANT_SETUP_CHANGE - dy2 / 2;
+            y = 97 - dy2 / 2;
             for (int i = this.scrollValue_; i < this.GuestList.Size(); i++)
             {
                 int num6 = i - this.scrollValue_;
@@ -219,13 +219,13 @@ namespace form
                 x = 24;
                 for (int i = 0; i < 2; i++)
                 {
-                    num3 = x + TYPE_GET_OBJ_KUMAX * i;
+                    num3 = x + 109 * i;
                     num4 = y;
                     if (i == 0)
                     {
                         string str2 = "种类:";
                         string name = data3.name_;
-                        int fontSize = main.AppData.GetLimitFontSize(g, name, TYPE_AS_RANKUP_TOWN, 12, 10);
+                        int fontSize = main.AppData.GetLimitFontSize(g, name, 72, 12, 10);
                         g.SetColor(SC_WINDOW_BLACK);
                         g.DrawString2(str2, (float)num3, (float)num4);
                         form.MyFormBase.PushFontSize(g, fontSize);
@@ -329,12 +329,12 @@ namespace form
                 windowTitle = "关注的人一览表";
             }
             apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + n2, 0, windowTitle);
-            apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME - n2 / 2, 219, TYPE_AS_RANKUP_TOWN_ANIME - n2 / 2 + 110 + n2);
+            apdat_.DrawBox(g, 17, 74 - n2 / 2, 219, 74 - n2 / 2 + 110 + n2);
             int num2 = 0;
             int y = 0;
             int num4 = 0;
             int num5 = 0;
-            y = TYPE_ASSO_CHALLENGE_ANIME_NEWVER - n2 / 2;
+            y = 70 - n2 / 2;
             g.SetColor(SC_WINDOW_BLACK);
             if (type == TYPE_CHARA_INFO_FAVORGAME_LIST)
             {
@@ -347,7 +347,7 @@ namespace form
                 g.DrawString(str, (120 - num6 / 2) + 0x12, y);
             }
             num2 = 30;
-            y = TYPE_TENANT_SETUP_CHANGE - n2 / 2;
+            y = 97 - n2 / 2;
             for (int i = this.scrollValue_; i < this.GuestList.Size(); i++)
             {
                 int num8 = i - this.scrollValue_;

@@ -56,7 +56,7 @@ namespace form
 			
 			apdat_.DrawWindow(g,220,DEF_WSIZE_H1 + h,0,name);
 
-			apdat_.DrawBox(g,17,TYPE_AS_RANKUP_TOWN_ANIME-h/2,219,TYPE_AS_RANKUP_TOWN_ANIME-h/2+110+h);
+			apdat_.DrawBox(g,17,74-h/2,219,74-h/2+110+h);
 			// Only paged types get the title-bar arrows; types with a single page leave them off.
 			if(type == TYPE_CLERK_MANAGE || type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_VACATION_P2_CAP_SELE_GADD || type == TYPE_GAMEROOM2_SELE_GUEST
 			 || type == TYPE_GAMEROOM2_SELE_GUESTADD  || type == TYPE_TM_P3_CHARASELECT  || type == TYPE_INFO_GUESTLIST || type == TYPE_GAMEROOM2_FINISH_BONUS)
@@ -72,7 +72,7 @@ namespace form
 			// wy is the header row's y position. Each type draws its own column captions here, and
 			// the x positions must line up with the values drawn for the matching page in the row
 			// loop below.
-			wy = TYPE_ASSO_CHALLENGE_ANIME_NEWVER-h/2;
+			wy = 70-h/2;
 			g.SetColor(SC_WINDOW_BLACK);
 			if(type == TYPE_ASSO_CHALLENGE_SELE_G)
 			{
@@ -120,9 +120,9 @@ namespace form
 				}
 				else if(page_ == 1)
 				{
-					wposx = TYPE_ASSO_CHALLENGE;
+					wposx = 67;
 					g.DrawImage(apdat_.resCom_.img[38],wposx,wy+2);
-					wposx = TYPE_GET_OBJ_FROM_TMAWARD;
+					wposx = 106;
 					Draw_icon(g,wposx,wy-2,19,0);
 					g.DrawString(GuestData.PARAM_NAME[0],wposx+18,wy);
 					wposx = 171;
@@ -130,9 +130,9 @@ namespace form
 				}
 				else if(page_ == 2)
 				{
-					wposx = TYPE_APLAN_TOP_NEWVER;
+					wposx = 62;
 					g.DrawString("胜利数",wposx,wy);
-					wposx = TYPE_REPORT;
+					wposx = 117;
 					g.DrawString("失败数",wposx,wy);
 		
 					wposx = 183;
@@ -173,7 +173,7 @@ namespace form
 				{
 					// Four parameter captions 40 px apart, centred (anchor 2). The row loop draws
 					// the values at the same 40 px pitch.
-					wx = TYPE_ASSO_CHALLENGE_BONUS;
+					wx = 71;
 					for(int i = 0;i < 4;i++)
 					{
 						wposx = wx + 40*i;
@@ -213,7 +213,7 @@ namespace form
 				}
 				else if(page_ == 3)
 				{
-					wx = TYPE_ASSO_CHALLENGE_BONUS;
+					wx = 71;
 					for(int i = 0;i < 4;i++)
 					{
 						wposx = wx + 40*i;
@@ -270,7 +270,7 @@ namespace form
 					wposx = wx;
 					if (i == 1)
 					{
-						wposx = wx + TYPE_TENANT_INFO_ITEMSELECT;
+						wposx = wx + 94;
 					} 
 					else if (i == 2)
 					{
@@ -311,7 +311,7 @@ namespace form
 				}
 				else if(page_ == 2)
 				{
-					wx = TYPE_ASSO_CHALLENGE_BONUS;
+					wx = 71;
 					for(int i = 0;i < 4;i++)
 					{
 						wposx = wx + 40*i;
@@ -322,10 +322,10 @@ namespace form
 				else if(page_ == 3)
 				{
 					g.SetColor(SC_WINDOW_BLACK);
-					wposx = TYPE_VACATION_TOP;
+					wposx = 65;
 					wposy = wy;
 					g.DrawImage(apdat_.resCom_.img[38],wposx,wposy+3);
-					wposx = TYPE_CLERK_MANAGE;
+					wposx = 89;
 					g.DrawString("游戏币数",wposx+10+3,wposy);
 					wposx = 165;
 					g.DrawString("获得赠品",wposx,wposy);
@@ -337,7 +337,7 @@ namespace form
 			// First row's y position. Rows follow at a pitch of 19+add_h = 22 px, and add_h/2 = 1
 			// is added to centre each row in its cell.
 			wx = 30;
-			wy = TYPE_TENANT_SETUP_CHANGE-h/2;
+			wy = 97-h/2;
 			
 			// Only five rows fit on screen. index is the row's slot within the visible window, not
 			// its position in ary1.
@@ -461,14 +461,14 @@ namespace form
 					{
 						string uf = "邀请参赛者";
 						g.SetColor(SC_WINDOW_BLACK);
-						apdat_.DrawSeb(g,wposx-1+8,wposy+6,apdat_.resCom_.seb[TYPE_DEVEL_NV_ANIME],apdat_.resCom_.img[217],0);
+						apdat_.DrawSeb(g,wposx-1+8,wposy+6,apdat_.resCom_.seb[53],apdat_.resCom_.img[217],0);
 						g.DrawString(uf,wposx-1+16 + 2,wposy);
 					}
 					else
 					{
 						string dt = "麻烦你了";
 						g.SetColor(SC_WINDOW_BLACK);
-						apdat_.DrawSeb(g,wposx-1+8,wposy+6,apdat_.resCom_.seb[TYPE_DEVEL_NV_ANIME],apdat_.resCom_.img[217],1);
+						apdat_.DrawSeb(g,wposx-1+8,wposy+6,apdat_.resCom_.seb[53],apdat_.resCom_.img[217],1);
 						g.DrawString(dt,wposx-1+16 + 2,wposy);
 					}
 				}
@@ -499,7 +499,7 @@ namespace form
 						BaseGameData bgd = apdat_.baseGameData_[hd.game_];
 						int generID = bgd.GetHscNeedParamId();
 						int param = gd.GetParam(generID);
-						apdat_.DrawNumImage(g,11,gd.gameFavor_[bgd.id_],wposx+TYPE_GET_OBJ_FROM_AWARD+24,wposy+1,0,4);
+						apdat_.DrawNumImage(g,11,gd.gameFavor_[bgd.id_],wposx+104+24,wposy+1,0,4);
 						apdat_.DrawNumImage(g,11,param,wposx+177,wposy+1,0,4);
 						
 					}
@@ -522,7 +522,7 @@ namespace form
 						else if(gd.activityBonusContent_ == 1)
 						{
 							int ax = 29 + main.AppData.GetFig(even) * 8;
-							apdat_.DrawSeb(g,xd-ax+6,wposy+6,apdat_.resCom_.seb[TYPE_DEVEL_NV_ANIME],apdat_.resCom_.img[217],0);
+							apdat_.DrawSeb(g,xd-ax+6,wposy+6,apdat_.resCom_.seb[53],apdat_.resCom_.img[217],0);
 							apdat_.Draw_plusValue(g,xd,wposy+1,even,11,4);
 						}
 						else if(gd.activityBonusContent_ == 2)
@@ -548,7 +548,7 @@ namespace form
 						}
 						else if(page_ == 1)
 						{
-							wposx = TYPE_CHARA_INFO_FAVORGAME_LIST;
+							wposx = 87;
 							apdat_.DrawNumImage(g,11,gd.GetClerkData(1),wposx,wposy+1,0,4);
 							wposx = 141;
 							apdat_.DrawNumImage(g,11,gd.GetClerkData(2),wposx,wposy+1,0,4);
@@ -570,7 +570,7 @@ namespace form
 							
 							g.SetColor(colo);	
 							g.DrawString(gd.name_,wposx + 18,wposy);
-							Draw_icon(g,wposx + 150 - TYPE_DEVEL_NV_TOP,wposy-2+16-1,13,gd.tmUseChara_);
+							Draw_icon(g,wposx + 150 - 49,wposy-2+16-1,13,gd.tmUseChara_);
 							int eva = gd.GetTmCharaEva();
 							int inde = GuestData.GetTmCharaRankIndex(eva);
 							Draw_icon(g, wposx + 126+7, wposy-1+1, 23, inde);
@@ -579,7 +579,7 @@ namespace form
 						}
 						else if(page_ == 1)
 						{
-							wposx = TYPE_GAMEROOM2_SELE_GUESTADD;
+							wposx = 78;
 							apdat_.DrawNumImage(g,17,gd.gameLv_,wposx,wposy+1,0,4);
 							wposx = 141;
 							apdat_.DrawNumImage(g,11,gd.GetParam(0),wposx,wposy+1,0,4);
@@ -605,7 +605,7 @@ namespace form
 								parsent = win * 100 / (win+lose);
 							}
 							
-							wposx = TYPE_CLERK_MANAGE;
+							wposx = 89;
 							apdat_.DrawNumImage(g,9,win,wposx,wposy+1,0,4);
 							wposx = 144;
 							apdat_.DrawNumImage(g,9,lose,wposx,wposy+1,0,4);							
@@ -632,7 +632,7 @@ namespace form
 							g.SetColor(SC_WINDOW_BLACK);	
 							g.DrawString(gd.name_,wposx + 18,wposy);
 							
-							Draw_icon(g,wposx + 150 - TYPE_DEVEL_NV_TOP,wposy-2+16,13,gd.tmUseChara_);
+							Draw_icon(g,wposx + 150 - 49,wposy-2+16,13,gd.tmUseChara_);
 							int eva = gd.GetTmCharaEva();
 							int inde = GuestData.GetTmCharaRankIndex(eva);
 							Draw_icon(g, wposx + 126+7, wposy-1+1, 23, inde);
@@ -655,7 +655,7 @@ namespace form
 								// wposx still holds the row's x position here because this page
 								// does not reassign it. The four values therefore start at that
 								// offset and sit 40 px apart.
-								posi = wposx + TYPE_DEVEL_NV_ANIME + 40*j;
+								posi = wposx + 53 + 40*j;
 								apdat_.DrawNumImage(g,11,gd.GetParam(j),posi,wposy+1,0,4);
 							}
 						}
@@ -679,7 +679,7 @@ namespace form
 							g.SetColor(SC_WINDOW_BLACK);	
 							g.DrawString(gd.name_,wposx + 18,wposy);
 							
-							Draw_icon(g,wposx + 150 - TYPE_DEVEL_NV_TOP,wposy-2+16,13,gd.tmUseChara_);
+							Draw_icon(g,wposx + 150 - 49,wposy-2+16,13,gd.tmUseChara_);
 							int eva = gd.GetTmCharaEva();
 							int inde = GuestData.GetTmCharaRankIndex(eva);
 							Draw_icon(g, wposx + 126+7, wposy-1+1, 23, inde);
@@ -698,7 +698,7 @@ namespace form
 						{
 							for(int j = 0;j < 4;j++)
 							{
-								posi = wposx + TYPE_DEVEL_NV_ANIME + 40*j;
+								posi = wposx + 53 + 40*j;
 								apdat_.DrawNumImage(g,11,gd.GetParam(j),posi,wposy+1,0,4);
 							}
 						}
@@ -713,7 +713,7 @@ namespace form
 						int posi = 0;
 						if(page_ == 0)
 						{
-							Draw_icon(g,wposx + 150 - TYPE_DEVEL_NV_TOP,wposy-2+16,13,gd.tmUseChara_);
+							Draw_icon(g,wposx + 150 - 49,wposy-2+16,13,gd.tmUseChara_);
 							int eva = gd.GetTmCharaEva();
 							int inde = GuestData.GetTmCharaRankIndex(eva);
 							Draw_icon(g, wposx + 126+7, wposy-1+1, 23, inde);
@@ -728,7 +728,7 @@ namespace form
 						{
 							for(int j = 0;j < 4;j++)
 							{
-								posi = wposx + TYPE_DEVEL_NV_ANIME + 40*j;
+								posi = wposx + 53 + 40*j;
 								apdat_.DrawNumImage(g,11,gd.GetParam(j),posi,wposy+1,0,4);
 							}
 						}
@@ -736,7 +736,7 @@ namespace form
 						{
 							int work = 0;
 							work = gd.gameLv_;
-							apdat_.DrawNumImage(g,17,work,TYPE_GAMEROOM2_SELE_GUESTADD,wposy+1,0,4);
+							apdat_.DrawNumImage(g,17,work,78,wposy+1,0,4);
 							work = gd.medal_[0];
 							apdat_.Draw_medalValue(g,139,wposy+1,work,9,4);
 							int[] setv = gd.GetUfoGetParam();
@@ -785,7 +785,7 @@ namespace form
 							{
 								// wposx is still the row's x on page 2, because only page 0
 								// reassigns it to 165.
-								posi = wposx + TYPE_DEVEL_NV_ANIME + 40*j;
+								posi = wposx + 53 + 40*j;
 								apdat_.DrawNumImage(g,11,gd.GetParam(j),posi,wposy+1,0,4);
 							}
 						}
@@ -843,7 +843,7 @@ namespace form
 				   
 			// The last argument, 5, is the number of visible rows and matches the row limit in the
 			// loop. Size()-1 is passed as the final index.
-			apdat_.DrawVerticalScroll2(g,221,TYPE_CHARA_INFO_ITEMSELECT - h/2,4,110+h,scrollValue_,ary1.Size()-1,5); 
+			apdat_.DrawVerticalScroll2(g,221,85 - h/2,4,110+h,scrollValue_,ary1.Size()-1,5); 
 			wposy = 201 + h/2;
 			if(type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 			{
@@ -885,14 +885,14 @@ namespace form
 				wposx = 27;
 				g.SetColor(SC_WINDOW_BLACK);	
 				g.DrawString(conti,wposx,wposy);
-				g.DrawString2("<co=0065FF>"+com+"</co>人",wposx+TYPE_DEVEL_NV_ANIME_ITEM+11,wposy+1,4);
+				g.DrawString2("<co=0065FF>"+com+"</co>人",wposx+54+11,wposy+1,4);
 				
 				string conti2 = "玩1次的费用";
 				int value = guestData_.playMoneyAdd_goodFriend_;
-				wposx = TYPE_GET_OBJ_FROM_AWARD_MANY;
+				wposx = 105;
 				g.SetColor(SC_WINDOW_BLACK);	
 				g.DrawString(conti2, wposx, wposy);
-				apdat_.Draw_plusMoney(g, wposx + TYPE_GET_OBJ_FROM_TMAWARD , wposy+1, value, 9,4);
+				apdat_.Draw_plusMoney(g, wposx + 106 , wposy+1, value, 9,4);
 				
 			}
 			else

@@ -28,10 +28,10 @@ namespace form
             {
                 ItemData itemData1_ = ((ItemData) GuestList.ElementAt(select_));
                 
-                // The left soft label shows softLabels_[TYPE_DEVEL_NV_ANIME_STUDY] only when the
+                // The left soft label shows softLabels_[55] only when the
                 // selected prize's auto-stock can be toggled. It is re-set only when its text
                 // differs.
-                System.String t1 = (!itemData1_.IsAutoStockChangeAble())?AppData.softLabels_[m]:AppData.softLabels_[TYPE_DEVEL_NV_ANIME_STUDY];
+                System.String t1 = (!itemData1_.IsAutoStockChangeAble())?AppData.softLabels_[m]:AppData.softLabels_[55];
                 
                 if (!GetLeftSoftLabel().Equals(t1))
                 {
@@ -229,7 +229,7 @@ namespace form
                 }
                 // Auto-stock flips only for items that allow the change; pressing the label on
                 // other items does nothing.
-                if (apdat_.IsPushSoftLabel(TYPE_DEVEL_NV_ANIME_STUDY))
+                if (apdat_.IsPushSoftLabel(55))
                 {
                     ItemData t4 = ((ItemData) GuestList.ElementAt(select_));
                     
@@ -285,7 +285,7 @@ namespace form
             size_h += item_disp_h2;
 
             apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + size_h, 0, title);
-            apdat_.DrawBox(g, 17, TYPE_AS_RANKUP_TOWN_ANIME - (size_h / 2), 219, TYPE_AS_RANKUP_TOWN_ANIME - (size_h / 2) + 110 + size_h);
+            apdat_.DrawBox(g, 17, 74 - (size_h / 2), 219, 74 - (size_h / 2) + 110 + size_h);
 
             if (type == TYPE_TENANT_INFO_ITEMSELECT_UFO)
             {
@@ -297,7 +297,7 @@ namespace form
             int ix = 0;
             int iy = 0;
             
-            ih = TYPE_ASSO_CHALLENGE_ANIME_NEWVER - size_h / 2;
+            ih = 70 - size_h / 2;
             g.SetColor(SC_WINDOW_BLACK);
             
             if (type == TYPE_CHARA_INFO_ITEMSELECT || type == TYPE_TENANT_INFO_ITEMSELECT)
@@ -365,7 +365,7 @@ namespace form
                         // sh_sebInfo[4] of 6, that is 18 + 11 + 30 = 59.
                         int sebwidth = AppData.GetFig(money2) * sh_sebInfo[4] + 2 + 7 + 2 + AppData.GetFig(money) * sh_sebInfo[4];
                         apdat_.DrawNumImageComma(g, color, money2, ix + hosei, iy + 1, 0, 0, 1);
-                        apdat_.DrawSeb(g, ix + hosei + AppData.GetFig(money2) * sh_sebInfo[4] + 2, iy + 1, apdat_.resCom_.seb[47], apdat_.resCom_.img[TYPE_CHARA_INFO_ITEMSELECT], 5);
+                        apdat_.DrawSeb(g, ix + hosei + AppData.GetFig(money2) * sh_sebInfo[4] + 2, iy + 1, apdat_.resCom_.seb[47], apdat_.resCom_.img[85], 5);
                         apdat_.DrawNumImageComma(g, shukuhaba, money, ix + hosei + sebwidth, iy + 1, 0, 0, 4);
                     }
                     else if (i == 1)
@@ -381,7 +381,7 @@ namespace form
                 }
             }
             iw = 30;
-            ih = TYPE_TENANT_SETUP_CHANGE - size_h / 2;
+            ih = 97 - size_h / 2;
             
             // At most 5 rows are drawn starting from scrollValue_.
             for (int i = scrollValue_; i < GuestList.Size(); i++)
@@ -425,7 +425,7 @@ namespace form
                                 g, 
                                 ix - 1, 
                                 iy - 6, 
-                                apdat_.resCom_.seb[TYPE_TENANT_SETUP_CHANGE], 
+                                apdat_.resCom_.seb[97], 
                                 apdat_.resCom_.img[381],
                                 (itemData1_.isAutoStock_ ? 0 : 1));
                         }
@@ -433,7 +433,7 @@ namespace form
                     else if (type == TYPE_DEVEL_NV_SELE_ITEM && IsDevelItemCombGood(itemData1_))
                     {
                         // frame_ % 16 / 4 cycles frames 0 to 3, advancing every 4 frames.
-                        apdat_.DrawSeb(g, ix - 1, iy - 3, apdat_.resCom_.seb[TYPE_SHOPPING_TOP], apdat_.resCom_.img[382], (frame_ % 16 / 4));
+                        apdat_.DrawSeb(g, ix - 1, iy - 3, apdat_.resCom_.seb[98], apdat_.resCom_.img[382], (frame_ % 16 / 4));
                     }
                 }
                 
@@ -474,7 +474,7 @@ namespace form
                         itemData1_.Draw_icon(g, ix, iy - 2, 0);
                         g.SetColor(SC_WINDOW_BLACK);
                         g.DrawString(itemData1_.name_, ix + 20, iy);
-                        g.DrawImage(apdat_.resCom_.img[148], ix + 100 + TYPE_DEVEL_NV_TOP, iy + 2);
+                        g.DrawImage(apdat_.resCom_.img[148], ix + 100 + 49, iy + 2);
                     }
                     else
                     {
@@ -545,7 +545,7 @@ namespace form
             }
 
             // The scroll bar spans indices 0 to Size() - 1 with 5 visible.
-            apdat_.DrawVerticalScroll2(g, 221, TYPE_CHARA_INFO_ITEMSELECT - size_h / 2, 4, 110 + size_h, scrollValue_, GuestList.Size() - 1, 5);
+            apdat_.DrawVerticalScroll2(g, 221, 85 - size_h / 2, 4, 110 + size_h, scrollValue_, GuestList.Size() - 1, 5);
             
             ih = 201 + size_h / 2;
             if (type_ == TYPE_TENANT_INFO_ITEMSELECT_UFO)
@@ -625,10 +625,10 @@ namespace form
                 g.DrawString("获得", ix, ih);
                 g.DrawString2("<co=0065FF>" + t3[0] + "</co>种", ix + 30, ih);
                 
-                ix = TYPE_GET_OBJ;
+                ix = 102;
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString("玩1次的费用", ix, ih);
-                apdat_.Draw_plusMoney(g, ix + TYPE_GET_OBJ_FROM_TMAWARD, ih + 1, t3[1], 9, 4);
+                apdat_.Draw_plusMoney(g, ix + 106, ih + 1, t3[1], 9, 4);
             }
             else if (type == TYPE_DEVEL_NV_SELE_ITEM)
             {

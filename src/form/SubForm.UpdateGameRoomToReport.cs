@@ -106,7 +106,7 @@ namespace form
 						// list has zero or one guest, or when grData_[0] is -1.
 						if (select_ == 2) {
 							if (udat_.activityCapList_.Size() == 0) {
-								apdat_.ExecEvent(TYPE_TENANT_INFO_NEWVER);
+								apdat_.ExecEvent(93);
 								return false;
 							}
 							if (udat_.activityCapList_.Size() == 1) {
@@ -157,7 +157,7 @@ namespace form
 				{
 					Pop();
 				}
-				else if (apdat_.IsPushSoftLabel(TYPE_DEVEL_NV_ANIME_ITEM)) {
+				else if (apdat_.IsPushSoftLabel(54)) {
 					Proc_activityCapListSuffle();
 				}
             }
@@ -238,7 +238,7 @@ namespace form
 				// The label uses the selection from before this frame's cursor keys and catches up
 				// on the next frame. It is only reset when it differs, not every frame.
 				ItemData itemData	= (ItemData)GuestList.ElementAt(select_);
-				string leftLabel = (!itemData.IsAutoStockChangeAble()) ? AppData.softLabels_[0]: AppData.softLabels_[TYPE_DEVEL_NV_ANIME_STUDY];
+				string leftLabel = (!itemData.IsAutoStockChangeAble()) ? AppData.softLabels_[0]: AppData.softLabels_[55];
 				if (!GetLeftSoftLabel().Equals(leftLabel)) {
 					SetSoftLabel(leftLabel, GetRightSoftLabel(), null, null);
 				}
@@ -264,7 +264,7 @@ namespace form
 					udat_.RefreshNewItem();
 					Pop();
 				}
-				else if (apdat_.IsPushSoftLabel(TYPE_DEVEL_NV_ANIME_STUDY)) {
+				else if (apdat_.IsPushSoftLabel(55)) {
 					ItemData _itemData = (ItemData)GuestList.ElementAt(select_);
 					// The toggle uses the same test that chose the label, so items that cannot
 					// change are left as they are.
@@ -325,7 +325,7 @@ namespace form
 					{
 						return Pop();
 					}
-					if (apdat_.IsPushSoftLabel(TYPE_DEVEL_NV_PARAMUP)) {
+					if (apdat_.IsPushSoftLabel(58)) {
 						if (((java.util.Vector)arys[page_]).Size() > 0) {
 							formMan_.ChangeCurrentForm(apdat_.frmGame_);
 							GameMachine gm = (GameMachine)((java.util.Vector)arys[page_]).ElementAt(select_);
@@ -433,7 +433,7 @@ namespace form
 							workI_[((!flag) ? WORKI_SETTING_ARROW2_X : WORKI_SETTING_ARROW1_X)],
 							workI_[((!flag) ? WORKI_SETTING_ARROW2_Y : WORKI_SETTING_ARROW1_Y)],
 							(!flag) ? 360 : 359,
-							(!flag) ? TYPE_CLERK_MANAGE : TYPE_CHARA_INFO_GOODFRIEND_LIST,
+							(!flag) ? 89 : 88,
 							0
 						};
 					}
@@ -680,7 +680,7 @@ namespace form
 							GuestData _guestData = guestData_;
 
 							// PRラインの発言イベント リストラ
-							SubForm subForm	= apdat_.ExecEvent(TYPE_CHARA_INFO + GameUtil.Random(Coutil.TRAND_LENGTH_CHARA));
+							SubForm subForm	= apdat_.ExecEvent(84 + GameUtil.Random(Coutil.TRAND_LENGTH_CHARA));
 							subForm.humanCharaIndex_ = _guestData.id_;
 							subForm.humanCharaType_	= GuestData.CHARATYPE_TENANT;
 
@@ -719,7 +719,7 @@ namespace form
 								Push(subForm);
 
 								// PRラインの発言イベント スタッフ加入
-								subForm = apdat_.ExecEvent(TYPE_CHARA_INFO_GOODFRIEND_LIST + GameUtil.Random(Coutil.TRAND_LENGTH_CHARA));
+								subForm = apdat_.ExecEvent(88 + GameUtil.Random(Coutil.TRAND_LENGTH_CHARA));
 								subForm.humanCharaType_	= GuestData.CHARATYPE_TENANT;
 								subForm.humanCharaIndex_= _guestData.id_;
 
@@ -789,7 +789,7 @@ namespace form
 						if (select_ == 0) {
 							// 1人だけの時は解雇できない
 							if (udat_.clerkList_.Size() == 1) {
-								apdat_.ExecEvent(TYPE_GETGUEST_POPULAR_BUILD);
+								apdat_.ExecEvent(83);
 							}
 							else {
 								GuestData _guestData = guestData_;
@@ -830,7 +830,7 @@ namespace form
 							GuestData _guestData = guestData_;
 
 							// PRラインの発言イベント リストラ
-							SubForm subForm	= apdat_.ExecEvent(TYPE_CHARA_INFO + GameUtil.Random(Coutil.TRAND_LENGTH_CHARA));
+							SubForm subForm	= apdat_.ExecEvent(84 + GameUtil.Random(Coutil.TRAND_LENGTH_CHARA));
 							subForm.humanCharaIndex_ = _guestData.id_;
 							subForm.humanCharaType_	= GuestData.CHARATYPE_TENANT;
 
@@ -865,7 +865,7 @@ namespace form
 								Push(subForm);
 
 								// PRラインの発言イベント スタッフ加入
-								subForm = apdat_.ExecEvent(TYPE_CHARA_INFO_GOODFRIEND_LIST + GameUtil.Random(Coutil.TRAND_LENGTH_CHARA));
+								subForm = apdat_.ExecEvent(88 + GameUtil.Random(Coutil.TRAND_LENGTH_CHARA));
 								subForm.humanCharaType_	= GuestData.CHARATYPE_TENANT;
 								subForm.humanCharaIndex_= _guestData.id_;
 
@@ -992,11 +992,11 @@ namespace form
 					}
 				}
 				// 解雇
-				else if (apdat_.IsPushSoftLabel(TYPE_DEVEL_NV_ANIME)) {
+				else if (apdat_.IsPushSoftLabel(53)) {
 					GuestData _guestData = guestData_;
 
 					if (udat_.clerkList_.Size() == 1) {
-						apdat_.ExecEvent(TYPE_GETGUEST_POPULAR_BUILD);
+						apdat_.ExecEvent(83);
 					}
 					else if (guestData_.id_ == GuestData.GetHeroData(0).id_) {
 						apdat_.ExecEvent(130, guestData_.name_);
@@ -1118,7 +1118,7 @@ namespace form
 						return Pop();
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(TYPE_DEVEL_NV_NEWGAME)) {
+				else if (apdat_.IsPushSoftLabel(56)) {
 					// 開発作業
 					subForm_ = new SubForm(TYPE_GAMEADD);
 					subForm_.gameData_ = gameData2;
@@ -1204,7 +1204,7 @@ namespace form
 							workI_[((!flag) ? WORKI_SETTING_ARROW2_X : WORKI_SETTING_ARROW1_X)],
 							workI_[((!flag) ? WORKI_SETTING_ARROW2_Y : WORKI_SETTING_ARROW1_Y)],
 							(!flag) ? 360 : 359,
-							(!flag) ? TYPE_CLERK_MANAGE : TYPE_CHARA_INFO_GOODFRIEND_LIST,
+							(!flag) ? 89 : 88,
 							0
 						};
 					}
@@ -1262,7 +1262,7 @@ namespace form
 			}
 			else if (type_ == TYPE_ITEM_BUY) {
 				ItemData itemData	= (ItemData)GuestList.ElementAt(select_);
-				string leftLabel = (!itemData.IsAutoStockChangeAble()) ? AppData.softLabels_[0]: AppData.softLabels_[TYPE_DEVEL_NV_ANIME_STUDY];
+				string leftLabel = (!itemData.IsAutoStockChangeAble()) ? AppData.softLabels_[0]: AppData.softLabels_[55];
 				if (!GetLeftSoftLabel().Equals(leftLabel)) {
 					SetSoftLabel(leftLabel, GetRightSoftLabel(), null, null);
 				}
@@ -1350,7 +1350,7 @@ namespace form
 					udat_.RefreshNewItem();
 					Pop();
 				}
-				else if (apdat_.IsPushSoftLabel(TYPE_DEVEL_NV_ANIME_STUDY)) {
+				else if (apdat_.IsPushSoftLabel(55)) {
 					ItemData itemData2		= (ItemData)GuestList.ElementAt(select_);
 					if (itemData2.IsAutoStockChangeAble()) {
 						itemData2.isAutoStock_ = !itemData2.isAutoStock_;
@@ -1400,11 +1400,11 @@ namespace form
 			}
 			else if (type_ == TYPE_NEWGAME) {
 				// Page 1 ignores input for the first 10 frames. After that it closes on PAUSE, or
-				// on its own once frame_ passes TYPE_DEVEL_NV_LOCATIONTEST. Returning true skips
+				// on its own once frame_ passes 60. Returning true skips
 				// the menu handling below.
 				if (page_ == 1) {
 					if (frame_ > 10) {
-						if (frame_ > TYPE_DEVEL_NV_LOCATIONTEST || canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE))
+						if (frame_ > 60 || canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE))
 						{
 							result_ = 1;
 							return Pop();

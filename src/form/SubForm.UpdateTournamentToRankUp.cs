@@ -419,7 +419,7 @@ namespace form {
 							// At least two guests are needed. With 0 or 1, a message is raised and
 							// the screen stays.
 							if( udat_.activityCapList_.Size() == 0 ) {
-								apdat_.ExecEvent( TYPE_TENANT_INFO_NEWVER, null, null );
+								apdat_.ExecEvent( 93, null, null );
 								return false;
 							}else if( udat_.activityCapList_.Size() == 1 ) {
 								apdat_.ExecEvent( 120, null, null );
@@ -461,7 +461,7 @@ namespace form {
 					}
 				}else if( apdat_.IsPushSoftLabel( 3 ) ) {
 					this.Pop();
-				}else if( apdat_.IsPushSoftLabel( TYPE_DEVEL_NV_ANIME_ITEM ) ) {
+				}else if( apdat_.IsPushSoftLabel( 54 ) ) {
 					Proc_activityCapListSuffle();
 				}
 			}else if( type_ == TYPE_VACATION_P2_CAP_SELE_GAME ) {
@@ -525,7 +525,7 @@ namespace form {
 								return false;
 							}
 							if( udat_.develBtmItemList_.Size() <= 1 ) {
-								apdat_.ExecEvent( TYPE_NEWGAME, null, null );
+								apdat_.ExecEvent( 101, null, null );
 								return false;
 							}
 							++aBase.develNum_;
@@ -873,9 +873,9 @@ namespace form {
 						data.RankUpTerm aTerm = this.apdat_.rankUpTerm_[udat_.nowRank_];
 						int aTerm1 = aTerm.terms_[select_-1];
 						// Condition ids below 9 map to events counted from
-						// TYPE_DEVEL_NV_ANIME_STUDY, and ids of 9 or more map to events from 157.
+						// 55, and ids of 9 or more map to events from 157.
 						// For example, id 10 gives event 158.
-						int aEvent = aTerm1 < 9 ? TYPE_DEVEL_NV_ANIME_STUDY + aTerm1 : 157 + aTerm1-9;
+						int aEvent = aTerm1 < 9 ? 55 + aTerm1 : 157 + aTerm1-9;
 						apdat_.ExecEvent( aEvent, null, null );
 						return false;
 					}else {
@@ -916,11 +916,11 @@ namespace form {
 							this.Push( aSubF );
 							apdat_.ExecEvent( 47, null, null );
 							// Below rank 5 the event id is relative to the rank; rank 5 uses
-							// TYPE_DEVEL_NV_ANIME; above 5 no event is raised.
+							// event 53; above 5 no event is raised.
 							if( udat_.nowRank_ < _LEVEL_MAX ) {
-								apdat_.ExecEvent( TYPE_DEVEL_NV_TOP + ( udat_.nowRank_ - 1 ), apdat_.save_.strs[0] + "\t" + udat_.nowRank_, null );
+								apdat_.ExecEvent( 49 + ( udat_.nowRank_ - 1 ), apdat_.save_.strs[0] + "\t" + udat_.nowRank_, null );
 							}else if( udat_.nowRank_ == _LEVEL_MAX ) {
-								apdat_.ExecEvent( TYPE_DEVEL_NV_ANIME, apdat_.save_.strs[0] + "\t" + udat_.nowRank_, null );
+								apdat_.ExecEvent( 53, apdat_.save_.strs[0] + "\t" + udat_.nowRank_, null );
 							}
 							udat_.OffEventFlg( 131072 );
 							this.Pop();
