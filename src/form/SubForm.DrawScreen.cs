@@ -19,15 +19,14 @@ namespace form
 			{
 				return;
 			}
-			int initValue = 0;
 
 			int baseX;
 			int baseY;
 			int posX;
-			int posY = initValue;
-			posX = initValue;
-			baseY = initValue;
-			baseX = initValue;
+			int posY = 0;
+			posX = 0;
+			baseY = 0;
+			baseX = 0;
 			bool forceDraw = false;
 
 			kairo.unity.form.FormBase topForm = formMan_.GetTopForm();
