@@ -6,6 +6,7 @@ using kairo.unity.surface;
 using surface = kairo.unity.surface;
 using kairo.unity.ui;
 using java.util;
+using main;
 
 namespace form
 {
@@ -30,7 +31,7 @@ namespace form
 			bool forceDraw = false;
 
 			kairo.unity.form.FormBase topForm = formMan_.GetTopForm();
-			if (topForm.GetId() == 4)
+			if (topForm.GetId() == AppData.FORMID_SUB)
 			{
 			}
 
@@ -50,7 +51,7 @@ namespace form
 				// through.
 				if (IsMenu() && !apdat_.IsTopForm(this)) {
 					kairo.unity.form.FormBase frontForm = formMan_.GetTopForm();
-					if (frontForm.GetId() == 4) {
+					if (frontForm.GetId() == AppData.FORMID_SUB) {
 						if (!((SubForm)frontForm).IsMenu()) {
 							return;
 						}
