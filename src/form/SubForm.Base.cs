@@ -147,7 +147,7 @@ namespace form
 		}
 
 		/// <summary>Drops every effect of this form (when it closes).</summary>
-		void RemoveeEffect()
+		void RemoveEffect()
 		{
 			effects_.RemoveAllElements();
 		}

@@ -19,7 +19,7 @@ namespace form
 	{
 		public override bool Finish()
 		{
-			RemoveeEffect ();
+			RemoveEffect ();
 			return true;
 		}
 		public override bool Resume()
