@@ -111,7 +111,7 @@ namespace form
 					touch_op = TouchOption.Create().Margin( 20,20,10,10 );
 					// Each row's touch value packs i+1 into the low bits over 131072. This matches
 					// the select_ numbering, and the bare 131072 is left for the button.
-					surface.GameView.AddTouch( g_arg,10,c-7+3,d-2,DUNGEONGATHER_ANIME_TIME_MAX,16,131072 | (i+1),touch_op );
+					surface.GameView.AddTouch( g_arg,10,c-7+3,d-2,200,16,131072 | (i+1),touch_op );
 					//----
 					if( ( i+1 ) == select_ )
 					{
@@ -499,7 +499,7 @@ namespace form
 					//---- 背景
 					g_arg.SetColor( kairo.unity.ui.Graphics.GetColorOfRGB( 196,236,169 ) );
 					g_arg.FillRect( c-1,d-2,16,16 );
-					g_arg.SetColor( kairo.unity.ui.Graphics.GetColorOfRGB( DEF_WSIZE_H3,DEF_WSIZE_H3,DEF_WSIZE_H3 ) );
+					g_arg.SetColor( kairo.unity.ui.Graphics.GetColorOfRGB( 204,204,204 ) );
 					g_arg.DrawRect( c-1,d-2,15,15 );
 					// The portrait is clipped to the 15x15 box. PopClip below must pair with this
 					// ClipRect.
@@ -584,7 +584,7 @@ namespace form
 				}
 				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,scrollValue_,ary1.Size()-1,5 );
 				//---
-				b = DUNGEONGATHER_ANIME_TIME_MAX;
+				b = 200;
 				// select_ indexes ary1 directly, so the explanation below follows the selected
 				// item even when it is scrolled out of view.
 				data.ItemData base_id = (data.ItemData)ary1.ElementAt( select_ );
@@ -1232,7 +1232,7 @@ namespace form
 					g_arg.SetColor( SC_WINDOW_RED );
 					g_arg.DrawString( "无法配置",a,b,2 );
 				}
-				b = DUNGEONGATHER_ANIME_TIME_MAX;
+				b = 200;
 				// The discovery variant replaces the in-store line with its own message.
 				if( type_ == TYPE_INFO_SPCORNER_DISCOVER )
 				{

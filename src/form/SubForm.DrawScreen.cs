@@ -91,8 +91,8 @@ namespace form
 					buttonWidth += 2;
 					err_line = 2062;
 					int buttonPitch = 72;
-					int touchMarginW = DUNGEONGATHER_ANIME_TIME_MAX;
-					int touchMarginH = DUNGEONGATHER_ANIME_TIME_MAX;
+					int touchMarginW = 200;
+					int touchMarginH = 200;
 					for (int buttonIndex = 0; buttonIndex < this.selectButtons_.Length; buttonIndex++) {
 						if (this.selectButtons_[buttonIndex] != null) {
 							// The buttons are centred on x = 120. A single button sits at 120, and

@@ -983,7 +983,7 @@ namespace form
                 if (shopMode_helpMsgCnt > 0)
                 {
                     x = 18;
-                    baseY = DUNGEONGATHER_ANIME_TIME_MAX;
+                    baseY = 200;
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(shopMode_helpMsg, x + 24, baseY + 1, 1);
                     Draw_eventCharaClip(g, x, baseY - 3, 3, 1, 18, 18);
@@ -1026,7 +1026,7 @@ namespace form
             }
             else if (type_ == TYPE_SHOPPING_ITEMSELECT2)
             {
-                apdat_.DrawWindow(g, DUNGEONGATHER_ANIME_TIME_MAX, HSCPOS_Y, 0, string.Empty);
+                apdat_.DrawWindow(g, 200, HSCPOS_Y, 0, string.Empty);
                 apdat_.DrawBox(g, 27, 96, 209, 161);
                 data.ItemData item = itemData_;
                 // value1_ 0 means buying, and any other value means selling. value2_ is the

@@ -206,7 +206,7 @@ public partial class SubForm : MyFormBase
 				{
 					this.GuestList.AddElement((GuestData)clerkCharas.ElementAt(i2));
 				}
-				this.apdat_.ExecEvent(SubForm.DEVELROAD_PY, this.gameData_.name_, null);
+				this.apdat_.ExecEvent(170, this.gameData_.name_, null);
 			}
 			else if (this.type_ == TYPE_INFO_GUESTLIST)
 			{
