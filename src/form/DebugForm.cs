@@ -1,6 +1,7 @@
 using System;
 
 using java.util;
+using kairo.unity.ui;
 using kairo.unity.util;
 using main;
 using data;
@@ -12,12 +13,6 @@ namespace form{
 		/// replaces the menu, and true otherwise.
 		/// </summary>
 		public bool Update_unity() {
-					// Bit masks passed to CheckKeyRepeat and CheckKeyPulse.
-					const int KEY_UP = 0x10000;
-					const int KEY_LEFT = 0x20000;
-					const int KEY_DOWN = 0x40000;
-					const int KEY_RIGHT = 0x80000;
-					const int KEY_SELECT = 0x100000;
 					// The talk row's label is the first tab-separated field of the chosen talk.
 					// This runs on both pages, so AppData.talks_ must be non-empty and ch_talks
 					// must stay within it.
@@ -86,13 +81,13 @@ namespace form{
 						if (TEXT_P0 == null)
 							return false;
 
-						// Left and right wrap across all rows. From row 0, left goes to the last
+						// Up and down wrap across all rows. From row 0, up goes to the last
 						// row.
 						int MAX = TEXT_P0.Length;
-						if (canvas_.CheckKeyRepeat(KEY_LEFT))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 							select_ = (select_ - 1 + MAX) % MAX;
 
-						if (canvas_.CheckKeyRepeat(KEY_RIGHT))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 							select_ = (select_ + 1) % MAX;
 
 						// Keeps select_ inside a 16-row window. With select_ 20 and scroll 0,
@@ -105,83 +100,83 @@ namespace form{
 						// order of these blocks must match the row order of TEXT_P0. Adding a row
 						// means adding its block at the same position.
 						int ite=0;
-						// Row 0 flips between the two pages. Up, down and select all toggle,
+						// Row 0 flips between the two pages. Left, right and select all toggle,
 						// because STATE_MAX is 2. The flip only happens with select_ at 0, so the
 						// other page also starts at row 0.
 						if (select_ == ite++) {
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								state_ = (state_ - 1 + STATE_MAX) % STATE_MAX;
 
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								state_ = (state_ + 1) % STATE_MAX;
 
-							if (canvas_.CheckKeyPulse(KEY_SELECT))
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT))
 								state_ = (state_ + 1) % STATE_MAX;
 
 						}
 						if (select_ == ite++) {
 							// Year index is clamped to 0..100 and shown plus 1, so 1 to 101.
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								apdat_.save_.ints[1] = AppData.ClampMin(apdat_.save_.ints[1] - 1, 0);
 
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								apdat_.save_.ints[1] = AppData.ClampMax(apdat_.save_.ints[1] + 1, 100);
 
 						}
 						if (select_ == ite++) {
 							// Adding 12 before the % keeps the left side non-negative, since C# %
-							// keeps the dividend's sign. From 0, up gives (0-1+12)%12 = 11. The
+							// keeps the dividend's sign. From 0, left gives (0-1+12)%12 = 11. The
 							// row shows the value plus 1, so months read 1 to 12.
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								apdat_.save_.ints[2] = (apdat_.save_.ints[2] - 1 + 12) % 12;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								apdat_.save_.ints[2] = (apdat_.save_.ints[2] + 1 + 12) % 12;
 						}
 						if (select_ == ite++) {
 							// Week index wraps over 0..3 and is shown as 1 to 4.
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								apdat_.save_.ints[3] = (apdat_.save_.ints[3] - 1 + 4) % 4;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								apdat_.save_.ints[3] = (apdat_.save_.ints[3] + 1 + 4) % 4;
 						}
 						if (select_ == ite++) {
-							// Up and down step by 10000 within -10000000..1000000000. Select adds
+							// Left and right step by 10000 within -10000000..1000000000. Select adds
 							// 1000000 under the same cap. The row prints the value with a 万
 							// suffix.
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								apdat_.save_.lngs[0] = AppData.ClampMin(apdat_.save_.lngs[0] - 10000, (long)-10000000);
 
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								apdat_.save_.lngs[0] = AppData.ClampMax(apdat_.save_.lngs[0] + 10000, 1000000000);
-							if (canvas_.CheckKeyRepeat(KEY_SELECT))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT))
 								apdat_.save_.lngs[0] = AppData.ClampMax(apdat_.save_.lngs[0] + 1000000, 1000000000);
 						}
 						if (select_ == ite++) {
 							// Rank wraps over 0..5 and indexes rankStr, which needs at least 6
 							// entries.
 							int RANK_MAX = 6;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								udat_.tmTotalData_[4] = (udat_.tmTotalData_[4] - 1 + RANK_MAX) % RANK_MAX;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								udat_.tmTotalData_[4] = (udat_.tmTotalData_[4] + 1 + RANK_MAX) % RANK_MAX;
 						}
 						if (select_ == ite++) {
 							// Points move by 50 with no bound in either direction.
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								udat_.tmTotalData_[3] -= 50;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								udat_.tmTotalData_[3] += 50;
 						}
 						if (select_ == ite++) {
 							// The flag only drives the on/off label. Each trigger adds another
 							// 100000000 to activity meter 0.
-							if (canvas_.CheckKeyRepeat(KEY_UP) || canvas_.CheckKeyRepeat(KEY_DOWN) || canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								ch_maxLv_activity = 1;
 								udat_.AddActivityMeter(0, 100000000);
 							}
 						}
 						if (select_ == ite++) {
-							if (canvas_.CheckKeyRepeat(KEY_UP) || canvas_.CheckKeyRepeat(KEY_DOWN) || canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								// Only guests with charaType_ 0 get 100 LvUp calls, and each
 								// trigger repeats them.
 								ch_maxLv_guest = 1;
@@ -197,11 +192,11 @@ namespace form{
 						// marks tournament data 0. Switching off does not clear them.
 						if (select_ == ite++) {
 							int base_ = menu_open;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								menu_open = (menu_open - 1 + 2) % 2;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								menu_open = (menu_open + 1 + 2) % 2;
-							if (canvas_.CheckKeyRepeat(KEY_SELECT))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT))
 								menu_open = (menu_open + 1 + 2) % 2;
 							if (base_ != menu_open) {
 								// i runs 0..31, so the last call passes 1 << 31, the int sign bit.
@@ -214,27 +209,27 @@ namespace form{
 						if (select_ == ite++) {
 							// newsTitles_ must be non-empty, or the modulo divides by zero.
 							int MAX_news = apdat_.newsTitles_.Length;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								ch_news = (ch_news - 1 + MAX_news) % MAX_news;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_news = (ch_news + 1 + MAX_news) % MAX_news;
-							if (canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								apdat_.Push(SubForm.MakeNews(ch_news, null));
 							}
 						}
 						if (select_ == ite++) {
 							int MAX_talks = AppData.talks_.Length;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								ch_talks = (ch_talks - 1 + MAX_talks) % MAX_talks;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_talks = (ch_talks + 1 + MAX_talks) % MAX_talks;
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								SubForm form = SubForm.MakeTalkForm(ch_talks, "<x>");
 								apdat_.Push(form);
 							}
 						}
 						if (select_ == ite++) {
-							if (canvas_.CheckKeyRepeat(KEY_UP) || canvas_.CheckKeyRepeat(KEY_DOWN) || canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								ch_gameLvMax = 1;
 								// Unlike the LvMax row, this sets gameLv_ on every guest, whatever
 								// its charaType_.
@@ -246,7 +241,7 @@ namespace form{
 							}
 						}
 						if (select_ == ite++) {
-							if (canvas_.CheckKeyRepeat(KEY_UP) || canvas_.CheckKeyRepeat(KEY_DOWN) || canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								ch_storePopularMax = 1;
 								// Adds to the bonus on each trigger, so repeated presses
 								// accumulate.
@@ -254,20 +249,20 @@ namespace form{
 							}
 						}
 						if (select_ == ite++) {
-							if (canvas_.CheckKeyRepeat(KEY_UP) || canvas_.CheckKeyRepeat(KEY_DOWN) || canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								ch_eventFlg = 1;
 								for (int i = 0; i < 32; i++)
 									udat_.OnEventFlg(1 << i);
 							}
 						}
 						if (select_ == ite++) {
-							if (canvas_.CheckKeyRepeat(KEY_UP) || canvas_.CheckKeyRepeat(KEY_DOWN) || canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								ch_gameElement = 1;
 								OpenGameElement(false);
 							}
 						}
 						if (select_ == ite++) {
-							if (canvas_.CheckKeyRepeat(KEY_UP) || canvas_.CheckKeyRepeat(KEY_DOWN) || canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								ch_gameElement2 = 1;
 								OpenGameElement(true);
 							}
@@ -277,7 +272,7 @@ namespace form{
 						// Extensions go first, so the tile scan sees the map as it stands after
 						// every ExtendStore call.
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								ch_gameElement2 = 1;
 								OpenGameElement(true);
 								for (int i = 0; i < game.UserData.EXTEND_DATA.Length; i++) {
@@ -326,38 +321,38 @@ namespace form{
 								base.Pop();
 							}
 						if (select_ == ite++) {
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								ch_bgmIndex = (ch_bgmIndex - 1 + AppData.SOUND_FILENAME[0].Length) % AppData.SOUND_FILENAME[0].Length;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_bgmIndex = (ch_bgmIndex + 1 + AppData.SOUND_FILENAME[0].Length) % AppData.SOUND_FILENAME[0].Length;
-							if (canvas_.CheckKeyPulse(KEY_SELECT))
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT))
 								apdat_.PlayBgm(ch_bgmIndex);
 						}
 						if (select_ == ite++) {
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								ch_seIndex = (ch_seIndex - 1 + AppData.SOUND_FILENAME[1].Length) % AppData.SOUND_FILENAME[1].Length;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_seIndex = (ch_seIndex + 1 + AppData.SOUND_FILENAME[1].Length) % AppData.SOUND_FILENAME[1].Length;
-							if (canvas_.CheckKeyPulse(KEY_SELECT))
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT))
 								apdat_.PlaySe(ch_seIndex + AppData.BGM.Length);
 						}
 						if (select_ == ite++) {
 							// The amount moves in steps of 10 within 0..10000. Select adds it to
 							// activity meter 0.
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								ch_activityPoint = AppData.ClampMin(ch_activityPoint - 10, 0);
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_activityPoint = AppData.ClampMax(ch_activityPoint + 10, 10000);
-							if (canvas_.CheckKeyPulse(KEY_SELECT))
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT))
 								udat_.AddActivityMeter(0, ch_activityPoint);
 						}
 						if (select_ == ite++) {
 							// OpenGamePoint runs on any change of the toggle, whichever direction.
 							int ch_MAX = 2;
 							int base_ = ch_openPointMax;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								ch_openPointMax = (ch_openPointMax - 1 + ch_MAX) % ch_MAX;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_openPointMax = (ch_openPointMax + 1 + ch_MAX) % ch_MAX;
 							if (base_ != ch_openPointMax)
 								OpenGamePoint();
@@ -365,11 +360,11 @@ namespace form{
 						if (select_ == ite++) {
 							// 1 - x flips only between 0 and 1, which is also the on_off index
 							// range.
-							if (canvas_.CheckKeyRepeat(KEY_UP) || canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								game.UserData.rankup_ok = 1 - game.UserData.rankup_ok;
 						}
 						if (select_ == ite++) {
-							if (canvas_.CheckKeyRepeat(KEY_UP) || canvas_.CheckKeyRepeat(KEY_DOWN) || canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								// Only charaType_ 0 guests are changed. goodFriend_appearWin_ must
 								// be at least as long as goodFriend_.
 								ch_goodFriend = 1;
@@ -384,7 +379,7 @@ namespace form{
 							}
 						}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								// UpRank is called only below rank 5, but the rank screen is shown
 								// either way.
 								if (udat_.nowRank_ < 5)
@@ -394,7 +389,7 @@ namespace form{
 								base.Pop();
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								for (int i = 0; i < apdat_.guestData_.Length; i++) {
 									GuestData gd = apdat_.guestData_[i];
 									gd.SetFireParam(GuestData.PARAM_VALUE_MAX[2]);
@@ -405,7 +400,7 @@ namespace form{
 								return false;
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								for (int i = 0; i < udat_.gameMachineList_.Size(); i++) {
 									game.GameMachine machine = (game.GameMachine)udat_.gameMachineList_.ElementAt(i);
 									GameData gdt = machine.GetGameData();
@@ -418,11 +413,11 @@ namespace form{
 							}
 						if (select_ == ite++) {
 							int MAX_extend = game.UserData.EXTEND_DATA.Length;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								ch_extend = (ch_extend - 1 + MAX_extend) % MAX_extend;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_extend = (ch_extend + 1 + MAX_extend) % MAX_extend;
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								// Element 0 indexes EXTENSIONMODE_NAME for the label, and element
 								// 1 is appended to it.
 								int[] ary_ = game.UserData.EXTEND_DATA[ch_extend];
@@ -434,18 +429,18 @@ namespace form{
 							}
 						}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(65);
 								base.Push(form);
 								base.Pop();
 							}
 						if (select_ == ite++) {
 							int MAX_sp = apdat_.spCornerData_.Length;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								ch_spconner_discover = (ch_spconner_discover - 1 + MAX_sp) % MAX_sp;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_spconner_discover = (ch_spconner_discover + 1 + 0) % MAX_sp;
-							if (canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(33);
 								form.spCornerData_ = apdat_.spCornerData_[ch_spconner_discover];
 								apdat_.Push(form);
@@ -454,33 +449,33 @@ namespace form{
 							}
 						}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(39);
 								form.value1_ = 0;
 								apdat_.Push(form);
 							}
 						if (select_ == ite++) {
-							if (canvas_.CheckKeyRepeat(KEY_UP) || canvas_.CheckKeyRepeat(KEY_DOWN) || canvas_.CheckKeyRepeat(KEY_SELECT))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT))
 								data.HscData.CH_HSC_OK = 1 - data.HscData.CH_HSC_OK;
 						}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(82);
 								form.value1_ = 3;
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(101);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++) {
 							int max_ = SubForm.CH_TYPE_GET.Length;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								chW_itemGet_type = (chW_itemGet_type - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								chW_itemGet_type = (chW_itemGet_type + 1 + 0) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(SubForm.CH_TYPE_GET[chW_itemGet_type]);
 								form.getObjType_ = chW_itemGet;
 								form.getObjValue_ = SubForm.ITEMGETTYPE_VALUE[chW_itemGet];
@@ -492,11 +487,11 @@ namespace form{
 							// The fixed 13 bounds chW_itemGet, which indexes ITEMGETTYPE_NAME,
 							// _VALUE and _VALUE2, so each needs at least 13 entries.
 							int max_ = 13;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								chW_itemGet = (chW_itemGet - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								chW_itemGet = (chW_itemGet + 1 + max_) % max_;
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(SubForm.CH_TYPE_GET[chW_itemGet_type]);
 								form.getObjType_ = chW_itemGet;
 								form.getObjValue_ = SubForm.ITEMGETTYPE_VALUE[chW_itemGet];
@@ -505,12 +500,12 @@ namespace form{
 							}
 						}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(41);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(42);
 								TMBonusData tmBonusData_ = null;
 								// Uses the first bonus whose state_ is not 2, otherwise entry 0,
@@ -525,43 +520,43 @@ namespace form{
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(14);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(117);
 								form.tmData_ = apdat_.tmData_[0];
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT))
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT))
 								udat_.AddActivityMeter(0, 100);
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(54);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(55);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								for (int i = 0; i < udat_.ary_develAdd_.Length; i++)
 									udat_.ary_develAdd_[i] = (i == 0) ? 330 : 33;
 								SubForm form = new SubForm(59);
 								base.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(60);
 								base.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								// Guest 0's appear flags are all set before its friendship screen
 								// opens.
 								GuestData a = apdat_.guestData_[0];
@@ -572,7 +567,7 @@ namespace form{
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyPulse(KEY_SELECT)) {
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								GuestData a = apdat_.guestData_[0];
 								for (int i = 0; i < a.goodFriend_appearWin_.Length; i++)
 									a.goodFriend_appearWin_[i] = true;
@@ -582,11 +577,11 @@ namespace form{
 							}
 						if (select_ == ite++) {
 							int max_ = BE_FRIEND_STR.Length;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								ch_beFriend = (ch_beFriend - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_beFriend = (ch_beFriend + 1 + 0) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(111);
 								// BONUSID needs a pair for every BE_FRIEND_STR entry.
 								form.value1_ = BONUSID[ch_beFriend][0];
@@ -595,19 +590,19 @@ namespace form{
 							}
 						}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(114);
 								form.value1_ = 0;
 								form.value2_ = 0;
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(115);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
-							if (canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								SubForm form = new SubForm(30);
 								apdat_.Push(form);
 							}
@@ -618,25 +613,25 @@ namespace form{
 					} else if (state_ == 1) {
 						// Page 1 has a fixed 10 rows, handled by select_ 0 to 9.
 						int MAX = 10;
-						if (canvas_.CheckKeyRepeat(KEY_LEFT))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 							select_ = (select_ - 1 + MAX) % MAX;
-						if (canvas_.CheckKeyRepeat(KEY_RIGHT))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 							select_ = (select_ + 1 + MAX) % MAX;
 						if (select_ == 0) {
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								state_ = (state_ - 1 + STATE_MAX) % STATE_MAX;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								state_ = (state_ + 1) % STATE_MAX;
-							if (canvas_.CheckKeyPulse(KEY_SELECT))
+							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT))
 								state_ = (state_ + 1) % STATE_MAX;
 						}
 						if (select_ == 1) {
 							int max_ = TMMODE_STR.Length;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								ch_tmMode = (ch_tmMode - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_tmMode = (ch_tmMode + 1) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_SELECT)) {
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
 								game.TournamentManager.DEBUG_FLG_CHANGECHARA = true;
 								// Both tHold_ and tm_ are pointed at tournament data 2, with slots
 								// 4 and 3 reset to 0.
@@ -682,60 +677,60 @@ namespace form{
 						if (select_ == 2) {
 							int max_ = apdat_.actChara_.Length;
 							// Both character slots wrap over actChara_.Length.
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								game.TournamentManager.DEBUG_CHARACHANGE_DATA[0] = (game.TournamentManager.DEBUG_CHARACHANGE_DATA[0] - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								game.TournamentManager.DEBUG_CHARACHANGE_DATA[0] = (game.TournamentManager.DEBUG_CHARACHANGE_DATA[0] + 1 + 0) % max_;
 						}
 						if (select_ == 3) {
 							int max_ = apdat_.actChara_.Length;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								game.TournamentManager.DEBUG_CHARACHANGE_DATA[1] = (game.TournamentManager.DEBUG_CHARACHANGE_DATA[1] - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								game.TournamentManager.DEBUG_CHARACHANGE_DATA[1] = (game.TournamentManager.DEBUG_CHARACHANGE_DATA[1] + 1 + 0) % max_;
 						}
 						if (select_ == 4) {
 							// Each ACTKEY slot wraps over 0..16.
 							int max_ = 17;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								game.TournamentPlayer.ACTKEY[0] = (game.TournamentPlayer.ACTKEY[0] - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								game.TournamentPlayer.ACTKEY[0] = (game.TournamentPlayer.ACTKEY[0] + 1 + 0) % max_;
 						}
 						if (select_ == 5) {
 							int max_ = 17;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								game.TournamentPlayer.ACTKEY[1] = (game.TournamentPlayer.ACTKEY[1] - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								game.TournamentPlayer.ACTKEY[1] = (game.TournamentPlayer.ACTKEY[1] + 1 + 0) % max_;
 						}
 						if (select_ == 6) {
 							int max_ = 17;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								game.TournamentPlayer.ACTKEY[2] = (game.TournamentPlayer.ACTKEY[2] - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								game.TournamentPlayer.ACTKEY[2] = (game.TournamentPlayer.ACTKEY[2] + 1 + 0) % max_;
 						}
 						if (select_ == 7) {
 							int max_ = 2;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								ch_posEva_dispMode = (ch_posEva_dispMode - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_posEva_dispMode = (ch_posEva_dispMode + 1 + 0) % max_;
 						}
 						if (select_ == 8) {
 							// operationMode wraps over OPERATIONMODE_NAME.Length.
 							int max_ = game.TournamentManager.OPERATIONMODE_NAME.Length;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								game.TournamentManager.operationMode = (game.TournamentManager.operationMode - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								game.TournamentManager.operationMode = (game.TournamentManager.operationMode + 1 + 0) % max_;
 						}
 						if (select_ == 9) {
 							int max_ = 2;
-							if (canvas_.CheckKeyRepeat(KEY_UP))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 								game.TournamentManager.autoGuardMode = (game.TournamentManager.autoGuardMode - 1 + max_) % max_;
-							if (canvas_.CheckKeyRepeat(KEY_DOWN))
+							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								game.TournamentManager.autoGuardMode = (game.TournamentManager.autoGuardMode + 1 + 0) % max_;
 						}
 						if (apdat_.IsPushSoftLabel(3))
