@@ -33,7 +33,7 @@ namespace form{
 		private static readonly string[] rankStr = { "无", "1级", "2级", "3级", "4级", "5级" };
 
 		/// <summary>
-		/// The reasons the friendship screen (SubForm type 111) lists for two guests: different
+		/// The reasons the friendship screen (SubForm.TYPE_BEFRIEND_ACTIVITY) lists for two guests: different
 		/// genders, a generation gap, a clerk with a guest.
 		/// </summary>
 		private static readonly string[] BE_FRIEND_STR = { "异性", "世代差", "店员和客人" };
@@ -258,7 +258,7 @@ namespace form{
 			return ids;
 		}
 
-		/// <summary>The reasons of BE_FRIEND_STR, worked out as SubForm type 111 does.</summary>
+		/// <summary>The reasons of BE_FRIEND_STR, worked out as SubForm.TYPE_BEFRIEND_ACTIVITY does.</summary>
 		private static bool[] GetBeFriendReason(GuestData a, GuestData b) {
 			return new bool[] {
 				a.gender_ != b.gender_,

@@ -384,7 +384,7 @@ namespace form{
 								// either way.
 								if (udat_.nowRank_ < 5)
 									data.RankUpTerm.UpRank();
-								SubForm form = new SubForm(74);
+								SubForm form = new SubForm(SubForm.TYPE_AS_RANKUP_TOWN_ANIME);
 								base.Push(form);
 								base.Pop();
 							}
@@ -430,7 +430,7 @@ namespace form{
 						}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(65);
+								SubForm form = new SubForm(SubForm.TYPE_VACATION_TOP);
 								base.Push(form);
 								base.Pop();
 							}
@@ -441,7 +441,7 @@ namespace form{
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_spconner_discover = (ch_spconner_discover + 1 + 0) % MAX_sp;
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(33);
+								SubForm form = new SubForm(SubForm.TYPE_INFO_SPCORNER_DISCOVER);
 								form.spCornerData_ = apdat_.spCornerData_[ch_spconner_discover];
 								apdat_.Push(form);
 								// Pushes the discovery screen, then returns the Pop result.
@@ -450,7 +450,7 @@ namespace form{
 						}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(39);
+								SubForm form = new SubForm(SubForm.TYPE_TM_BATTLESCORE);
 								form.value1_ = 0;
 								apdat_.Push(form);
 							}
@@ -460,13 +460,13 @@ namespace form{
 						}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(82);
+								SubForm form = new SubForm(SubForm.TYPE_GETGUEST_CAP_FINISH);
 								form.value1_ = 3;
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(101);
+								SubForm form = new SubForm(SubForm.TYPE_NEWGAME);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++) {
@@ -501,12 +501,12 @@ namespace form{
 						}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(41);
+								SubForm form = new SubForm(SubForm.TYPE_TM_BONUS_LIST);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(42);
+								SubForm form = new SubForm(SubForm.TYPE_TM_BONUS_ACHIVE);
 								TMBonusData tmBonusData_ = null;
 								// Uses the first bonus whose state_ is not 2, otherwise entry 0,
 								// so tmBonusData_ must be non-empty.
@@ -521,12 +521,12 @@ namespace form{
 							}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(14);
+								SubForm form = new SubForm(SubForm.TYPE_CLEARPOINT);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(117);
+								SubForm form = new SubForm(SubForm.TYPE_REPORT);
 								form.tmData_ = apdat_.tmData_[0];
 								apdat_.Push(form);
 							}
@@ -535,24 +535,24 @@ namespace form{
 								udat_.AddActivityMeter(0, 100);
 						if (select_ == ite++)
 							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(54);
+								SubForm form = new SubForm(SubForm.TYPE_DEVEL_NV_ANIME_ITEM);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(55);
+								SubForm form = new SubForm(SubForm.TYPE_DEVEL_NV_ANIME_STUDY);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								for (int i = 0; i < udat_.ary_develAdd_.Length; i++)
 									udat_.ary_develAdd_[i] = (i == 0) ? 330 : 33;
-								SubForm form = new SubForm(59);
+								SubForm form = new SubForm(SubForm.TYPE_DEVEL_NV_PARAMUP2);
 								base.Push(form);
 							}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(60);
+								SubForm form = new SubForm(SubForm.TYPE_DEVEL_NV_LOCATIONTEST);
 								base.Push(form);
 							}
 						if (select_ == ite++)
@@ -562,7 +562,7 @@ namespace form{
 								GuestData a = apdat_.guestData_[0];
 								for (int i = 0; i < a.goodFriend_appearWin_.Length; i++)
 									a.goodFriend_appearWin_[i] = true;
-								SubForm form = new SubForm(112);
+								SubForm form = new SubForm(SubForm.TYPE_BEFRIEND5);
 								form.guestData_ = a;
 								apdat_.Push(form);
 							}
@@ -571,7 +571,7 @@ namespace form{
 								GuestData a = apdat_.guestData_[0];
 								for (int i = 0; i < a.goodFriend_appearWin_.Length; i++)
 									a.goodFriend_appearWin_[i] = true;
-								SubForm form = new SubForm(113);
+								SubForm form = new SubForm(SubForm.TYPE_BEFRIEND10);
 								form.guestData_ = a;
 								apdat_.Push(form);
 							}
@@ -582,7 +582,7 @@ namespace form{
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								ch_beFriend = (ch_beFriend + 1 + 0) % max_;
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(111);
+								SubForm form = new SubForm(SubForm.TYPE_BEFRIEND_ACTIVITY);
 								// BONUSID needs a pair for every BE_FRIEND_STR entry.
 								form.value1_ = BONUSID[ch_beFriend][0];
 								form.value2_ = BONUSID[ch_beFriend][1];
@@ -591,19 +591,19 @@ namespace form{
 						}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(114);
+								SubForm form = new SubForm(SubForm.TYPE_GENERATION_BONUSUP);
 								form.value1_ = 0;
 								form.value2_ = 0;
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(115);
+								SubForm form = new SubForm(SubForm.TYPE_GENERATION_ALLINFO);
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT)) {
-								SubForm form = new SubForm(30);
+								SubForm form = new SubForm(SubForm.TYPE_INFO_SPCORNER_TOP);
 								apdat_.Push(form);
 							}
 						// Soft label 3 closes the menu, but only when no row above has already
@@ -661,7 +661,7 @@ namespace form{
 								// Init_tm runs before ChangeTmState, so the mode's state is set on
 								// freshly initialised data.
 								udat_.Init_tm();
-								SubForm form = new SubForm(38);
+								SubForm form = new SubForm(SubForm.TYPE_TM);
 								// Mode 0 goes to state 9. Mode 2 goes through state 1, then 23.
 								// Any other mode keeps the state Init_tm left.
 								if (ch_tmMode == 0)  //通常ゲーム
