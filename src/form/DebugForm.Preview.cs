@@ -66,7 +66,7 @@ namespace form{
 			} else if (state_ == 1) {
 				apdat_.Draw_fukidashi(g, rows[1][1].Trim('　'), PREVIEW_X, y + 20);
 			} else {
-				long money = apdat_.save_.lngs[0];
+				long money = apdat_.save_.lngs[AppData.SAVEL_MONEY];
 				int numSeb = (money < 0) ? 14 : 9;
 				apdat_.DrawNumImage(g, numSeb, Math.Abs(money), PREVIEW_X, y, 0, 2);
 				apdat_.Draw_money(g, PREVIEW_X, y + 30, Math.Abs(money), numSeb, 2);
@@ -78,7 +78,7 @@ namespace form{
 			if (state_ == 0) {
 				return new string[][] {
 					new string[] { "<< 下一页" + state_ + " >> 窗口", "   " },
-					new string[] { "日期", "　　" + (apdat_.save_.ints[1] + 1) + "年" + (apdat_.save_.ints[2] + 1) + "月第" + (apdat_.save_.ints[3] + 1) + "周" }
+					new string[] { "日期", "　　" + (apdat_.save_.ints[AppData.SAVEI_YEAR] + 1) + "年" + (apdat_.save_.ints[AppData.SAVEI_MONTH] + 1) + "月第" + (apdat_.save_.ints[AppData.SAVEI_WEEK] + 1) + "周" }
 				};
 			}
 			if (state_ == 1) {
@@ -90,7 +90,7 @@ namespace form{
 			}
 			return new string[][] {
 				new string[] { "<< 下一页" + state_ + " >> 数字", "   " },
-				new string[] { "金钱", "　　" + AppData.CommaSeparate(apdat_.save_.lngs[0]) }
+				new string[] { "金钱", "　　" + AppData.CommaSeparate(apdat_.save_.lngs[AppData.SAVEL_MONEY]) }
 			};
 		}
 

@@ -26,10 +26,10 @@ namespace form{
 					// positions here define the ite order below.
 					TEXT_P0 = new string[][]{ 
 						new string[]{ "<< 下一页"+state_+" >> ", "　　　　"},
-						new string[]{ "年", "　　"+(apdat_.save_.ints[1]+1)},
-						new string[]{ "月", "　　"+(apdat_.save_.ints[2]+1)},
-						new string[]{ "周", "　　"+(apdat_.save_.ints[3]+1)},
-						new string[]{ "金钱(决定+)", "　　"+AppData.CommaSeparate(apdat_.save_.lngs[0])+"万"},
+						new string[]{ "年", "　　"+(apdat_.save_.ints[AppData.SAVEI_YEAR]+1)},
+						new string[]{ "月", "　　"+(apdat_.save_.ints[AppData.SAVEI_MONTH]+1)},
+						new string[]{ "周", "　　"+(apdat_.save_.ints[AppData.SAVEI_WEEK]+1)},
+						new string[]{ "金钱(决定+)", "　　"+AppData.CommaSeparate(apdat_.save_.lngs[AppData.SAVEL_MONEY])+"万"},
 						new string[]{ "大会排名", "　　"+rankStr[udat_.tmTotalData_[4]]},
 						new string[]{ "大会point", "　　"+udat_.tmTotalData_[3]},
 						new string[]{ "活動LvMax", "　　"+on_off[ch_maxLv_activity]},
@@ -117,10 +117,10 @@ namespace form{
 						if (select_ == ite++) {
 							// Year index is clamped to 0..100 and shown plus 1, so 1 to 101.
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
-								apdat_.save_.ints[1] = AppData.ClampMin(apdat_.save_.ints[1] - 1, 0);
+								apdat_.save_.ints[AppData.SAVEI_YEAR] = AppData.ClampMin(apdat_.save_.ints[AppData.SAVEI_YEAR] - 1, 0);
 
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
-								apdat_.save_.ints[1] = AppData.ClampMax(apdat_.save_.ints[1] + 1, 100);
+								apdat_.save_.ints[AppData.SAVEI_YEAR] = AppData.ClampMax(apdat_.save_.ints[AppData.SAVEI_YEAR] + 1, 100);
 
 						}
 						if (select_ == ite++) {
@@ -128,28 +128,28 @@ namespace form{
 							// keeps the dividend's sign. From 0, left gives (0-1+12)%12 = 11. The
 							// row shows the value plus 1, so months read 1 to 12.
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
-								apdat_.save_.ints[2] = (apdat_.save_.ints[2] - 1 + 12) % 12;
+								apdat_.save_.ints[AppData.SAVEI_MONTH] = (apdat_.save_.ints[AppData.SAVEI_MONTH] - 1 + GameForm.YEAR_MONTH) % GameForm.YEAR_MONTH;
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
-								apdat_.save_.ints[2] = (apdat_.save_.ints[2] + 1 + 12) % 12;
+								apdat_.save_.ints[AppData.SAVEI_MONTH] = (apdat_.save_.ints[AppData.SAVEI_MONTH] + 1 + GameForm.YEAR_MONTH) % GameForm.YEAR_MONTH;
 						}
 						if (select_ == ite++) {
 							// Week index wraps over 0..3 and is shown as 1 to 4.
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
-								apdat_.save_.ints[3] = (apdat_.save_.ints[3] - 1 + 4) % 4;
+								apdat_.save_.ints[AppData.SAVEI_WEEK] = (apdat_.save_.ints[AppData.SAVEI_WEEK] - 1 + GameForm.MONTH_WEEK) % GameForm.MONTH_WEEK;
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
-								apdat_.save_.ints[3] = (apdat_.save_.ints[3] + 1 + 4) % 4;
+								apdat_.save_.ints[AppData.SAVEI_WEEK] = (apdat_.save_.ints[AppData.SAVEI_WEEK] + 1 + GameForm.MONTH_WEEK) % GameForm.MONTH_WEEK;
 						}
 						if (select_ == ite++) {
 							// Left and right step by 10000 within -10000000..1000000000. Select adds
 							// 1000000 under the same cap. The row prints the value with a 万
 							// suffix.
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
-								apdat_.save_.lngs[0] = AppData.ClampMin(apdat_.save_.lngs[0] - 10000, (long)-10000000);
+								apdat_.save_.lngs[AppData.SAVEL_MONEY] = AppData.ClampMin(apdat_.save_.lngs[AppData.SAVEL_MONEY] - 10000, (long)-10000000);
 
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
-								apdat_.save_.lngs[0] = AppData.ClampMax(apdat_.save_.lngs[0] + 10000, 1000000000);
+								apdat_.save_.lngs[AppData.SAVEL_MONEY] = AppData.ClampMax(apdat_.save_.lngs[AppData.SAVEL_MONEY] + 10000, 1000000000);
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_ACCEPT))
-								apdat_.save_.lngs[0] = AppData.ClampMax(apdat_.save_.lngs[0] + 1000000, 1000000000);
+								apdat_.save_.lngs[AppData.SAVEL_MONEY] = AppData.ClampMax(apdat_.save_.lngs[AppData.SAVEL_MONEY] + 1000000, 1000000000);
 						}
 						if (select_ == ite++) {
 							// Rank wraps over 0..5 and indexes rankStr, which needs at least 6

@@ -17,7 +17,7 @@ namespace form
 		public const int WEEK_FRAME = 300;
 		/** Game seconds one frame adds: a week is AppData.WEEK_SECOND of them */
 		public const int GAMESEC_FRAME = AppData.WEEK_SECOND / WEEK_FRAME;
-		/** Weeks of a month (the debug form wraps the week at 4) and months of a year */
+		/** Weeks of a month and months of a year (the debug form's date rows wrap at them) */
 		public const int MONTH_WEEK = 4;
 		public const int YEAR_MONTH = 12;
 

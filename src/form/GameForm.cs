@@ -310,9 +310,9 @@ namespace form
 		{
 			Property save = apdat_.save_;
 			g.SetColor(0);
-			g.DrawString(save.strs[0], 120, 2, 2);
+			g.DrawString(save.strs[AppData.SAVES_NAME], 120, 2, 2);
 			g.DrawString("第" + (save.ints[AppData.SAVEI_YEAR] + 1) + "年 " + (save.ints[AppData.SAVEI_MONTH] + 1) + "月 第" + (save.ints[AppData.SAVEI_WEEK] + 1) + "周", 120, 18, 2);
-			g.DrawString("资金 " + AppData.CommaSeparate(save.lngs[0]) + "日元", 8, 34);
+			g.DrawString("资金 " + AppData.CommaSeparate(save.lngs[AppData.SAVEL_MONEY]) + "日元", 8, 34);
 
 			if (state_ == STATE_STORE) {
 				java.util.Vector machines = udat_.gameMachineList_;

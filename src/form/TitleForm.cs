@@ -85,7 +85,7 @@ namespace form
 		/// <summary>The new game opens its store under the name typed in.</summary>
 		private bool StartGame()
 		{
-			apdat_.save_.strs[0] = newGameName_;
+			apdat_.save_.strs[AppData.SAVES_NAME] = newGameName_;
 			apdat_.frmGame_ = new GameForm();
 			apdat_.frmGame_.MakeStore();
 			apdat_.PlayBgmMain();
