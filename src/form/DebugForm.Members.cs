@@ -29,7 +29,7 @@ namespace form{
 
 		private static readonly string[] on_off = { "关", "开" };
 
-		/// <summary>Tournament result rank, udat_.tmTotalData_[4] (0..5; 0 = none yet).</summary>
+		/// <summary>Tournament result rank, udat_.tmTotalData_[UserData.TTD_DATA_RANK] (0..5; 0 = none yet).</summary>
 		private static readonly string[] rankStr = { "无", "1级", "2级", "3级", "4级", "5级" };
 
 		/// <summary>
@@ -146,7 +146,7 @@ namespace form{
 			mode = MODE_OTHER;
 			BONUSID = MakeBonusId(apdat_.guestData_);
 			// Update_unity closes the form on soft label 3 (返回).
-			SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3], null, null);
+			SetSoftLabel(AppData.softLabels_[AppData.SOFT_NONE], AppData.softLabels_[AppData.SOFT_MODORU], null, null);
 		}
 
 		/// <summary>

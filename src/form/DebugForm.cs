@@ -5,6 +5,7 @@ using kairo.unity.ui;
 using kairo.unity.util;
 using main;
 using data;
+using game;
 
 namespace form{
 	public partial class DebugForm : MyFormBase {
@@ -30,8 +31,8 @@ namespace form{
 						new string[]{ "月", "　　"+(apdat_.save_.ints[AppData.SAVEI_MONTH]+1)},
 						new string[]{ "周", "　　"+(apdat_.save_.ints[AppData.SAVEI_WEEK]+1)},
 						new string[]{ "金钱(决定+)", "　　"+AppData.CommaSeparate(apdat_.save_.lngs[AppData.SAVEL_MONEY])+"万"},
-						new string[]{ "大会排名", "　　"+rankStr[udat_.tmTotalData_[4]]},
-						new string[]{ "大会point", "　　"+udat_.tmTotalData_[3]},
+						new string[]{ "大会排名", "　　"+rankStr[udat_.tmTotalData_[UserData.TTD_DATA_RANK]]},
+						new string[]{ "大会point", "　　"+udat_.tmTotalData_[UserData.TTD_DATA_POINT]},
 						new string[]{ "活動LvMax", "　　"+on_off[ch_maxLv_activity]},
 						new string[]{ "客人LvMax", "　　"+on_off[ch_maxLv_guest]},
 						new string[]{ "菜单全部open", "　　"+on_off[menu_open]},
@@ -156,16 +157,16 @@ namespace form{
 							// entries.
 							int RANK_MAX = 6;
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
-								udat_.tmTotalData_[4] = (udat_.tmTotalData_[4] - 1 + RANK_MAX) % RANK_MAX;
+								udat_.tmTotalData_[UserData.TTD_DATA_RANK] = (udat_.tmTotalData_[UserData.TTD_DATA_RANK] - 1 + RANK_MAX) % RANK_MAX;
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
-								udat_.tmTotalData_[4] = (udat_.tmTotalData_[4] + 1 + RANK_MAX) % RANK_MAX;
+								udat_.tmTotalData_[UserData.TTD_DATA_RANK] = (udat_.tmTotalData_[UserData.TTD_DATA_RANK] + 1 + RANK_MAX) % RANK_MAX;
 						}
 						if (select_ == ite++) {
 							// Points move by 50 with no bound in either direction.
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
-								udat_.tmTotalData_[3] -= 50;
+								udat_.tmTotalData_[UserData.TTD_DATA_POINT] -= 50;
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
-								udat_.tmTotalData_[3] += 50;
+								udat_.tmTotalData_[UserData.TTD_DATA_POINT] += 50;
 						}
 						if (select_ == ite++) {
 							// The flag only drives the on/off label. Each trigger adds another
@@ -202,7 +203,7 @@ namespace form{
 								// i runs 0..31, so the last call passes 1 << 31, the int sign bit.
 								for (int i = 0; i < 32; i++)
 									udat_.OnEventFlg(1 << i);
-								udat_.tmTotalData_[0] = 1;
+								udat_.tmTotalData_[UserData.TTD_NUM_JOIN] = 1;
 								apdat_.tmData_[0].ChangeState(1);
 							}
 						}
@@ -608,7 +609,7 @@ namespace form{
 							}
 						// Soft label 3 closes the menu, but only when no row above has already
 						// returned.
-						if (apdat_.IsPushSoftLabel(3))
+						if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 							return formMan_.Pop();
 					} else if (state_ == 1) {
 						// Page 1 has a fixed 10 rows, handled by select_ 0 to 9.
@@ -636,11 +637,11 @@ namespace form{
 								// Both tHold_ and tm_ are pointed at tournament data 2, with slots
 								// 4 and 3 reset to 0.
 								TMData tmData_ = apdat_.tmData_[2];
-								udat_.tHold_[3] = tmData_.id_;
-								udat_.tHold_[4] = 0;
-								udat_.tHold_[5] = tmData_.GetTmMonth();
-								udat_.tm_[2] = tmData_.id_;
-								udat_.tm_[3] = 0;
+								udat_.tHold_[UserData.THOLD_TM_MAKER] = tmData_.id_;
+								udat_.tHold_[UserData.THOLD_TM_TMINDEX] = 0;
+								udat_.tHold_[UserData.THOLD_TM_MONTH] = tmData_.GetTmMonth();
+								udat_.tm_[UserData.TM_MAKER] = tmData_.id_;
+								udat_.tm_[UserData.TM_TMINDEX] = 0;
 								// The list is cleared only when it holds something.
 								if (udat_.tHoldList_.Size() > 0) udat_.tHoldList_.RemoveAllElements();
 								Vector vec_ = new Vector();
@@ -665,11 +666,11 @@ namespace form{
 								// Mode 0 goes to state 9. Mode 2 goes through state 1, then 23.
 								// Any other mode keeps the state Init_tm left.
 								if (ch_tmMode == 0)  //通常ゲーム
-									udat_.ChangeTmState(9);
+									udat_.ChangeTmState(UserData.TMSTATE_GAME_MAIN);
 								else if (ch_tmMode == 2)  //技試合
 								{
-									udat_.ChangeTmState(1);
-									udat_.ChangeTmState(23);
+									udat_.ChangeTmState(UserData.TMSTATE_TM_START);
+									udat_.ChangeTmState(UserData.TMSTATE_CURTAIN_OPEN3);
 								}
 								return apdat_.Push(form);
 							}
@@ -733,7 +734,7 @@ namespace form{
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								game.TournamentManager.autoGuardMode = (game.TournamentManager.autoGuardMode + 1 + 0) % max_;
 						}
-						if (apdat_.IsPushSoftLabel(3))
+						if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 							return formMan_.Pop();
 					}
 			// Nothing closed the menu during this call.
