@@ -53,19 +53,19 @@ namespace form
 				// The held-object position comes from the medal table when the selected kind is 1
 				// and from the prize table when it is 2. Both tables are indexed by direction,
 				// then animation frame.
-				int[] arow = null;
+				int[] haveObjPos = null;
 				if (HUMAN_HAVEOBJ[human_haveObjIndex] == 1)
 				{
-					arow = game.Human.HAVEOBJ_POS_MEDAL[human_direct][human_animeIndex];
+					haveObjPos = game.Human.HAVEOBJ_POS_MEDAL[human_direct][human_animeIndex];
 				}
 				else if (HUMAN_HAVEOBJ[human_haveObjIndex] == 2)
 				{
-					arow = game.Human.HAVEOBJ_POS_PRIZE[human_direct][human_animeIndex];
+					haveObjPos = game.Human.HAVEOBJ_POS_PRIZE[human_direct][human_animeIndex];
 				}
 
-				int[] aryy = new int[2];
-				aryy[0] = game.Human.face_off_sit[human_direct][human_animeIndex][0];
-				aryy[1] = game.Human.face_off_sit[human_direct][human_animeIndex][1];
+				int[] faceOff = new int[2];
+				faceOff[0] = game.Human.face_off_sit[human_direct][human_animeIndex][0];
+				faceOff[1] = game.Human.face_off_sit[human_direct][human_animeIndex][1];
 
 				string[][] strAry = new string[][] {
 					new string[] { "<< 下一页" + state_ + " >> ", "   " },
@@ -75,10 +75,10 @@ namespace form
 					new string[] { "animeIndex", "　　" + human_animeIndex },
 					new string[] { "动画", "　　" + on_off[human_anime] },
 					new string[] { "haveObj", "　　" + HUMAN_HAVEOBJ_STR[human_haveObjIndex] },
-					new string[] { "haveObj_x", "　　" + arow[0] },
-					new string[] { "haveObj_y", "　　" + arow[1] },
-					new string[] { "face_off[0]", "　　" + aryy[0] },
-					new string[] { "face_off[1]", "　　" + aryy[1] }
+					new string[] { "haveObj_x", "　　" + haveObjPos[0] },
+					new string[] { "haveObj_y", "　　" + haveObjPos[1] },
+					new string[] { "face_off[0]", "　　" + faceOff[0] },
+					new string[] { "face_off[1]", "　　" + faceOff[1] }
 				};
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
 				for (int i = 0; i < strAry.Length; ++i)

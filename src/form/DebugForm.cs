@@ -511,9 +511,9 @@ namespace form{
 								TMBonusData tmBonusData_ = null;
 								// Uses the first bonus whose state_ is not 2, otherwise entry 0,
 								// so tmBonusData_ must be non-empty.
-								foreach (TMBonusData cc9 in apdat_.tmBonusData_)
-									if (cc9.state_ != 2) {
-										tmBonusData_ = cc9;
+								foreach (TMBonusData bonus in apdat_.tmBonusData_)
+									if (bonus.state_ != 2) {
+										tmBonusData_ = bonus;
 										break;
 									}
 								if (tmBonusData_ == null) tmBonusData_ = apdat_.tmBonusData_[0];
@@ -560,20 +560,20 @@ namespace form{
 							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 								// Guest 0's appear flags are all set before its friendship screen
 								// opens.
-								GuestData a = apdat_.guestData_[0];
-								for (int i = 0; i < a.goodFriend_appearWin_.Length; i++)
-									a.goodFriend_appearWin_[i] = true;
+								GuestData guest = apdat_.guestData_[0];
+								for (int i = 0; i < guest.goodFriend_appearWin_.Length; i++)
+									guest.goodFriend_appearWin_[i] = true;
 								SubForm form = new SubForm(SubForm.TYPE_BEFRIEND5);
-								form.guestData_ = a;
+								form.guestData_ = guest;
 								apdat_.Push(form);
 							}
 						if (select_ == ite++)
 							if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
-								GuestData a = apdat_.guestData_[0];
-								for (int i = 0; i < a.goodFriend_appearWin_.Length; i++)
-									a.goodFriend_appearWin_[i] = true;
+								GuestData guest = apdat_.guestData_[0];
+								for (int i = 0; i < guest.goodFriend_appearWin_.Length; i++)
+									guest.goodFriend_appearWin_[i] = true;
 								SubForm form = new SubForm(SubForm.TYPE_BEFRIEND10);
-								form.guestData_ = a;
+								form.guestData_ = guest;
 								apdat_.Push(form);
 							}
 						if (select_ == ite++) {
