@@ -429,7 +429,6 @@ namespace form
 			{
 				// The crane machine is looked up every frame for the preview. The rows on this
 				// page show labels only and no values.
-				game.GameMachine gm_ufo_debug = GetUfoGameMachine();
 				string[][] strAry = new string[][] {
 					new string[] { "<< 下一页" + state_ + " >> game抓娃娃机", "   " },
 					new string[] { "UFO抓手start", "　　" },

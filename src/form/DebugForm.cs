@@ -145,7 +145,7 @@ namespace form{
 							// 1000000 under the same cap. The row prints the value with a 万
 							// suffix.
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
-								apdat_.save_.lngs[AppData.SAVEL_MONEY] = AppData.ClampMin(apdat_.save_.lngs[AppData.SAVEL_MONEY] - 10000, (long)-10000000);
+								apdat_.save_.lngs[AppData.SAVEL_MONEY] = AppData.ClampMin(apdat_.save_.lngs[AppData.SAVEL_MONEY] - 10000, -10000000);
 
 							if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 								apdat_.save_.lngs[AppData.SAVEL_MONEY] = AppData.ClampMax(apdat_.save_.lngs[AppData.SAVEL_MONEY] + 10000, 1000000000);
@@ -286,7 +286,6 @@ namespace form{
 									apdat_.frmGame_.SetExtensionAddress();
 									apdat_.frmGame_.ExtendStore();
 								}
-								int cnt = 0;
 								for (int y = 0; y < apdat_.mapchip_.Length; y++) {
 									for (int x = 0; x < apdat_.mapchip_[y].Length; x++) {
 										game.Mapchip map = apdat_.mapchip_[y][x];
@@ -314,8 +313,7 @@ namespace form{
 										data.BaseGameData.buildGameDataIndex = ii;
 										data.BaseGameData.buildGameData = gd;
 										data.BaseGameData.buildMapchipFrame = data.SpCornerData.GetSetMathDirectInfo(map);
-										game.GameMachine gameMachine = data.BaseGameData.Build(new int[] { x, y }, gd, data.BaseGameData.buildMapchipFrame, false, false);
-										cnt++;
+										data.BaseGameData.Build(new int[] { x, y }, gd, data.BaseGameData.buildMapchipFrame, false, false);
 									}
 								}
 
@@ -408,7 +406,7 @@ namespace form{
 									for (int j = 0; j < apdat_.generationData_.Length; j++)
 										gdt.AddGenderPopular(j, 999);
 								}
-								int popu = udat_.GetStorePopular();
+								udat_.GetStorePopular();
 								base.Pop();
 								return false;
 							}
