@@ -645,7 +645,7 @@ namespace form{
 								Vector vec_ = new Vector();
 								for (int i = 0; i < apdat_.guestData_.Length; i++) {
 									GuestData gd = apdat_.guestData_[i];
-									if (gd.charaType_ != 1) continue;
+									if (gd.charaType_ != GuestData.CHARATYPE_TENANT) continue;
 									vec_.AddElement(gd);
 								}
 								// The loop runs once, drawing one random charaType_ 1 guest. At
