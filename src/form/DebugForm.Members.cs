@@ -13,7 +13,7 @@ namespace form{
 		/// <summary>The debug key steps mode through MODE_PARAM..MODE_OTHER.</summary>
 		private const int MODE_NUM = 4;
 
-		/// <summary>Rows shown at once (the same window as Update_unity's LIMIT).</summary>
+		/// <summary>Rows shown at once (the same window as Update_other's LIMIT).</summary>
 		private const int DISP_ROW = 16;
 
 		/// <summary>
@@ -145,17 +145,17 @@ namespace form{
 			: base(AppData.FORMID_DEBUG) {
 			mode = MODE_OTHER;
 			BONUSID = MakeBonusId(apdat_.guestData_);
-			// Update_unity closes the form on soft label 3 (返回).
+			// Update_other closes the form on soft label SOFT_MODORU (返回).
 			SetSoftLabel(AppData.softLabels_[AppData.SOFT_NONE], AppData.softLabels_[AppData.SOFT_MODORU], null, null);
 		}
 
 		/// <summary>
 		/// Builds MODE_OTHER's rows (TEXT_P0) at once, so the first frame shows them. No key that
-		/// Update_unity reads is down in the frame that opens the form.
+		/// Update_other reads is down in the frame that opens the form.
 		/// </summary>
 		public override bool Init() {
 			base.Init();
-			return Update_unity();
+			return Update_other();
 		}
 
 		/// <summary>
@@ -170,13 +170,13 @@ namespace form{
 				scrollValue_ = 0;
 				// MODE_OTHER rebuilds its rows now, so its first frame shows them as they are.
 				if (mode == MODE_OTHER)
-					return Update_unity();
+					return Update_other();
 				return true;
 			}
 			if (mode == MODE_OTHER)
-				return Update_unity();
+				return Update_other();
 
-			// The same keys as Update_unity: up/down move the row (wrapping), left/right and
+			// The same keys as Update_other: up/down move the row (wrapping), left/right and
 			// select turn the page while row 0 is selected.
 			int PAGE_MAX = GetPageNum();
 			int MAX = GetRowNum();

@@ -13,7 +13,7 @@ namespace form{
 		/// Handles one frame of menu input. Returns false or a Pop/Push result when a row closes or
 		/// replaces the menu, and true otherwise.
 		/// </summary>
-		public bool Update_unity() {
+		public bool Update_other() {
 					// The talk row's label is the first tab-separated field of the chosen talk.
 					// This runs on both pages, so AppData.talks_ must be non-empty and ch_talks
 					// must stay within it.
