@@ -13,7 +13,7 @@ namespace form{
 		/// <summary>The debug key steps mode through MODE_PARAM..MODE_OTHER.</summary>
 		private const int MODE_NUM = 4;
 
-		/// <summary>Rows shown at once (the same window as Update_other's LIMIT).</summary>
+		/// <summary>Rows shown at once; Update and Update_other keep select_ inside this window.</summary>
 		private const int DISP_ROW = 16;
 
 		/// <summary>

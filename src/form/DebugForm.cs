@@ -93,9 +93,8 @@ namespace form{
 
 						// Keeps select_ inside a 16-row window. With select_ 20 and scroll 0,
 						// scroll becomes 20-16+1 = 5, which shows rows 5 to 20.
-						int LIMIT = 16;
 						if(scrollValue_>select_)  scrollValue_ = select_;
-						if(scrollValue_+LIMIT<=select_)  scrollValue_ =select_-LIMIT+1;
+						if(scrollValue_+DISP_ROW<=select_)  scrollValue_ =select_-DISP_ROW+1;
 
 						// ite is bumped by every "select_ == ite++" test, braced or not, so the
 						// order of these blocks must match the row order of TEXT_P0. Adding a row
