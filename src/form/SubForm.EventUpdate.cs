@@ -84,8 +84,8 @@ namespace form
 				else if (page_ == 3) {
 					textLay_.Frame();
 				}
-				if (canvas_.CheckKeyPulse(1048576)
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(Canvas.KEY_DEBUG))
 					|| pass) {
 					if (page_ == 0) {
 						if (frame_ >= 80) {
@@ -213,13 +213,13 @@ namespace form
 			}
 			else if (type_ == TYPE_APLAN_TOP_NEWVER_P2 || type_ == TYPE_TM_P2) {
 				const int num = 2;
-				if (canvas_.CheckKeyRepeat(65536)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 					select_ = (select_ - 1 + num) % num;
 				}
-				if (canvas_.CheckKeyRepeat(262144)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 					select_ = (select_ + 1 + num) % num;
 				}
-				if (canvas_.CheckKeyPulse(1048576)) {
+				if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 					if (select_ == 0) {
 						if (type_ == TYPE_APLAN_TOP_NEWVER_P2) {
 							ActivityData actData = activityData_;
@@ -265,22 +265,22 @@ namespace form
 			else if (type_ == TYPE_ASSO_CHALLENGE) {
 				// Left and right cycle only 0 and 1, and up goes to 2 (the members). From 2, down returns to 0.
 				if (select_ == 2) {
-					if (canvas_.CheckKeyRepeat(524288)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 						select_ = 0;
 					}
 				} else {
 					const int num = 2;
-					if (canvas_.CheckKeyRepeat(131072)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 						select_ = 2;
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						select_ = (select_ - 1 + num) % num;
 					}
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						select_ = (select_ + 1) % num;
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576)) {
+				if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)) {
 					if (select_ == 0) {
 						int cost = hscData_.GetCost();
 						// COSTMODE picks the currency: 1 is money (event 7 on a false result), 0
@@ -324,7 +324,7 @@ namespace form
 			}
 			else if (type_ == TYPE_ASSO_CHALLENGE_ANIME_NEWVER) {
 				// Holding confirm on page 0 advances the animation three steps per frame.
-				int skip = (canvas_.CheckKeyState(1048576) && page_ == 0) ? 3 : 1;
+				int skip = (canvas_.CheckKeyState(Canvas.KEY_ACCEPT) && page_ == 0) ? 3 : 1;
 				int skipi = 0;
 				for (skipi = 0; skipi < skip; skipi++) {
 					Update_anime(type_);
@@ -346,8 +346,8 @@ namespace form
 				else if (page_ == 1) {
 					textLay_.Frame();
 				}
-				if (canvas_.CheckKeyPulse(1048576)
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT)
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(Canvas.KEY_DEBUG))
 					|| pass) {
 					if (page_ == 0) {
 						// 999 marks the end of the animation and moves on to the result text.

@@ -279,11 +279,11 @@ namespace form
                 this.subForm_ = null;
             }
             int num = this.GuestList.Size();
-            if (this.canvas_.CheckKeyRepeat(0x20000))
+            if (this.canvas_.CheckKeyRepeat(Canvas.KEY_UP))
             {
                 this.select_ = ((this.select_ - 1) + num) % num;
             }
-            if (this.canvas_.CheckKeyRepeat(0x80000))
+            if (this.canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
             {
                 this.select_ = (this.select_ + 1) % num;
             }
@@ -297,15 +297,15 @@ namespace form
                 this.scrollValue_ = (this.select_ - length) + 1;
             }
             int num3 = 2;
-            if (this.canvas_.CheckKeyRepeat(0x10000))
+            if (this.canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
             {
                 this.page_ = ((this.page_ - 1) + num3) % num3;
             }
-            if (this.canvas_.CheckKeyRepeat(0x40000))
+            if (this.canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
             {
                 this.page_ = (this.page_ + 1) % num3;
             }
-            if (this.canvas_.CheckKeyPulse(0x100000) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(0x40)))
+            if (this.canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(Canvas.KEY_DEBUG)))
             {
                 data.BaseGameData baseGameData = (data.BaseGameData)this.GuestList.ElementAt(this.select_);
                 if ((type == TYPE_DEVEL_NV_SELE_GAME) || (type == TYPE_CHARA_INFO_FAVORGAME_LIST))

@@ -2,6 +2,7 @@ using java.lang;
 using java.util;
 using kairo.common;
 using kairo.common.cfg;
+using kairo.unity.ui;
 using kairo.unity.util;
 
 namespace form{
@@ -98,22 +99,22 @@ public partial class SubForm : MyFormBase
 			int num2 = main.AppData.ClampMin(GuestList.Size() - 5, 0);
 			if (num2 > 0)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					// Adding num2 before the % keeps the result non-negative, because C# % takes
 					// the sign of the dividend.
 					scrollValue_ = (scrollValue_ - 1 + num2) % num2;
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					scrollValue_ = (scrollValue_ + 1) % num2;
 				}
 			}
-			if (canvas_.CheckKeyRepeat(65536))
+			if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 			{
 				select_ = (select_ - 1 + 2) % 2;
 			}
-			if (canvas_.CheckKeyRepeat(262144))
+			if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 			{
 				select_ = (select_ + 1) % 2;
 			}
@@ -122,11 +123,11 @@ public partial class SubForm : MyFormBase
 		{
 			// The list must not be empty, because % by a size of 0 throws.
 			int size = GuestList.Size();
-			if (canvas_.CheckKeyRepeat(131072))
+			if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 			{
 				select_ = (select_ - 1 + size) % size;
 			}
-			if (canvas_.CheckKeyRepeat(524288))
+			if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 			{
 				select_ = (select_ + 1) % size;
 			}
@@ -166,16 +167,16 @@ public partial class SubForm : MyFormBase
 			{
 				num4 = 1;
 			}
-			if (canvas_.CheckKeyRepeat(65536))
+			if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 			{
 				page_ = (page_ - 1 + num4) % num4;
 			}
-			if (canvas_.CheckKeyRepeat(262144))
+			if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 			{
 				page_ = (page_ + 1) % num4;
 			}
 		}
-		if (canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
+		if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT) || (Config.DEBUG_CMD && canvas_.CheckKeyState(Canvas.KEY_DEBUG)))
 		{
 			if (type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_GAMEROOM2_SELE_GUEST)
 			{

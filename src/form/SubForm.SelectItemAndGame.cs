@@ -45,24 +45,24 @@ namespace form
             // first (m = 0). Normal wrapping never yields 9999.
             if (select_ == 9999)
             {
-                if (canvas_.CheckKeyRepeat(131072))
+                if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                 {
                     select_ = t - 1;
                 }
-                if (canvas_.CheckKeyRepeat(524288))
+                if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                 {
                     select_ = m;
                 }
             }
             else
             {
-                if (canvas_.CheckKeyRepeat(131072))
+                if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
                 {
                     // Wraps around the list: with t = 7 and select_ 0, up gives (0 - 1 + 7) % 7 =
                     // 6, and down from 6 gives (6 + 1) % 7 = 0.
                     select_ = (select_ - 1 + t) % t;
                 }
-                if (canvas_.CheckKeyRepeat(524288))
+                if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
                 {
                     select_ = (select_ + 1) % t;
                 }
@@ -97,11 +97,11 @@ namespace form
                 t2 = 3;
             }
 
-            if (canvas_.CheckKeyRepeat(65536))
+            if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
             {
                 page_ = (page_ - 1 + t2) % t2;
             }
-            if (canvas_.CheckKeyRepeat(262144))
+            if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
             {
                 page_ = (page_ + 1) % t2;
             }
@@ -734,11 +734,11 @@ namespace form
             
             int t = GuestList.Size();
             
-            if (canvas_.CheckKeyRepeat(131072))
+            if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
             {
                 select_ = (select_ - 1 + t) % t;
             }
-            if (canvas_.CheckKeyRepeat(524288))
+            if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
             {
                 select_ = (select_ + 1) % t;
             }
@@ -760,11 +760,11 @@ namespace form
             if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
             {
                 int w2 = 2;
-                if (canvas_.CheckKeyRepeat(65536))
+                if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
                 {
                     page_ = (page_ - 1 + w2) % w2;
                 }
-                if (canvas_.CheckKeyRepeat(262144))
+                if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                 {
                     page_ = (page_ + 1) % w2;
                 }
