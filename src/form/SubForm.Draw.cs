@@ -177,12 +177,12 @@ namespace form
 		/// <summary>The blinking "next" marker at the bottom right of the window.</summary>
 		void Draw_btmCursor(Graphics g)
 		{
-			Draw_btmCursor(g, 213, DEF_WSIZE_H3, frame_);
+			Draw_btmCursor(g, 213, 204, frame_);
 		}
 
 		void Draw_btmCursor(Graphics g, int frame)
 		{
-			Draw_btmCursor(g, 213, DEF_WSIZE_H3, frame);
+			Draw_btmCursor(g, 213, 204, frame);
 		}
 
 		void Draw_btmCursor(Graphics g, int x, int y)

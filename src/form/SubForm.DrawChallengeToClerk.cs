@@ -997,7 +997,7 @@ namespace form
 				surface.GameView.AddTouch( g_arg,28,w2_x,w2_y,23,23,131072,touch_op );
 				//
 				a = 28;
-				b = HSCPOS_Y;
+				b = 123;
 				for( int i = 0; i<3;i++ )
 				{
 					c = a;
@@ -1256,7 +1256,7 @@ namespace form
 			//========================================
 			else if( type_ == TYPE_MANYAPPEAHUMAN )
 			{
-				apdat_.DrawWindow( g_arg,222,DEVELROAD_PY,0,"事件" );
+				apdat_.DrawWindow( g_arg,222,170,0,"事件" );
 				apdat_.DrawBox( g_arg,15,139,224,202 );
 				b = 66;
 				g_arg.DrawImage( apdat_.resEvent_.img[9],30,b );
@@ -1291,7 +1291,7 @@ namespace form
 					apdat_.Draw_fukidashi( g_arg,APPEARGUEST_COMMENT[gd.id_%APPEARGUEST_COMMENT.Length],end_x,y-54 );
 				}
 				//---- メッセージ
-				b = DEF_WSIZE_H6;
+				b = 176;
 				data.GuestData first_gd = (data.GuestData)ary1.ElementAt( 0 );
 				// The message is shown gradually: the clip height grows from 0 to 48 between
 				// frames 5 and 40.
@@ -1313,7 +1313,7 @@ namespace form
 			//========================================
 			else if( type_ == TYPE_GETGUEST_CAP_FINISH || type_ == TYPE_GETGUEST_POPULAR_BUILD )
 			{
-				apdat_.DrawWindow( g_arg,222,DEVELROAD_PY,0,"事件" );
+				apdat_.DrawWindow( g_arg,222,170,0,"事件" );
 				apdat_.DrawBox( g_arg,15,139,224,202 );
 				b = 66;
 				g_arg.DrawImage( apdat_.resEvent_.img[9],30,b );
@@ -1352,7 +1352,7 @@ namespace form
 					apdat_.Draw_fukidashi( g_arg,APPEARGUEST_COMMENT[gd.id_%APPEARGUEST_COMMENT.Length],end_x,y-54 );
 				}
 				//---- メッセージ
-				b = DEF_WSIZE_H6;
+				b = 176;
 				int clip_h = game.GameUtil.RateConvert( frame_,5,40,0,48,true );
 				g_arg.ClipRect( 0,b-18,240,clip_h,true );
 				if( ary1.Size() == 1 )

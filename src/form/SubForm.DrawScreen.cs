@@ -107,7 +107,7 @@ namespace form
 							// The touch area is the highlight rectangle grown by the margins, half
 							// on each side. Its id carries the button index in the low bits under
 							// the 131072 flag, so a handler can get the index back.
-							surface.GameView.AddTouch(g, 3, ((buttonX - (buttonWidth / 2)) - 5) - (touchMarginW / 2), WORLDMAP_CENTER_PX - (touchMarginH / 2), (buttonWidth + 10) + touchMarginW, 17 + touchMarginH, 131072 | buttonIndex);
+							surface.GameView.AddTouch(g, 3, ((buttonX - (buttonWidth / 2)) - 5) - (touchMarginW / 2), 164 - (touchMarginH / 2), (buttonWidth + 10) + touchMarginW, 17 + touchMarginH, 131072 | buttonIndex);
 						}
 					}
 				}
@@ -141,7 +141,7 @@ namespace form
 			} else if (this.type_ == TYPE_TALK) {
 				this.apdat_.DrawWindow(g, 202, 122, 0, "对话窗口");
 				this.apdat_.DrawBox(g, 27, 82, 214, 159, 1);
-				this.apdat_.DrawSeb(g, 174, DEF_WSIZE_H1, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[6], 8);
+				this.apdat_.DrawSeb(g, 174, 168, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[6], 8);
 				g.SetColor(SC_WINDOW_BLACK);
 				this.textLay_.Draw(g, 37f, 101f);
 				int nameColor = Graphics.GetColorOfRGB(0, 0, 0);
@@ -213,7 +213,7 @@ namespace form
 				// page_ indexes eventIds_ and eventTexts_ together, so both arrays need at least
 				// page_ + 1 entries.
 				int eventId = this.eventIds_[this.page_];
-				this.apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, "事件");
+				this.apdat_.DrawWindow(g, 222, 170, 0, "事件");
 				this.apdat_.DrawBox(g, 15, 139, 224, 202);
 				baseY = 67;
 				if (eventId == 0) {
@@ -232,7 +232,7 @@ namespace form
 				// The next-page marker blinks. It shows only from frame 40 on, and in frames 21 to
 				// 39 of each 40-frame cycle.
 				if (this.frame_ >= 40 && this.frame_ % 40 > 20) {
-					this.apdat_.DrawSeb(g, 213, DEF_WSIZE_H3, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[72], 0);
+					this.apdat_.DrawSeb(g, 213, 204, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[72], 0);
 				}
 				baseY = 67;
 				g.ClipRect(0f, (float)baseY, 240f, 79f, true);
@@ -270,9 +270,9 @@ namespace form
 					// (frame_ % 20) / 10 switches between the two 24 px rows of the image every 10
 					// frames.
 					if ((this.frame_ % 20) / 10 == 0) {
-						g.DrawImage(this.apdat_.resEvent_.img[7], (float)baseX, (float)baseY, 0, 0, MAKERAREA_ONE_W, 24);
+						g.DrawImage(this.apdat_.resEvent_.img[7], (float)baseX, (float)baseY, 0, 0, 180, 24);
 					} else {
-						g.DrawImage(this.apdat_.resEvent_.img[7], (float)baseX, (float)baseY, 0, 24, MAKERAREA_ONE_W, 24);
+						g.DrawImage(this.apdat_.resEvent_.img[7], (float)baseX, (float)baseY, 0, 24, 180, 24);
 					}
 				}
 				// This PopClip closes the 79 px scene clip opened above.
@@ -296,7 +296,7 @@ namespace form
 				// There is one page more than manualTexts_ holds; the extra last page is the about
 				// page. With 5 texts the title reads 1/6 to 6/6.
 				title = titleHead + " " + (this.page_ + 1) + "/" + (this.apdat_.manualTexts_.Length + 1);
-				this.apdat_.DrawWindow(g, MAKERAREA_ONE_W, 166, 0, title);
+				this.apdat_.DrawWindow(g, 180, 166, 0, title);
 				// The arrows register their own touch areas. They drift 0 to 3 px, (frame_ % 20) /
 				// 5, to show they can be pressed.
 				surface.GameView.AddTouch(g, 1, 44 - (this.frame_ % 20) / 5 - arrowShift / 2, 56, this.apdat_.resCom_.seb[3], 3, 16);
@@ -387,7 +387,7 @@ namespace form
 				baseY = 108;
 				// The box width comes from frame_ through RateConvert and is centred on x = 120 by
 				// the next line.
-				int boxW = GameUtil.RateConvert(this.frame_, 1, 4, 6, DEF_WSIZE_W8, true);
+				int boxW = GameUtil.RateConvert(this.frame_, 1, 4, 6, 232, true);
 				int boxH = 53;
 				baseX = 120 - (boxW / 2);
 
@@ -691,7 +691,7 @@ namespace form
 					g.DrawString(roundLabel, (float)posX, (float)(posY - 49), 2);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(tmData.ntmPlayerName_[memberIndex], (float)posX, (float)(posY + 7), 2);
-					int iconX = posX + 27 - BASES_PY;
+					int iconX = posX + 27 - 134;
 					int iconY = posY - 36 + 61;
 					g.SetColor(SC_WINDOW_BLACK);
 					this.Draw_icon(g, iconX + 74, iconY - 2 + 16, 13, tmData.ntmChara_[memberIndex]);

@@ -56,7 +56,7 @@ namespace form
                     }
                     if (machine != null)
                     {
-                        Draw_yearIncome(g, baseX + 111 - 5, baseX + DEF_WSIZE_H8 + 9, baseY + 1, machine);
+                        Draw_yearIncome(g, baseX + 111 - 5, baseX + 189 + 9, baseY + 1, machine);
                         // The upkeep line in the header is shown only when playHow_ is not 0, 2 or
                         // 4.
                         if (baseData.playHow_ != 0 && baseData.playHow_ != 2 && baseData.playHow_ != 4)
@@ -703,16 +703,16 @@ namespace form
                     y = baseY + 26 * index;
                     if (index == select_)
                     {
-                        g.DrawImage(apdat_.resCom_.img[19], baseX, y, 0, 0, BASES_PY, 26);
+                        g.DrawImage(apdat_.resCom_.img[19], baseX, y, 0, 0, 134, 26);
                     }
                     else
                     {
-                        g.DrawImage(apdat_.resCom_.img[19], baseX, y, 0, 26, BASES_PY, 26);
+                        g.DrawImage(apdat_.resCom_.img[19], baseX, y, 0, 26, 134, 26);
                     }
                     kairo.unity.surface.TouchOption touch = kairo.unity.surface.TouchOption.Create().Margin(20, 20, 10, 10);
                     // The touch value is 131072 ORed with the menu index, so the index matches
                     // select_.
-                    kairo.unity.surface.GameView.AddTouch(g, 10, baseX, y, BASES_PY, 26, 131072 | index, touch);
+                    kairo.unity.surface.GameView.AddTouch(g, 10, baseX, y, 134, 26, 131072 | index, touch);
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(menu[index], 120f, y + 7, 2);
                     // The "new" badge appears only on the buy entry, when the shop has unseen
@@ -730,7 +730,7 @@ namespace form
                         apdat_.resCom_.seb[21].Draw(g, 68f, y + 13, apdat_.resCom_.img, -1);
                     }
                 }
-                baseY = DEF_WSIZE_H8;
+                baseY = 189;
                 g.SetColor(SC_WINDOW_BLACK);
                 // This footer names the current choice. The values checked match select_ as used
                 // by the menu above.
@@ -929,7 +929,7 @@ namespace form
                                 bonusName = data.GuestData.PARAM_NAME[3];
                                 iconIndex = 3;
                             }
-                            int valueX = x + MAKERAREA_ONE_W - 4 + 4;
+                            int valueX = x + 180 - 4 + 4;
                             int labelX = valueX - 72;
                             Draw_icon(g, labelX, y - 2, iconSet, iconIndex);
                             labelX += 18;
@@ -1026,7 +1026,7 @@ namespace form
             }
             else if (type_ == TYPE_SHOPPING_ITEMSELECT2)
             {
-                apdat_.DrawWindow(g, 200, HSCPOS_Y, 0, string.Empty);
+                apdat_.DrawWindow(g, 200, 123, 0, string.Empty);
                 apdat_.DrawBox(g, 27, 96, 209, 161);
                 data.ItemData item = itemData_;
                 // value1_ 0 means buying, and any other value means selling. value2_ is the
@@ -1098,7 +1098,7 @@ namespace form
                         apdat_.Draw_money(g, x + 153, y + 1, total, totalColor, 4);
                     }
                 }
-                baseY = DEF_WSIZE_H6;
+                baseY = 176;
                 kairo.unity.surface.TouchOption decideTouch = kairo.unity.surface.TouchOption.Create();
                 decideTouch.Flag(272);
                 decideTouch.Margin(30, 30, 20, 20);
@@ -1116,7 +1116,7 @@ namespace form
                 data.GuestData hero = data.GuestData.GetHeroData(0);
                 baseX = 0;
                 baseY = 65 - extraH / 2 + shiftY;
-                g.DrawImage(apdat_.resEvent_.img[9], 30f, baseY, 0, 9, MAKERAREA_ONE_W, 63);
+                g.DrawImage(apdat_.resEvent_.img[9], 30f, baseY, 0, 9, 180, 63);
                 g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(52, 133, 255));
                 g.DrawRect(30f, baseY, 179f, 62f);
                 for (int chara = 0; chara < 2; chara++)
@@ -1359,7 +1359,7 @@ namespace form
             }
             else if (type_ == TYPE_GET_OBJ || type_ == TYPE_GET_OBJ_FROM_CHARA || type_ == TYPE_GET_OBJ_FROM_AWARD || type_ == TYPE_GET_OBJ_FROM_AWARD_MANY || type_ == TYPE_GET_OBJ_FROM_TMAWARD || type_ == TYPE_GET_OBJ_FROM_HSC || type_ == TYPE_GET_OBJ_TOGATHER || type_ == TYPE_GET_OBJ_KUMAX || type_ == TYPE_DEVEL_NV_COMPLETE)
             {
-                apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, "活动");
+                apdat_.DrawWindow(g, 222, 170, 0, "活动");
                 apdat_.DrawBox(g, 15, 139, 224, 202);
                 baseY = 66;
                 g.DrawImage(apdat_.resEvent_.img[17], 30f, baseY);
@@ -1887,13 +1887,13 @@ namespace form
             }
             else if (type_ == TYPE_BEFRIEND_ACTIVITY)
             {
-                apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, "活动");
+                apdat_.DrawWindow(g, 222, 170, 0, "活动");
                 apdat_.DrawBox(g, 15, 139, 224, 202);
                 data.GuestData first = apdat_.guestData_[value1_];
                 data.GuestData second = apdat_.guestData_[value2_];
                 baseY = 68;
                 g.DrawImage(apdat_.resEvent_.img[17], 30f, baseY);
-                baseY = DEF_WSIZE_H6;
+                baseY = 176;
                 bool reveal = false;
                 // Only pages 1 and 2 slide their text in. The PopClip below runs under the same
                 // condition, so the two stay paired.
@@ -2147,12 +2147,12 @@ namespace form
             }
             else if (type_ == TYPE_BEFRIEND5 || type_ == TYPE_BEFRIEND10)
             {
-                apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, "活动");
+                apdat_.DrawWindow(g, 222, 170, 0, "活动");
                 apdat_.DrawBox(g, 15, 139, 224, 202);
                 data.GuestData guest = guestData_;
                 baseY = 68;
                 g.DrawImage(apdat_.resEvent_.img[17], 30f, baseY);
-                baseY = DEF_WSIZE_H6;
+                baseY = 176;
                 int revealHeight = game.GameUtil.RateConvert(frame_, 5, 40, 0, 48, true);
                 g.ClipRect(0f, baseY - 18, 240f, revealHeight, true);
                 g.SetColor(SC_WINDOW_BLACK);
@@ -2178,7 +2178,7 @@ namespace form
                     new int[] { 77, 135 },
                     new int[] { 154, 132 },
                     new int[] { 171, 138 },
-                    new int[] { DEF_WSIZE_H8, 143 }
+                    new int[] { 189, 143 }
                 };
                 int[][] tenPositions = new int[][]
                 {
@@ -2191,7 +2191,7 @@ namespace form
                     new int[] { 185, 135 },
                     new int[] { 145, 132 },
                     new int[] { 162, 139 },
-                    new int[] { MAKERAREA_ONE_W, 145 }
+                    new int[] { 180, 145 }
                 };
                 int[][] positions = type_ == TYPE_BEFRIEND5 ? fivePositions : tenPositions;
                 java.util.Vector<object> friends = (java.util.Vector<object>)ary1;

@@ -1042,7 +1042,7 @@ namespace form
 			else if (this.type_ == TYPE_APLAN_TOP_FINISH)
 			{
 				ActivityData aData2 = this.activityData_;
-				this.apdat_.DrawWindow(g, 222, DEVELROAD_PY, 0, "事件");
+				this.apdat_.DrawWindow(g, 222, 170, 0, "事件");
 				this.apdat_.DrawBox(g, 15, 139, 224, 202);
 				py7 = 67;
 				g.DrawImage(this.apdat_.resEvent_.img[11], 30f, (float)py7);
@@ -1104,7 +1104,7 @@ namespace form
 				// and is hidden when it is 0 to 20.
 				if (this.frame_ >= 40 && this.frame_ % 40 > 20)
 				{
-					this.apdat_.DrawSeb(g, 213, DEF_WSIZE_H3, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[72], 0);
+					this.apdat_.DrawSeb(g, 213, 204, this.apdat_.resCom_.seb[2], this.apdat_.resCom_.img[72], 0);
 				}
 				py7 = 67;
 				g.ClipRect(0f, (float)py7, 240f, 79f, true);
@@ -1131,11 +1131,11 @@ namespace form
 				// image, giving a two-frame flicker.
 				if (this.frame_ % 20 / 10 == 0)
 				{
-					g.DrawImage(this.apdat_.resEvent_.img[7], (float)px7, (float)py7, 0, 0, MAKERAREA_ONE_W, 24);
+					g.DrawImage(this.apdat_.resEvent_.img[7], (float)px7, (float)py7, 0, 0, 180, 24);
 				}
 				else
 				{
-					g.DrawImage(this.apdat_.resEvent_.img[7], (float)px7, (float)py7, 0, 24, MAKERAREA_ONE_W, 24);
+					g.DrawImage(this.apdat_.resEvent_.img[7], (float)px7, (float)py7, 0, 24, 180, 24);
 				}
 				g.PopClip();
 				surface.GameView.AddTouch(2, TouchOption.Create(2));

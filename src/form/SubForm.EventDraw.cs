@@ -86,7 +86,7 @@ public partial class SubForm : MyFormBase
         }
         // The window goes first so that every panel, sprite and caption below is painted on top of
         // it.
-        this.apdat_.DrawWindow(g, 0xde, DEVELROAD_PY + windowOffset, 0, title);
+        this.apdat_.DrawWindow(g, 0xde, 170 + windowOffset, 0, title);
         // These three types draw their own panel or backing, so they skip the shared box.
         if ((type != TYPE_VACATION_P2_CAP_FINISH) && (type != TYPE_GAMEROOM2_FINISH) && (type != TYPE_ASSO_CHALLENGE_ANIME_NEWVER))
         {
@@ -662,7 +662,7 @@ public partial class SubForm : MyFormBase
             for (int k = 0; k < 2; k++)
             {
                 posX = 52 + (20 * k);
-                posY = TRCX;
+                posY = 137;
                 int frameType = 0;
                 int frameAnime = 0;
                 int charaNo = 0;
@@ -717,7 +717,7 @@ public partial class SubForm : MyFormBase
             for (int k = 0; k < this.GuestList.Size(); k++)
             {
                 GuestData guest = (GuestData) this.GuestList.ElementAt(k);
-                posX = DEF_WSIZE_H1 + (20 * k);
+                posX = 168 + (20 * k);
                 posY = 0x88;
                 int animeType = 0;
                 int animeIndex = 0;
@@ -752,7 +752,7 @@ public partial class SubForm : MyFormBase
             for (int k = 0; k < 2; k++)
             {
                 posX = 0xbc - (20 * k);
-                posY = TRCX;
+                posY = 137;
                 int frameType = 0;
                 int frameAnime = 0;
                 int charaNo = 0;
@@ -830,7 +830,7 @@ public partial class SubForm : MyFormBase
             for (int k = 0; k < 2; k++)
             {
                 posX = 190 - (20 * k);
-                posY = TRCX;
+                posY = 137;
                 int frameType = 0;
                 int frameAnime = 0;
                 int charaNo = 0;
@@ -961,7 +961,7 @@ public partial class SubForm : MyFormBase
             for (int k = 0; k < 2; k++)
             {
                 posX = 67 + (20 * k);
-                posY = TRCX;
+                posY = 137;
                 int frameType = 0;
                 int frameAnime = 0;
                 int charaNo = 0;
@@ -1283,7 +1283,7 @@ public partial class SubForm : MyFormBase
                     case 1:
                         if (this.frame_ >= 40)
                         {
-                            this.Draw_btmCursor(g, 0xdd, DEF_WSIZE_H3);
+                            this.Draw_btmCursor(g, 0xdd, 204);
                         }
                         break;
                     case 3:
@@ -1403,7 +1403,7 @@ public partial class SubForm : MyFormBase
             // so icon, name and suffix read as one centred line.
             int width = 18 + font.StringWidth(develGameData.name_) + font.StringWidth(suffix);
             baseX = 120 - (width / 2);
-            baseY = DEF_WSIZE_H6;
+            baseY = 176;
             g.SetColor(SC_WINDOW_BLACK);
             this.Draw_icon(g, baseX, baseY - 2, 6, develGameData.GetBaseGameData().icon_);
             g.DrawString(develGameData.name_, (float) (baseX + 18), (float) baseY);
@@ -1436,7 +1436,7 @@ public partial class SubForm : MyFormBase
             if (HscData.COSTMODE == 1)
             {
                 g.DrawString("消耗", (float) baseX, (float) baseY);
-                this.apdat_.Draw_money(g, DEVELROAD_PY, baseY + 1, (long) hscData.GetCost(), 11, 4);
+                this.apdat_.Draw_money(g, 170, baseY + 1, (long) hscData.GetCost(), 11, 4);
             }
             else if (HscData.COSTMODE == 0)
             {
@@ -1447,7 +1447,7 @@ public partial class SubForm : MyFormBase
                 {
                     numColor = 14;
                 }
-                this.apdat_.DrawNumImage(g, numColor, (long) hscData.GetCost(), MAKERAREA_ONE_W, baseY + 1, 0, 4);
+                this.apdat_.DrawNumImage(g, numColor, (long) hscData.GetCost(), 180, baseY + 1, 0, 4);
             }
             baseY = 192;
             int buttonOff = 45;
@@ -1622,7 +1622,7 @@ public partial class SubForm : MyFormBase
         else if (this.type_ == TYPE_TM_P2)
         {
             TMData tmData = this.tmData_;
-            baseY = DEF_WSIZE_H1;
+            baseY = 168;
             for (int k = 0; k < 2; k++)
             {
                 posY = baseY + (0x11 * k);

@@ -162,7 +162,7 @@ namespace form
 				else if(page_ == 2)
 				{
 					g.DrawString("名字",30,wy);
-					wposx = HSCPOS_Y;
+					wposx = 123;
 					Draw_icon(g,wposx-18,wy,28,1);
 					g.DrawString("好朋友",wposx,wy);
 		
@@ -192,7 +192,7 @@ namespace form
 					wposx = 125;
 					Draw_icon(g,wposx,wy-2,6,bgd.icon_);
 					g.DrawString("喜好",wposx+18,wy);
-					wposx = WORLDMAP_CENTER_PX;
+					wposx = 164;
 					g.DrawString("消耗",wposx+18,wy);
 				}
 				else if(page_ == 1)
@@ -204,7 +204,7 @@ namespace form
 				else if(page_ == 2)
 				{
 					g.DrawString("名字",30,wy);
-					wposx = HSCPOS_Y;
+					wposx = 123;
 					Draw_icon(g,wposx-18,wy,28,1);
 					g.DrawString("好朋友",wposx,wy);
 		
@@ -241,7 +241,7 @@ namespace form
 				else if(page_ == 1)
 				{
 					g.DrawString("名字",30,wy);
-					wposx = HSCPOS_Y;
+					wposx = 123;
 					Draw_icon(g,wposx-18,wy,28,1);
 					g.DrawString("好朋友",wposx,wy);
 					wposx = 169;
@@ -302,7 +302,7 @@ namespace form
 				else if(page_ == 1)
 				{
 					g.DrawString("名字",30,wy);
-					wposx = HSCPOS_Y;
+					wposx = 123;
 					wposy = wy;
 					Draw_icon(g,wposx-18,wposy,28,1);
 					g.DrawString("好朋友",wposx,wy);
@@ -542,7 +542,7 @@ namespace form
 						{
 							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString(gd.name_,wposx + 18,wposy);
-							gd.Draw_goodFriendNum(g,WORLDMAP_CENTER_PX,wposy+1);
+							gd.Draw_goodFriendNum(g,164,wposy+1);
 							wposx = 210;
 							apdat_.DrawNumImage(g,11,gd.GetClerkPopular(),wposx,wposy+1,0,4);
 						}
