@@ -34,13 +34,13 @@ namespace form
 			else if (this.type_ == TYPE_TM)
 			{
 				this.udat_.Draw_tm(g);
-				bool flag = false;
+				bool hideTouch = false;
 				// For tm_[0] values 9 and 19 the touch area below is not registered.
 				if (this.udat_.tm_[0] == 9 || this.udat_.tm_[0] == 19)
 				{
-					flag = true;
+					hideTouch = true;
 				}
-				if (!flag)
+				if (!hideTouch)
 				{
 					surface.GameView.AddTouch(5, 65556);
 				}
@@ -59,7 +59,7 @@ namespace form
 				// The box spans x = 35 - 10 = 25 to 25 + 169 + 20 = 214.
 				this.apdat_.DrawBox(g, 35 - ANIMEBATTLERESULT_LISTDX / 2, rw, 35 - ANIMEBATTLERESULT_LISTDX / 2 + 169 + ANIMEBATTLERESULT_LISTDX, rw + 69 - 15 + ANIMEBATTLERESULT_LISTDY);
 				TournamentManager tm = TournamentManager.GetInstance();
-				int i6 = this.value1_;
+				int result = this.value1_;
 				TMData tMData = this.apdat_.tmData_[this.udat_.tm_[2]];
 				int cursorY = 0;
 				int animeY = 0;
@@ -69,32 +69,31 @@ namespace form
 				pointerY = cy6;
 				g.SetColor(SC_WINDOW_BLACK);
 				// value1_ indexes TMBATTLERESULT_RESULT_STR and must stay within that array.
-				g.DrawString(this.TMBATTLERESULT_RESULT_STR[i6], (float)pointerX, (float)(pointerY - 26), 2);
+				g.DrawString(this.TMBATTLERESULT_RESULT_STR[result], (float)pointerX, (float)(pointerY - 26), 2);
 				// Characters are clipped to a 20 px band starting 30 px above pointerY, so only
 				// that band of the sprites shows.
 				g.ClipRect(0f, (float)(pointerY - 30), 240f, 20f, true);
 				int diffX = 148;
-				int i7;
-				for (i7 = 0; i7 < 2; i7++)
+				int i;
+				for (i = 0; i < 2; i++)
 				{
 					// With diffX 148 the two characters stand at x = 46 and x = 194, symmetric
 					// about the centre at 120.
-					px7 = 120 - diffX / 2 + diffX * i7;
+					px7 = 120 - diffX / 2 + diffX * i;
 					py7 = pointerY;
-					int j7;
-					if (i7 == 0)
+					int charaType;
+					if (i == 0)
 					{
-						j7 = 0;
+						charaType = 0;
 					}
 					else
 					{
-						j7 = 1;
+						charaType = 1;
 					}
-					int type7 = j7;
 					// Result values 2 and 3 use pose 3 and everything else uses pose 5. Only pose
 					// 5 is drawn through the animated call with the raw frame count.
-					int dType = (i6 != 2 && i6 != 3) ? 5 : 3;
-					int dir = (i7 != 0) ? 2 : 1;
+					int dType = (result != 2 && result != 3) ? 5 : 3;
+					int dir = (i != 0) ? 2 : 1;
 					// frame_ % 12 / 6 toggles between 0 and 1 every 6 frames.
 					int frameIndex7 = this.frame_ % 12 / 6;
 					bool isAnime = false;
@@ -112,11 +111,11 @@ namespace form
 					}
 					if (isAnime)
 					{
-						this.Draw_eventChara(g, px7, py7, type7, dType, dir, drawFrame);
+						this.Draw_eventChara(g, px7, py7, charaType, dType, dir, drawFrame);
 					}
 					else
 					{
-						this.Draw_eventCharaFrame(g, px7, py7, type7, dType, dir, frameIndex7);
+						this.Draw_eventCharaFrame(g, px7, py7, charaType, dType, dir, frameIndex7);
 					}
 				}
 				g.PopClip();
@@ -199,9 +198,9 @@ namespace form
 							// font that was current on entry. The image after it is shifted by
 							// AppData.GetFig(workI_[6]) * 8 px, so it moves right as that result
 							// grows.
-							int num = px7 + nowFont.StringWidth(str) + 3;
-							this.apdat_.DrawNumImage(g, 9, (long)this.workI_[6], num, py7 + 1, 0, 1);
-							g.DrawImage(this.apdat_.resCom_.img[345], (float)(num + AppData.GetFig(this.workI_[6]) * 8), (float)py7);
+							int figX = px7 + nowFont.StringWidth(str) + 3;
+							this.apdat_.DrawNumImage(g, 9, (long)this.workI_[6], figX, py7 + 1, 0, 1);
+							g.DrawImage(this.apdat_.resCom_.img[345], (float)(figX + AppData.GetFig(this.workI_[6]) * 8), (float)py7);
 						}
 					}
 					height7 = 0;
@@ -276,28 +275,28 @@ namespace form
 					{
 						g.DrawImage(this.apdat_.resCom_.img[354], (float)(px6 - 4), (float)(py6 - 2));
 						g.DrawImage(this.apdat_.resCom_.img[355], (float)(px6 + 64), (float)(py6 + 4));
-						string str2;
+						string prizeLabel;
 						// When itemData_ is null the prize is the participation money drawn from
 						// workI_[9]. When it is set, value1_ 3 (or 2 in a one-match tournament)
 						// labels it as the winner prize, and any other value uses the plain prize
 						// label.
 						if (this.itemData_ != null)
 						{
-							if ((i6 == 2 && tMData.IsOneMatch()) || i6 == 3)
+							if ((result == 2 && tMData.IsOneMatch()) || result == 3)
 							{
-								str2 = "优胜奖品";
+								prizeLabel = "优胜奖品";
 							}
 							else
 							{
-								str2 = "奖品";
+								prizeLabel = "奖品";
 							}
 						}
 						else
 						{
-							str2 = "参与奖";
+							prizeLabel = "参与奖";
 						}
 						g.SetColor(Graphics.GetColorOfRGB(254, 254, 0));
-						g.DrawString(str2, (float)(px6 + 62 - 1), (float)(py6 + 10), 4);
+						g.DrawString(prizeLabel, (float)(px6 + 62 - 1), (float)(py6 + 10), 4);
 						// The prize stays masked until page 9, and the button's cursor only
 						// becomes active from page 10.
 						if (this.page_ < 9)
@@ -319,9 +318,8 @@ namespace form
 						{
 							int tqx3 = px6 + 68 + 26;
 							int tqy3 = py6 + 9;
-							int num2 = this.workI_[9];
 							this.Draw_icon(g, tqx3, tqy3 - 2, 18, 0);
-							this.apdat_.Draw_plusValue(g, tqx3 + 19, tqy3 + 1, (long)num2, 9, 1);
+							this.apdat_.Draw_plusValue(g, tqx3 + 19, tqy3 + 1, (long)this.workI_[9], 9, 1);
 						}
 					}
 				}
@@ -339,7 +337,7 @@ namespace form
 				TournamentManager tm2 = TournamentManager.GetInstance();
 				TMData tMData2 = this.apdat_.tmData_[this.udat_.tm_[2]];
 				bool isOneMatch = tMData2.IsOneMatch();
-				int i7 = this.value1_;
+				int wins = this.value1_;
 				pointerY = 71 - ofy / 2 - 1;
 				px7 = 59;
 				py7 = pointerY;
@@ -369,7 +367,7 @@ namespace form
 				// against ○. With value1_ = 0 only row 0 is drawn.
 				for (int j7 = 0; j7 < 2; j7++)
 				{
-					if (j7 == 1 && i7 == 0)
+					if (j7 == 1 && wins == 0)
 					{
 						break;
 					}
@@ -378,7 +376,7 @@ namespace form
 					this.Draw_icon(g, px7 - 50 - 8, py7 - 2, 24, gd2.id_);
 					if (j7 == 0)
 					{
-						if (i7 >= 1)
+						if (wins >= 1)
 						{
 							scIndex = 0;
 						}
@@ -387,7 +385,7 @@ namespace form
 							scIndex = 1;
 						}
 					}
-					else if (i7 >= 2)
+					else if (wins >= 2)
 					{
 						scIndex = 0;
 					}
@@ -401,7 +399,7 @@ namespace form
 					g.DrawString("─", 120f, (float)py7, 2);
 					if (j7 == 0)
 					{
-						if (i7 >= 1)
+						if (wins >= 1)
 						{
 							scIndex = 1;
 						}
@@ -410,7 +408,7 @@ namespace form
 							scIndex = 0;
 						}
 					}
-					else if (i7 >= 2)
+					else if (wins >= 2)
 					{
 						scIndex = 1;
 					}
@@ -481,7 +479,7 @@ namespace form
 						dir2 = 0;
 						frameIndex8 = 1;
 					}
-					if (i7 == 2)
+					if (wins == 2)
 					{
 						type8 = 3;
 						field = this.frame_ % 12 / 6;
@@ -489,7 +487,7 @@ namespace form
 					this.Draw_eventCharaFrame(g, px7, py7, dir2, type8, frameIndex8, field);
 				}
 				string oomeStr = string.Empty;
-				if (i7 == 2)
+				if (wins == 2)
 				{
 					oomeStr = "优胜奖品";
 				}
@@ -577,32 +575,32 @@ namespace form
 					{
 						int dx = px7 + 42;
 						int dy = py7 + 11;
-						int num3 = vList.Size();
-						this.apdat_.DrawNumImage(g, 16, (long)num3, dx, dy, 0, 1);
-						int wid = AppData.GetFig(num3) * 8;
+						int guestCount = vList.Size();
+						this.apdat_.DrawNumImage(g, 16, (long)guestCount, dx, dy, 0, 1);
+						int wid = AppData.GetFig(guestCount) * 8;
 						g.DrawImage(this.apdat_.resCom_.img[265], (float)(dx + wid + 3), (float)(dy + 3 + 1));
 						int px8 = px7 + 40 + 36;
 						int py8 = py7 + 14 + 18;
 						for (int k3 = 0; k3 < vList.Size(); k3++)
 						{
-							GuestData gd4 = (GuestData)vList.ElementAt(k3);
+							GuestData guest = (GuestData)vList.ElementAt(k3);
 							int ftX = px8 + 16 * k3;
 							int fty = py8;
-							if (gd4.charaType_ == 1)
+							if (guest.charaType_ == 1)
 							{
 								ftX += -2;
 							}
 							// charaType_ 0 uses field 0, or 8 when the second row is selected.
 							// Other types use 12, or 14 when selected. Only selection animates
 							// them through Human.GetAnimeIndex.
-							int fieldX = (gd4.charaType_ == 0) ? 0 : 12;
+							int fieldX = (guest.charaType_ == 0) ? 0 : 12;
 							int frameIndex9 = 0;
 							if (this.select_ == 1)
 							{
-								fieldX = ((gd4.charaType_ == 0) ? 8 : 14);
+								fieldX = ((guest.charaType_ == 0) ? 8 : 14);
 								frameIndex9 = Human.GetAnimeIndex(fieldX, this.frame_);
 							}
-							if (gd4.IsAura())
+							if (guest.IsAura())
 							{
 								int auraFrame = this.udat_.GetAuraFrame(this.frame2_);
 								this.apdat_.DrawSeb(g, ftX, fty + 2, this.apdat_.resEffect_.seb[5], this.apdat_.resEffect_.img[10], auraFrame);
@@ -613,10 +611,10 @@ namespace form
 							{
 								this.apdat_.resClerk_.seb[0].Draw(g, (float)ftX, (float)fty, this.apdat_.resClerk_.img, 0);
 							}
-							UserData.SetDispPlayerData(fieldX, gd4, frameIndex9, 2, this.frame2_);
+							UserData.SetDispPlayerData(fieldX, guest, frameIndex9, 2, this.frame2_);
 							UserData.DrawDispPlayer(g, ftX, fty, 0, frameIndex9);
 							// Guests not in a game room get a marker 35 px above them.
-							if (!gd4.isJoinGameRoom_)
+							if (!guest.isJoinGameRoom_)
 							{
 								g.DrawImage(this.apdat_.resCom_.img[147], (float)(ftX - 10), (float)(fty - 35));
 							}
@@ -634,8 +632,8 @@ namespace form
 				{
 					// Only the first row gets an extra 9 px. Row 1 is skipped by the continue
 					// below, so the explanation lands at y = 170 and the cost at y = 195.
-					int num4 = (j7 == 0) ? 9 : 0;
-					pointerY = py7 + 16 + 17 * j7 + num4;
+					int extraY = (j7 == 0) ? 9 : 0;
+					pointerY = py7 + 16 + 17 * j7 + extraY;
 					if (j7 == 0)
 					{
 						g.SetColor(SC_WINDOW_BLACK);
@@ -657,8 +655,8 @@ namespace form
 						money2 += aData.GetCost() + gData.GetActivityJoinCost();
 						for (int k4 = 0; k4 < vList.Size(); k4++)
 						{
-							GuestData gd5 = (GuestData)vList.ElementAt(k4);
-							money2 += gd5.GetActivityJoinCost();
+							GuestData guest = (GuestData)vList.ElementAt(k4);
+							money2 += guest.GetActivityJoinCost();
 						}
 						int iro = this.apdat_.ChPayMoney(money2) ? 11 : 14;
 						// px7 still holds 24 from the last pass of the row loop above, so the cost
@@ -808,13 +806,12 @@ namespace form
 					this.Draw_gameDevelInfoInBody(g, this.type_, 1, gData2);
 				}
 				pointerY = 212;
-				string str3 = "开发！";
 				TouchOption op2 = TouchOption.Create();
 				op2.Flag(16 | 256);
 				op2.Margin(30, 30, 30, 30);
 				// The develop button answers to select_ 3, after the three selectable frames 0 to
 				// 2.
-				this.Draw_btmMsg_touch(g, str3, 120, pointerY - 2, this.select_ == 3, this.select_ == 3, SC_WINDOW_BLACK, 3, op2);
+				this.Draw_btmMsg_touch(g, "开发！", 120, pointerY - 2, this.select_ == 3, this.select_ == 3, SC_WINDOW_BLACK, 3, op2);
 			}
 			else if (this.type_ == TYPE_DEVEL_NV_SELE_DEVELOPER)
 			{
@@ -865,17 +862,17 @@ namespace form
 					this.Draw_titleBarArrow(g, DEF_WSIZE_W8, DEF_WSIZE_H8);
 				}
 				pointerY = 61;
-				string str4 = string.Empty;
+				string statusText = string.Empty;
 				if (this.type_ == TYPE_DEVEL_NV_PARAMUP || this.type_ == TYPE_DEVEL_NV_PARAMUP2)
 				{
-					str4 = ((!isOutro) ? "完成新游戏！！" : "开始游戏测试！");
+					statusText = ((!isOutro) ? "完成新游戏！！" : "开始游戏测试！");
 				}
 				else if (this.type_ == TYPE_DEVEL_NV_NEWGAME)
 				{
-					str4 = "游戏测试完成！";
+					statusText = "游戏测试完成！";
 				}
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(str4, 120f, (float)pointerY, 2);
+				g.DrawString(statusText, 120f, (float)pointerY, 2);
 				g.ClipRect(0f, (float)(pointerY + 25 - 30), 240f, 20f, true);
 				// With diffX2 178 the characters stand at x = 31 and x = 209.
 				int diffX2 = 178;
@@ -995,21 +992,19 @@ namespace form
 				pointerY = 212;
 				if (this.type_ == TYPE_DEVEL_NV_NEWGAME)
 				{
-					string str5 = "明白";
 					TouchOption op4 = TouchOption.Create();
 					op4.Flag(16 | 256);
 					op4.Margin(30, 30, 30, 30);
-					this.Draw_btmMsg_touch(g, str5, 120, pointerY - 2, this.select_ == 0, this.select_ == 0, SC_WINDOW_BLACK, 0, op4);
+					this.Draw_btmMsg_touch(g, "明白", 120, pointerY - 2, this.select_ == 0, this.select_ == 0, SC_WINDOW_BLACK, 0, op4);
 				}
 				else
 				{
 					if (isOutro)
 					{
-						string str6 = "实行游戏测试";
 						TouchOption op5 = TouchOption.Create();
 						op5.Flag(16 | 256);
 						op5.Margin(30, 30, 30, 30);
-						this.Draw_btmMsg_touch(g, str6, 120, pointerY - 2, true, true, SC_WINDOW_BLACK, 3, op5);
+						this.Draw_btmMsg_touch(g, "实行游戏测试", 120, pointerY - 2, true, true, SC_WINDOW_BLACK, 3, op5);
 					}
 					// A final ANIME_DEVEL_RESULT entry of -1 turns the cursor off. Otherwise it
 					// appears once frame_ reaches that entry and is given the frames elapsed
@@ -1070,19 +1065,19 @@ namespace form
 				{
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString("因为提供服务", 120f, (float)pointerY, 2);
-					string str7 = "满意点数";
+					string label = "满意点数";
 					int value2 = aData2.effect_[1];
 					// The width covers an 18 px icon, the label and the value digits. The icon
 					// sits at the left edge and the text is right-aligned at the right edge, so
 					// the group stays centred on 120.
-					int wid2 = 18 + nowFont.StringWidth(str7) + nowFont.StringWidth(string.Concat(new object[]
+					int wid2 = 18 + nowFont.StringWidth(label) + nowFont.StringWidth(string.Concat(new object[]
 					{
 						string.Empty,
 						value2
 					}));
 					this.Draw_icon(g, 120 - wid2 / 2, pointerY + 17 - 2, 18, 0);
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString2(str7 + "<co=0065FF>" + aData2.effect_[1] + "</co>", (float)(120 + wid2 / 2), (float)(pointerY + 17), 4);
+					g.DrawString2(label + "<co=0065FF>" + aData2.effect_[1] + "</co>", (float)(120 + wid2 / 2), (float)(pointerY + 17), 4);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString("入手了。", 120f, (float)(pointerY + 34), 2);
 				}
