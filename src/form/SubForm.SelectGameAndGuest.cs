@@ -40,8 +40,8 @@ namespace form
             }
             int x = 0;
             int y = 0;
-            int num3 = 0;
-            int num4 = 0;
+            int posX = 0;
+            int posY = 0;
             y = 70 - dy2 / 2;
             g.SetColor(SC_WINDOW_BLACK);
             if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
@@ -49,21 +49,21 @@ namespace form
                 if (page_ == 0)
                 {
                     g.DrawString("游戏名", 30, y);
-                    num3 = 185;
+                    posX = 185;
                     g.SetColor(SC_WINDOW_BLACK);
-                    g.DrawString("消耗", num3, y);
+                    g.DrawString("消耗", posX, y);
                 }
                 else if (page_ == 1)
                 {
-                    num3 = 56;
-                    Draw_icon(g, num3, y - 2, 18, 6);
-                    g.DrawString(BaseGameData.PARAM_NAME[0], num3 + 18, y);
-                    num3 = 114;
-                    Draw_icon(g, num3, y - 2, 18, 5);
-                    g.DrawString(BaseGameData.PARAM_NAME[1], num3 + 18, y);
-                    num3 = 169;
-                    Draw_icon(g, num3, y - 2, 18, 4);
-                    g.DrawString(BaseGameData.PARAM_NAME[2], num3 + 18, y);
+                    posX = 56;
+                    Draw_icon(g, posX, y - 2, 18, 6);
+                    g.DrawString(BaseGameData.PARAM_NAME[0], posX + 18, y);
+                    posX = 114;
+                    Draw_icon(g, posX, y - 2, 18, 5);
+                    g.DrawString(BaseGameData.PARAM_NAME[1], posX + 18, y);
+                    posX = 169;
+                    Draw_icon(g, posX, y - 2, 18, 4);
+                    g.DrawString(BaseGameData.PARAM_NAME[2], posX + 18, y);
                 }
             }
             else if (type == TYPE_DEVEL_NV_SELE_GAME)
@@ -71,122 +71,122 @@ namespace form
                 if (page_ == 0)
                 {
                     g.DrawString("种类名称", 30, y);
-                    num3 = 152;
-                    g.DrawString("研发点数", num3, y);
+                    posX = 152;
+                    g.DrawString("研发点数", posX, y);
                 }
                 else if (page_ == 1)
                 {
                     g.DrawString("游戏名", 30, y);
-                    num3 = 91;
-                    g.DrawString("容量", num3, y);
-                    num3 = 152;
-                    g.DrawString("研发点数", num3, y);
+                    posX = 91;
+                    g.DrawString("容量", posX, y);
+                    posX = 152;
+                    g.DrawString("研发点数", posX, y);
                 }
                 else if (page_ == 2)
                 {
-                    num3 = 56;
-                    Draw_icon(g, num3, y - 2, 18, 6);
-                    g.DrawString(BaseGameData.PARAM_NAME[0], num3 + 18, y);
-                    num3 = 114;
-                    Draw_icon(g, num3, y - 2, 18, 5);
-                    g.DrawString(BaseGameData.PARAM_NAME[1], num3 + 18, y);
-                    num3 = 169;
-                    Draw_icon(g, num3, y - 2, 18, 4);
-                    g.DrawString(BaseGameData.PARAM_NAME[2], num3 + 18, y);
+                    posX = 56;
+                    Draw_icon(g, posX, y - 2, 18, 6);
+                    g.DrawString(BaseGameData.PARAM_NAME[0], posX + 18, y);
+                    posX = 114;
+                    Draw_icon(g, posX, y - 2, 18, 5);
+                    g.DrawString(BaseGameData.PARAM_NAME[1], posX + 18, y);
+                    posX = 169;
+                    Draw_icon(g, posX, y - 2, 18, 4);
+                    g.DrawString(BaseGameData.PARAM_NAME[2], posX + 18, y);
                 }
             }
             else if (type == TYPE_GAMEROOM2_SELE_GAME)
             {
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString("游戏名", 30, y);
-                num3 = 160;
-                g.DrawString("研发点数", num3, y);
+                posX = 160;
+                g.DrawString("研发点数", posX, y);
             }
             x = 30;
             y = 97 - dy2 / 2;
             for (int i = this.scrollValue_; i < this.GuestList.Size(); i++)
             {
-                int num6 = i - this.scrollValue_;
-                if (num6 >= 5)
+                int row = i - this.scrollValue_;
+                if (row >= 5)
                 {
                     break;
                 }
                 data.GameData rowGameData = (data.GameData)this.GuestList.ElementAt(i);
                 data.BaseGameData gameData = rowGameData.GetBaseGameData();
-                num3 = x;
-                num4 = y + num6 * (0x13 + dy) + dy / 2;
+                posX = x;
+                posY = y + row * (0x13 + dy) + dy / 2;
                 if (i == this.select_)
                 {
                     g.SetColor(SC_WINDOW_SELECT);
-                    g.FillRect((float)(num3 - 7), (float)((num4 - 2) - dy / 2), 0xbf, 0x10 + dy);
+                    g.FillRect((float)(posX - 7), (float)((posY - 2) - dy / 2), 0xbf, 0x10 + dy);
                 }
                 kairo.unity.surface.TouchOption opt = kairo.unity.surface.TouchOption.Create().Margin(20, 20, 10, 10);
                 opt.Flag(0x10);
                 int mode = (this.GuestList.Size() <= 5) ? 10 : 11;
-                surface.GameView.AddTouch(g, mode, num3 - 7, (num4 - 2) - dy / 2, 0xbf, 0x10 + dy, 0x20000 | i, opt);
+                surface.GameView.AddTouch(g, mode, posX - 7, (posY - 2) - dy / 2, 0xbf, 0x10 + dy, 0x20000 | i, opt);
                 if (i == this.select_)
                 {
-                    this.apdat_.resCom_.seb[0x15].Draw(g, (num3 - 9), (num4 + 8), this.apdat_.resCom_.img, -1);
+                    this.apdat_.resCom_.seb[0x15].Draw(g, (posX - 9), (posY + 8), this.apdat_.resCom_.img, -1);
                 }
-                bool flag = true;
+                bool isKnown = true;
                 if (gameData.state_ == 0)
                 {
-                    flag = false;
+                    isKnown = false;
                 }
-                this.Draw_icon(g, num3, num4 - 2, 6, gameData.icon_);
+                this.Draw_icon(g, posX, posY - 2, 6, gameData.icon_);
                 g.SetColor(SC_WINDOW_BLACK);
                 if (((this.page_ == 1) && (((type == TYPE_DEVEL_NV_SELE_GAME) || (type == TYPE_VACATION_P2_CAP_SELE_GAME)) || (type == TYPE_GAMEROOM2_SELE_GAME))))
                 {
                 }
                 else if (((this.page_ == 0) && (type == TYPE_DEVEL_NV_SELE_GAME)))
                 {
-                    g.DrawString(gameData.name_, num3 + 0x14, num4);
+                    g.DrawString(gameData.name_, posX + 0x14, posY);
                 }
-                else if (flag)
+                else if (isKnown)
                 {
-                    g.DrawString(rowGameData.name_, num3 + 0x14, num4);
+                    g.DrawString(rowGameData.name_, posX + 0x14, posY);
                 }
                 else
                 {
-                    g.DrawString("？？？？", num3 + 0x14, num4);
+                    g.DrawString("？？？？", posX + 0x14, posY);
                 }
                 if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
                 {
                     if (this.page_ == 0)
                     {
-                        this.apdat_.Draw_money(g, num3 + 0xb5, num4 + 1, rowGameData.GetActivityJoinCost(), 11);
+                        this.apdat_.Draw_money(g, posX + 0xb5, posY + 1, rowGameData.GetActivityJoinCost(), 11);
                     }
                     else if (this.page_ == 1)
                     {
-                        this.apdat_.DrawNumImage(g, 11, (long)rowGameData.GetParam(0), num3 + 0x40, num4 + 1, 0, 4);
-                        this.apdat_.DrawNumImage(g, 11, (long)rowGameData.GetParam(1), num3 + 0x7a, num4 + 1, 0, 4);
-                        this.apdat_.DrawNumImage(g, 11, (long)rowGameData.GetParam(2), 210, num4 + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)rowGameData.GetParam(0), posX + 0x40, posY + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)rowGameData.GetParam(1), posX + 0x7a, posY + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)rowGameData.GetParam(2), 210, posY + 1, 0, 4);
                     }
                 }
                 else if (type == TYPE_DEVEL_NV_SELE_GAME)
                 {
                     if (this.page_ == 0)
                     {
-                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetDataParam(0), 0xc3, num4 + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetDataParam(0), 0xc3, posY + 1, 0, 4);
                     }
                     else if (this.page_ == 1)
                     {
-                        num3 = 0x7f - 0x19;
+                        posX = 0x7f - 0x19;
                         int val = rowGameData.GetDevelItemNum();
                         int subVal = rowGameData.GetDevelCapacity();
-                        this.apdat_.Draw_divValue(g, num3, num4, (long)val, (long)subVal, 11, 2);
-                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetDataParam(0), 0xc3, num4 + 1, 0, 4);
+                        this.apdat_.Draw_divValue(g, posX, posY, (long)val, (long)subVal, 11, 2);
+                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetDataParam(0), 0xc3, posY + 1, 0, 4);
                     }
                     else if (this.page_ == 2)
                     {
-                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetParam(0), num3 + 0x40, num4 + 1, 0, 4);
-                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetParam(1), num3 + 0x7a, num4 + 1, 0, 4);
-                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetParam(2), 210, num4 + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetParam(0), posX + 0x40, posY + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetParam(1), posX + 0x7a, posY + 1, 0, 4);
+                        this.apdat_.DrawNumImage(g, 11, (long)gameData.GetParam(2), 210, posY + 1, 0, 4);
                     }
                 }
                 else if (type == TYPE_GAMEROOM2_SELE_GAME)
                 {
-                    this.apdat_.DrawNumImage(g, 11, (long)gameData.GetDataParam(0), 0xcd, num4 + 1, 0, 4);
+                    this.apdat_.DrawNumImage(g, 11, (long)gameData.GetDataParam(0), 0xcd, posY + 1, 0, 4);
                 }
                 
             }
@@ -219,33 +219,33 @@ namespace form
                 x = 24;
                 for (int i = 0; i < 2; i++)
                 {
-                    num3 = x + 109 * i;
-                    num4 = y;
+                    posX = x + 109 * i;
+                    posY = y;
                     if (i == 0)
                     {
-                        string str2 = "种类:";
+                        string kindLabel = "种类:";
                         string name = data3.name_;
                         int fontSize = main.AppData.GetLimitFontSize(g, name, 72, 12, 10);
                         g.SetColor(SC_WINDOW_BLACK);
-                        g.DrawString2(str2, (float)num3, (float)num4);
+                        g.DrawString2(kindLabel, (float)posX, (float)posY);
                         form.MyFormBase.PushFontSize(g, fontSize);
-                        g.DrawString2("<co=0064FF>" + name + "</co>", (float)(num3 + objectContainer.StringWidth(str2)), (float)(num4 + (12 - fontSize) / 2));
+                        g.DrawString2("<co=0064FF>" + name + "</co>", (float)(posX + objectContainer.StringWidth(kindLabel)), (float)(posY + (12 - fontSize) / 2));
                         form.MyFormBase.BackFontSize(g);
                     }
                     else
                     {
-                        int num7 = 0;
+                        int favorTotal = 0;
                         for (int j = 0; j < this.apdat_.guestData_.Length; j++)
                         {
                             data.GuestData data4 = this.apdat_.guestData_[j];
                             if (data4.state_ == 1)
                             {
-                                num7 += data4.gameFavor_[data3.id_];
+                                favorTotal += data4.gameFavor_[data3.id_];
                             }
                         }
                         g.SetColor(SC_WINDOW_BLACK);
-                        g.DrawString("喜好合计:", num3, y);
-                        this.apdat_.DrawNumImageComma(g, 11, num7, ((num3 + 0x30) + 40), (num4 + 1), 0, 0, 4);
+                        g.DrawString("喜好合计:", posX, y);
+                        this.apdat_.DrawNumImageComma(g, 11, favorTotal, ((posX + 0x30) + 40), (posY + 1), 0, 0, 4);
                     }
                 }
             }
@@ -278,14 +278,14 @@ namespace form
             {
                 this.subForm_ = null;
             }
-            int num = this.GuestList.Size();
+            int size = this.GuestList.Size();
             if (this.canvas_.CheckKeyRepeat(Canvas.KEY_UP))
             {
-                this.select_ = ((this.select_ - 1) + num) % num;
+                this.select_ = ((this.select_ - 1) + size) % size;
             }
             if (this.canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
             {
-                this.select_ = (this.select_ + 1) % num;
+                this.select_ = (this.select_ + 1) % size;
             }
             int length = 5;
             if (this.scrollValue_ > this.select_)
@@ -296,14 +296,14 @@ namespace form
             {
                 this.scrollValue_ = (this.select_ - length) + 1;
             }
-            int num3 = 2;
+            int pageCount = 2;
             if (this.canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
             {
-                this.page_ = ((this.page_ - 1) + num3) % num3;
+                this.page_ = ((this.page_ - 1) + pageCount) % pageCount;
             }
             if (this.canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
             {
-                this.page_ = (this.page_ + 1) % num3;
+                this.page_ = (this.page_ + 1) % pageCount;
             }
             if (this.canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(Canvas.KEY_DEBUG)))
             {
@@ -330,10 +330,10 @@ namespace form
             }
             apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + n2, 0, windowTitle);
             apdat_.DrawBox(g, 17, 74 - n2 / 2, 219, 74 - n2 / 2 + 110 + n2);
-            int num2 = 0;
+            int baseX = 0;
             int y = 0;
-            int num4 = 0;
-            int num5 = 0;
+            int posX = 0;
+            int posY = 0;
             y = 70 - n2 / 2;
             g.SetColor(SC_WINDOW_BLACK);
             if (type == TYPE_CHARA_INFO_FAVORGAME_LIST)
@@ -341,45 +341,45 @@ namespace form
                 data.GuestData guestData_ = this.guestData_;
                 g.SetColor(SC_WINDOW_BLACK);
                 string str = guestData_.name_ + "喜欢的类型";
-                int num6 = 0x12 + g.GetFont(null).StringWidth(str);
-                Draw_icon(g, 120 - num6 / 2, y - 2, 0x18, guestData_.id_);
+                int titleWidth = 0x12 + g.GetFont(null).StringWidth(str);
+                Draw_icon(g, 120 - titleWidth / 2, y - 2, 0x18, guestData_.id_);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString(str, (120 - num6 / 2) + 0x12, y);
+                g.DrawString(str, (120 - titleWidth / 2) + 0x12, y);
             }
-            num2 = 30;
+            baseX = 30;
             y = 97 - n2 / 2;
             for (int i = this.scrollValue_; i < this.GuestList.Size(); i++)
             {
-                int num8 = i - this.scrollValue_;
-                if (num8 >= 5)
+                int row = i - this.scrollValue_;
+                if (row >= 5)
                 {
                     break;
                 }
                 data.BaseGameData data2 = (data.BaseGameData)this.GuestList.ElementAt(i);
-                num4 = num2;
-                num5 = y + num8 * (0x13 + n) + n / 2;
+                posX = baseX;
+                posY = y + row * (0x13 + n) + n / 2;
                 if (type == TYPE_CHARA_INFO_FAVORGAME_LIST)
                 {
                 }
                 else if (i == this.select_)
                 {
                     g.SetColor(SC_WINDOW_SELECT);
-                    g.FillRect((float)(num4 - 7), (float)((num5 - 2) - n / 2), 0xbf, 0x10 + (n / 2));
+                    g.FillRect((float)(posX - 7), (float)((posY - 2) - n / 2), 0xbf, 0x10 + (n / 2));
                 }
                 kairo.unity.surface.TouchOption opt = kairo.unity.surface.TouchOption.Create().Margin(20, 20, 10, 10);
                 int mode = (this.GuestList.Size() <= 5) ? 10 : 11;
-                surface.GameView.AddTouch(g, mode, num4 - 7, (num5 - 2) - n / 2, 0xbf, 0x10 + n, 0x20000 | i, opt);
+                surface.GameView.AddTouch(g, mode, posX - 7, (posY - 2) - n / 2, 0xbf, 0x10 + n, 0x20000 | i, opt);
                 if (i == this.select_)
                 {
-                    this.apdat_.resCom_.seb[0x15].Draw(g, (num4 - 9), (num5 + 8), this.apdat_.resCom_.img, -1);
+                    this.apdat_.resCom_.seb[0x15].Draw(g, (posX - 9), (posY + 8), this.apdat_.resCom_.img, -1);
                 }
-                this.Draw_icon(g, num4, num5 - 2, 6, data2.icon_);
+                this.Draw_icon(g, posX, posY - 2, 6, data2.icon_);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString(data2.name_, num4 + 0x14, num5);
+                g.DrawString(data2.name_, posX + 0x14, posY);
                 if (type == TYPE_CHARA_INFO_FAVORGAME_LIST)
                 {
                     data.GuestData data3 = this.guestData_;
-                    this.apdat_.DrawNumImage(g, 11, (long)data3.gameFavor_[data2.id_], 210, num5 + 1, 0, 4);
+                    this.apdat_.DrawNumImage(g, 11, (long)data3.gameFavor_[data2.id_], 210, posY + 1, 0, 4);
                 }
             }
             this.apdat_.DrawVerticalScroll2(g, 221, 85 - n2 / 2, 4, 110 + n2, this.scrollValue_, this.GuestList.Size() - 1, 5);
