@@ -22,14 +22,14 @@ public partial class SubForm : MyFormBase
 					select_++;
 					// Keeps select_ inside the visible window [scrollValue_, scrollValue_+4]. For
 					// example, select_ 7 with scrollValue_ 2 gives scrollValue_ 3.
-					int num = 5;
+					int visibleRows = 5;
 					if (scrollValue_ > select_)
 					{
 						scrollValue_ = select_;
 					}
-					if (scrollValue_ + num <= select_)
+					if (scrollValue_ + visibleRows <= select_)
 					{
-						scrollValue_ = select_ - num + 1;
+						scrollValue_ = select_ - visibleRows + 1;
 					}
 				}
 				subForm_ = null;
@@ -93,21 +93,21 @@ public partial class SubForm : MyFormBase
 		}
 		if (type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 		{
-			// Type 48 scrolls the window directly instead of moving select_. With 8 guests num2 is
+			// Type 48 scrolls the window directly instead of moving select_. With 8 guests scrollRange is
 			// 3, so scrollValue_ wraps within 0..2. With 5 guests or fewer there is no scrolling,
 			// which also avoids % 0.
-			int num2 = main.AppData.ClampMin(GuestList.Size() - 5, 0);
-			if (num2 > 0)
+			int scrollRange = main.AppData.ClampMin(GuestList.Size() - 5, 0);
+			if (scrollRange > 0)
 			{
 				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
-					// Adding num2 before the % keeps the result non-negative, because C# % takes
+					// Adding scrollRange before the % keeps the result non-negative, because C# % takes
 					// the sign of the dividend.
-					scrollValue_ = (scrollValue_ - 1 + num2) % num2;
+					scrollValue_ = (scrollValue_ - 1 + scrollRange) % scrollRange;
 				}
 				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
-					scrollValue_ = (scrollValue_ + 1) % num2;
+					scrollValue_ = (scrollValue_ + 1) % scrollRange;
 				}
 			}
 			if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
@@ -131,49 +131,49 @@ public partial class SubForm : MyFormBase
 			{
 				select_ = (select_ + 1) % size;
 			}
-			int num3 = 5;
+			int visibleRows = 5;
 			if (scrollValue_ > select_)
 			{
 				scrollValue_ = select_;
 			}
-			if (scrollValue_ + num3 <= select_)
+			if (scrollValue_ + visibleRows <= select_)
 			{
-				scrollValue_ = select_ - num3 + 1;
+				scrollValue_ = select_ - visibleRows + 1;
 			}
 			// This sets the number of detail pages for each screen type. Types not listed here get
 			// 2.
-			int num4 = 2;
+			int pageCount = 2;
 			if (type == TYPE_TM_P3_CHARASELECT)
 			{
-				num4 = 3;
+				pageCount = 3;
 			}
 			else if (type == TYPE_GAMEROOM2_FINISH_BONUS)
 			{
-				num4 = 2;
+				pageCount = 2;
 			}
 			else if (type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_VACATION_P2_CAP_SELE_GADD || type == TYPE_INFO_GUESTLIST)
 			{
-				num4 = 4;
+				pageCount = 4;
 			}
 			else if (type == TYPE_GAMEROOM2_SELE_GUEST || type == TYPE_GAMEROOM2_SELE_GUESTADD)
 			{
-				num4 = 4;
+				pageCount = 4;
 			}
 			else if (type == TYPE_CHARA_INFO_GOODFRIEND_LIST)
 			{
-				num4 = 1;
+				pageCount = 1;
 			}
 			else if (type == TYPE_DEVEL_NV_SELE_DEVELOPER)
 			{
-				num4 = 1;
+				pageCount = 1;
 			}
 			if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 			{
-				page_ = (page_ - 1 + num4) % num4;
+				page_ = (page_ - 1 + pageCount) % pageCount;
 			}
 			if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 			{
-				page_ = (page_ + 1) % num4;
+				page_ = (page_ + 1) % pageCount;
 			}
 		}
 		if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT) || (Config.DEBUG_CMD && canvas_.CheckKeyState(Canvas.KEY_DEBUG)))
@@ -182,8 +182,8 @@ public partial class SubForm : MyFormBase
 			{
                 // In types 45 and 77 the list holds JInteger guest indexes. The value -1 is the
                 // "add" row and -2 is the "shuffle" row.
-                int num5 = ((java.lang.JInteger)GuestList.ElementAt(select_)).IntValue();
-				if (num5 == -1)
+                int guestIndex = ((java.lang.JInteger)GuestList.ElementAt(select_)).IntValue();
+				if (guestIndex == -1)
 				{
 					// No more than 7 companions can be added. At the limit, event 92 is shown
 					// instead of the add list.
@@ -203,7 +203,7 @@ public partial class SubForm : MyFormBase
 					Push(subForm_);
 					return;
 				}
-				if (num5 == -2)
+				if (guestIndex == -2)
 				{
 					Proc_activityCapListSuffle();
 					Init_guestSelectCommon(type);
@@ -219,21 +219,21 @@ public partial class SubForm : MyFormBase
                     udat_.activityCapList_.AddElement(guestData2);
 					// There is a 1-in-2 chance of event 111. Otherwise gender 0 gives 112 and any
 					// other gender gives 113.
-					int num6 = game.GameUtil.Random(2);
-					int num7 = 0;
-					if (num6 == 0)
+					int roll = game.GameUtil.Random(2);
+					int eventOffset = 0;
+					if (roll == 0)
 					{
-						num7 = 0;
+						eventOffset = 0;
 					}
 					else if (guestData2.gender_ == 0)
 					{
-						num7 = 1;
+						eventOffset = 1;
 					}
 					else
 					{
-						num7 = 2;
+						eventOffset = 2;
 					}
-					SubForm subForm2 = apdat_.ExecEvent(111 + num7, null, null);
+					SubForm subForm2 = apdat_.ExecEvent(111 + eventOffset, null, null);
 					subForm2.humanCharaType_ = 1;
 					subForm2.humanCharaIndex_ = guestData2.id_;
 					// The parent reads this 0 and advances its selection.
@@ -366,11 +366,11 @@ public partial class SubForm : MyFormBase
 			{
 				if (type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_GAMEROOM2_SELE_GUEST)
 				{
-                    int num8 = ((java.lang.JInteger)GuestList.ElementAt(select_)).IntValue();
+                    int guestIndex = ((java.lang.JInteger)GuestList.ElementAt(select_)).IntValue();
 					// The sentinel rows are never removed.
-					if (num8 != -1 && num8 != -2)
+					if (guestIndex != -1 && guestIndex != -2)
 					{
-						data.GuestData guestData7 = apdat_.guestData_[num8];
+						data.GuestData guestData7 = apdat_.guestData_[guestIndex];
                         udat_.activityCapList_.RemoveElement(guestData7);
 						Init_guestSelectCommon(type);
 					}
