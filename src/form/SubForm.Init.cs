@@ -809,7 +809,7 @@ public partial class SubForm : MyFormBase
 					else if (this.type_ == TYPE_ASSO_CHALLENGE_ANIME_NEWVER)
 					{
 						// Swaps the first and third hsc guests before the event is set up.
-						int tmp = (int)this.udat_.hscGuestAry_[0];
+						int tmp = this.udat_.hscGuestAry_[0];
 						this.udat_.hscGuestAry_[0] = this.udat_.hscGuestAry_[2];
 						this.udat_.hscGuestAry_[2] = tmp;
 						this.Init_eventCommon(this.type_);

@@ -39,8 +39,8 @@ namespace form {
                         vec.SetElementAt(gdat_1, rand);
                     }
                     // Takes at most eventInCnt (7) guests from the front of the shuffled vector.
-                    int num0 = main.AppData.ClampMax(vec.Size(), eventInCnt);
-                    for (int i=0; i<num0; i++) {
+                    int count = main.AppData.ClampMax(vec.Size(), eventInCnt);
+                    for (int i=0; i<count; i++) {
                         GuestData gdat_2 = (GuestData)vec.ElementAt(i);
                         udat_.activityCapList_.AddElement(gdat_2);
                     }
@@ -163,18 +163,18 @@ namespace form {
                 //ソートする
                 for (int i=0; i<arys.Length; i++)
                 {
-                    Vector vec1 = arys[i];
+                    Vector machines = arys[i];
                     // Exchange sort into ascending id_ order. Lists of size 0 or 1 skip the loop
                     // because Size()-1 is 0 or less. Equal ids have no set order.
-                    for (int k=0; k<vec1.Size()-1; k++)
+                    for (int k=0; k<machines.Size()-1; k++)
                     {
-                        for (int j=vec1.Size()-1; j>k; j--)
+                        for (int j=machines.Size()-1; j>k; j--)
                         {
-                            GameMachine gmac1 = (GameMachine)vec1.ElementAt(k);
-                            GameMachine gmac2 = (GameMachine)vec1.ElementAt(j);
+                            GameMachine gmac1 = (GameMachine)machines.ElementAt(k);
+                            GameMachine gmac2 = (GameMachine)machines.ElementAt(j);
                             if (gmac2.GetBaseGameData().id_ < gmac1.GetBaseGameData().id_) {
-                                vec1.SetElementAt(gmac2, k);
-                                vec1.SetElementAt(gmac1, j);
+                                machines.SetElementAt(gmac2, k);
+                                machines.SetElementAt(gmac1, j);
                             }
                         }
                     }
@@ -385,12 +385,12 @@ namespace form {
                     if(gdat1.goodFriend_[i]==0) continue;
                     // Skips the guest themself and any guest whose charaType_ is neither 0 nor 1.
                     if(i==gdat1.id_ || (apdat_.guestData_[i].charaType_!=0&&apdat_.guestData_[i].charaType_!=1)) continue;
-                    int tmp1 = gdat1.goodFriend_[i];
+                    int sortKey = gdat1.goodFriend_[i];
                     // Adding 1000 to the sort key puts friends with goodFriend_appearWin_ set
                     // ahead of the others, while element 1 keeps the raw value. A seen friend at 5
                     // gets key 1005 and sorts before an unseen one at 300.
-                    if (gdat1.goodFriend_appearWin_[i]) tmp1 += 1000;
-                    GuestParamList.AddElement(new int[]{i, gdat1.goodFriend_[i], tmp1});
+                    if (gdat1.goodFriend_appearWin_[i]) sortKey += 1000;
+                    GuestParamList.AddElement(new int[]{i, gdat1.goodFriend_[i], sortKey});
                 }
                 //順番で並び替え
                 for (int i=0; i<GuestParamList.Size()-1; i++) {
@@ -475,8 +475,8 @@ namespace form {
                     //値初期化
                     value1_ = 0;
                     for (int i=0; i<GuestParamList.Size(); i++) {
-                        int num0 = ((JInteger)GuestParamList.ElementAt(i)).IntValue();
-                        if (uniform1 == num0) {
+                        int rowUniform = ((JInteger)GuestParamList.ElementAt(i)).IntValue();
+                        if (uniform1 == rowUniform) {
                             value1_ = i;
                             break;
                         }
@@ -510,8 +510,8 @@ namespace form {
                     for (int i=0; i<GuestList.Size(); i++) {
                         // The list holds boxed ints here, so the cast is to int and not to
                         // JInteger.
-                        int num0 = (int)GuestList.ElementAt(i);
-                        if (uniform1 == num0) {
+                        int rowUniform = (int)GuestList.ElementAt(i);
+                        if (uniform1 == rowUniform) {
                             value1_ = i;
                             break;
                         }
@@ -527,11 +527,11 @@ namespace form {
                     for (int i=0; i<gdat1.goodFriend_.Length; i++) {
                         if(gdat1.goodFriend_[i] == 0) continue;
                         if(i==gdat1.id_ || (apdat_.guestData_[i].charaType_!=0&&apdat_.guestData_[i].charaType_!=1)) continue;
-                        int tmp1 = gdat1.goodFriend_[i];
+                        int sortKey = gdat1.goodFriend_[i];
                         // Same sort key as in the character info screen: a seen friend at 5 gets
                         // 1005 and sorts before an unseen one at 300.
-                        if (gdat1.goodFriend_appearWin_[i]) tmp1 += 1000;
-                        GuestParamList.AddElement(new int[]{i, gdat1.goodFriend_[i], tmp1});
+                        if (gdat1.goodFriend_appearWin_[i]) sortKey += 1000;
+                        GuestParamList.AddElement(new int[]{i, gdat1.goodFriend_[i], sortKey});
                     }
                     //順番で並び替え
                     for (int i=0; i<GuestParamList.Size()-1; i++) {
@@ -693,9 +693,9 @@ namespace form {
             else if (type_ == TYPE_SHOPPING_TOP) {
                 //初ショッピング
                 int eventid = 162 + udat_.nowRank_;
-                string str1 = BaseGameData.gameData_ufo.name_;
+                string ufoName = BaseGameData.gameData_ufo.name_;
                 if (!apdat_.CheckAlreadyEvent(eventid)) {
-                    apdat_.ExecEvent(eventid, str1, null);
+                    apdat_.ExecEvent(eventid, ufoName, null);
                 }
             }
             else if (type_ == TYPE_SHOPPING_ITEMSELECT) {
