@@ -86,7 +86,7 @@ namespace form
 					//---- 現在値
 					int name_num = data.RankUpTerm.rankUpTerm_value[i];
 					//---- ランクの条件
-					int rankup_term = (int)term.terms_[i];
+					int rankup_term = term.terms_[i];
 					//---- ランクの条件値
 					int term_value = term.termValues_[i];
 					//---- 店名称
@@ -353,7 +353,7 @@ namespace form
 				{
 					// gameRoomUpValue_[0] picks both the parameter icon and the PARAM_NAME entry
 					// for the raised-parameter line.
-					Draw_icon( g_arg,x4,y4,19,(int)base_data.gameRoomUpValue_[0] );
+					Draw_icon( g_arg,x4,y4,19,base_data.gameRoomUpValue_[0] );
 				}
 				//
 				apdat_.DrawSeb( g_arg,x4+19,y4+1,apdat_.resCom_.seb[63],apdat_.resCom_.img[263],0 );
@@ -658,11 +658,11 @@ namespace form
 				b = 97;
 				// arys[page_] holds the machines for the current page. Rows are paged 5 at a time
 				// from scrollValue_.
-				for( int i = scrollValue_;i<((Vector)arys[page_]).Size();i++ )
+				for( int i = scrollValue_;i<arys[page_].Size();i++ )
 				{
 					int ci = i-scrollValue_;
 					if( ci >= 5 ) { break; }
-					game.GameMachine gm = (game.GameMachine)((Vector)arys[page_]).ElementAt( i );
+					game.GameMachine gm = (game.GameMachine)arys[page_].ElementAt( i );
 					data.GameData gd = gm.GetGameData();
 					data.BaseGameData bd = gm.GetBaseGameData();
 					c = a;
@@ -674,7 +674,7 @@ namespace form
 						g_arg.FillRect( c-7,d-2,191,16 );
 					}
 					touch_op = TouchOption.Create().Margin( 20,20,10,10 );
-					int alltouchtype = ((Vector)arys[page_]).Size() <= 5 ? 10 : 11;
+					int alltouchtype = arys[page_].Size() <= 5 ? 10 : 11;
 					surface.GameView.AddTouch( g_arg,alltouchtype,c-7,d-2,191,16,131072 | i,touch_op );
 					//---- アイコン
 					Draw_icon( g_arg,c-4,d-2,6,bd.icon_ );
@@ -756,7 +756,7 @@ namespace form
 				}
 				// Only pages 2 to 4 have an empty-list message; pages 0 and 1 draw an empty
 				// string.
-				if( ((Vector)arys[page_]).Size() == 0 )
+				if( arys[page_].Size() == 0 )
 				{
 					string s = string.Empty;
 					if( page_ == 2 )
@@ -774,7 +774,7 @@ namespace form
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					g_arg.DrawString( s,120,97,2 );
 				}
-				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,scrollValue_,((Vector)arys[page_]).Size()-1,5 );
+				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,scrollValue_,arys[page_].Size()-1,5 );
 				//--
 				b = 201;
 				g_arg.SetColor( SC_WINDOW_BLACK );

@@ -252,7 +252,7 @@ public partial class SubForm : MyFormBase
 				else if (this.type_ == TYPE_TM_BATTLESCORE)
 				{
 					TournamentManager manager = TournamentManager.GetInstance();
-					TMData tmData = this.apdat_.tmData_[(int)this.udat_.tm_[2]];
+					TMData tmData = this.apdat_.tmData_[this.udat_.tm_[2]];
 					int result = this.value1_;
 					this.workI_ = new int[12];
 					// Rounds the power down to a multiple of 10, e.g. 347 becomes 340. Entries 3
@@ -270,7 +270,7 @@ public partial class SubForm : MyFormBase
 					this.workI_[2] = comboScore;
 					this.workI_[5] = this.workI_[2];
 					this.workI_[6] = comboMax;
-					this.workI_[7] = (int)this.udat_.tm_[9];
+					this.workI_[7] = this.udat_.tm_[9];
 					int totalScore = this.workI_[3] + this.workI_[4] + this.workI_[5];
 					int lvIndex = 0;
 					// Results 1 and 3 read the level at index 1, but a one-match tournament always
@@ -449,7 +449,7 @@ public partial class SubForm : MyFormBase
 				}
 				else if (this.type_ == TYPE_TM_RESULT)
 				{
-					TMData tmData = this.apdat_.tmData_[(int)this.udat_.tm_[2]];
+					TMData tmData = this.apdat_.tmData_[this.udat_.tm_[2]];
 					int tmLv = tmData.GetTMLv(0, false);
 					int rankIndex = GuestData.GetTmCharaRankIndex(tmLv);
 					// A non-negative dispRank_ overrides the rank derived from the level; either
@@ -462,10 +462,10 @@ public partial class SubForm : MyFormBase
 					// E.g. tm_[9] of 3000 with a rate of 120 gives 3000 / 150 = 20, then 20 * 120
 					// / 100 = 24, with a floor of 3; value3_ gives 3000 / 240 = 12, then 14, with
 					// a floor of 1.
-					this.value2_ = (int)this.udat_.tm_[9] / 150;
+					this.value2_ = this.udat_.tm_[9] / 150;
 					this.value2_ = this.value2_ * TMData.TMRET_RANKRATE[rankIndex] / 100;
 					this.value2_ = AppData.ClampMin(this.value2_, 3);
-					this.value3_ = (int)this.udat_.tm_[9] / 240;
+					this.value3_ = this.udat_.tm_[9] / 240;
 					this.value3_ = this.value3_ * TMData.TMRET_RANKRATE[rankIndex] / 100;
 					this.value3_ = AppData.ClampMin(this.value3_, 1);
 					int result = this.value1_;
@@ -541,7 +541,7 @@ public partial class SubForm : MyFormBase
 				else if (this.type_ == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 				{
 					this.Init_guestSelectCommon(this.type_);
-					int[] bonusRates = UserData.ACTCAPCONTENT_BONUSRATE[(int)this.udat_.activityCapData_[0]];
+					int[] bonusRates = UserData.ACTCAPCONTENT_BONUSRATE[this.udat_.activityCapData_[0]];
 					for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
 					{
 						GuestData capGuest = (GuestData)this.udat_.activityCapList_.ElementAt(i);

@@ -276,7 +276,7 @@ namespace form
 			else if (type_ == TYPE_ITEM_DETAIL) {
 				// Each page of arys is its own Vector. The cursor wraps within the current page
 				// and stays put when that page is empty.
-				int num2 = ((java.util.Vector)arys[page_]).Size();
+				int num2 = arys[page_].Size();
 				if (num2 > 0) {
 					if (canvas_.CheckKeyRepeat(IKeyState.STATE_UP))
 					{
@@ -314,9 +314,9 @@ namespace form
 				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG))
 				{
 					// This guard covers an empty page, where select_ stays 0.
-					if (select_ < ((java.util.Vector)arys[page_]).Size()) {
+					if (select_ < arys[page_].Size()) {
 						SubForm subForm = new SubForm(TYPE_GAMEMACHINE_SSTATUS);
-						subForm.gameMachine_ = (GameMachine)((java.util.Vector)arys[page_]).ElementAt(select_);
+						subForm.gameMachine_ = (GameMachine)arys[page_].ElementAt(select_);
 						Push(subForm);
 					}
 				}
@@ -326,9 +326,9 @@ namespace form
 						return Pop();
 					}
 					if (apdat_.IsPushSoftLabel(58)) {
-						if (((java.util.Vector)arys[page_]).Size() > 0) {
+						if (arys[page_].Size() > 0) {
 							formMan_.ChangeCurrentForm(apdat_.frmGame_);
-							GameMachine gm = (GameMachine)((java.util.Vector)arys[page_]).ElementAt(select_);
+							GameMachine gm = (GameMachine)arys[page_].ElementAt(select_);
 							apdat_.frmGame_.ChangeState(Game.VIEW_GAMEMACHINE);
 							apdat_.camera.subGameMachine_ = gm;
 							apdat_.camera.ChangeState(Camera.STATE_KNOCKDOWN);
