@@ -424,16 +424,16 @@ namespace form
 						workI_[WORKI_SETTING_VALUE] = (workI_[WORKI_SETTING_VALUE] +1) % MENUMAX3;
 					}
 					if (last != workI_[WORKI_SETTING_VALUE]) {
-						// flag is true when the change came from LEFT. It picks the ARROW1
+						// fromLeft is true when the change came from LEFT. It picks the ARROW1
 						// coordinates and the left-side values; RIGHT uses ARROW2. Pressing both
 						// in one frame changes nothing, so no effect is shown.
-						bool flag = canvas_.CheckKeyRepeat(IKeyState.STATE_LEFT);
+						bool fromLeft = canvas_.CheckKeyRepeat(IKeyState.STATE_LEFT);
 						TouchEffect effect = GameView.GetInstance().AddEffect(7, 0, 0, -1, null);
 						effect.arg_ = new int[]{		// 対象orエフェクト種類,xpos,ypos,layer,color
-							workI_[((!flag) ? WORKI_SETTING_ARROW2_X : WORKI_SETTING_ARROW1_X)],
-							workI_[((!flag) ? WORKI_SETTING_ARROW2_Y : WORKI_SETTING_ARROW1_Y)],
-							(!flag) ? 360 : 359,
-							(!flag) ? 89 : 88,
+							workI_[((!fromLeft) ? WORKI_SETTING_ARROW2_X : WORKI_SETTING_ARROW1_X)],
+							workI_[((!fromLeft) ? WORKI_SETTING_ARROW2_Y : WORKI_SETTING_ARROW1_Y)],
+							(!fromLeft) ? 360 : 359,
+							(!fromLeft) ? 89 : 88,
 							0
 						};
 					}
@@ -1134,7 +1134,7 @@ namespace form
 			else if (type_ == TYPE_TENANT_ITEM_ANIME) {
 				// Page 0 plays the animation until animeData_[0] reaches 999 and then starts page
 				// 1 at frame 0. A press on page 0 skips straight there.
-				bool flag = false;
+				bool countFinished = false;
 				if (page_ == 0) {
 					Update_anime(type_);
 					if (animeData_[0] >= 999) {
@@ -1143,7 +1143,7 @@ namespace form
 					}
 				}
 				else if (page_ == 1) {
-					flag = Update_effValue(type_);
+					countFinished = Update_effValue(type_);
 				}
 
 
@@ -1156,7 +1156,7 @@ namespace form
 					else if (page_ == 1) {
 						// Page 1 applies only on a frame where Update_effValue returned true. Slot
 						// [3] of each row is added to parameters 0, 1 and 2.
-						if (flag) {
+						if (countFinished) {
 							GameMachine gm2 = gameMachine_;
 							int restFrame0		= effValue_[0][3];
 							int restFrame2		= effValue_[1][3];
@@ -1198,13 +1198,13 @@ namespace form
 						// ここでアップデートしてしまう
 						gameMachine_.gameDifficult_ = workI_[WORKI_SETTING_VALUE];
 						gameMachine_.UpdateParam();
-						bool flag = canvas_.CheckKeyRepeat(IKeyState.STATE_LEFT);
+						bool fromLeft = canvas_.CheckKeyRepeat(IKeyState.STATE_LEFT);
 						TouchEffect effect = GameView.GetInstance().AddEffect(7, 0, 0, -1, null);
 						effect.arg_ = new int[]{		// 対象orエフェクト種類,xpos,ypos,layer,color
-							workI_[((!flag) ? WORKI_SETTING_ARROW2_X : WORKI_SETTING_ARROW1_X)],
-							workI_[((!flag) ? WORKI_SETTING_ARROW2_Y : WORKI_SETTING_ARROW1_Y)],
-							(!flag) ? 360 : 359,
-							(!flag) ? 89 : 88,
+							workI_[((!fromLeft) ? WORKI_SETTING_ARROW2_X : WORKI_SETTING_ARROW1_X)],
+							workI_[((!fromLeft) ? WORKI_SETTING_ARROW2_Y : WORKI_SETTING_ARROW1_Y)],
+							(!fromLeft) ? 360 : 359,
+							(!fromLeft) ? 89 : 88,
 							0
 						};
 					}
@@ -1358,17 +1358,17 @@ namespace form
 				}
 			}
 			else if (type_ == TYPE_ITEM_BUY_INPUT) {
-				int num = 0;
+				int minCount = 0;
 				// The quantity ranges from 0 to the free space when buying, or to the amount owned
 				// when selling. For example, with haveNum_ 3, selling allows 0 to 3.
-				int num2	= (value1_ == BUYTYPE_BUY)? (ItemData.ITEM_HAVENUM_MAX - itemData_.haveNum_): itemData_.haveNum_;
+				int maxCount	= (value1_ == BUYTYPE_BUY)? (ItemData.ITEM_HAVENUM_MAX - itemData_.haveNum_): itemData_.haveNum_;
 				if (canvas_.CheckKeyRepeat(IKeyState.STATE_LEFT))
 				{
-					value2_ = main.AppData.ClampMin(value2_ -1, num);
+					value2_ = main.AppData.ClampMin(value2_ -1, minCount);
 				}
 				if (canvas_.CheckKeyRepeat(IKeyState.STATE_RIGHT))
 				{
-					value2_ = main.AppData.ClampMax(value2_ +1, num2);
+					value2_ = main.AppData.ClampMax(value2_ +1, maxCount);
 				}
 				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE))
 				{
@@ -1376,20 +1376,20 @@ namespace form
 					if (value2_ > 0) {
 						ItemData itmD	= itemData_;
 						bool isBuy	= value1_ == BUYTYPE_BUY;
-						int num3	= value2_;
+						int count	= value2_;
 						// Price index 1 is used for selling and 0 for buying, times the count. For
 						// example, 4 units at 25 cost 100. Only buying checks the total against
 						// money. A shortfall keeps the screen open.
-						int price = itmD.GetPrice((!isBuy) ? 1: 0) * num3;
+						int price = itmD.GetPrice((!isBuy) ? 1: 0) * count;
 
 						if (isBuy) {
 							if (!apdat_.ChPayMoney(price)) {
 								apdat_.ExecEvent(EVENTID_ITEMANIME_NOMONEY);
 								return false;
 							}
-							udat_.BuyItem(itmD, num3);
+							udat_.BuyItem(itmD, count);
 						} else {
-							udat_.SellItem(itmD, num3);
+							udat_.SellItem(itmD, count);
 						}
 					}
 					return Pop();
