@@ -169,18 +169,18 @@ namespace form
 					}
 				}
 				//---- ボタン
-				string str2 = string.Empty;
+				string buttonLabel = string.Empty;
 				if( type_ == TYPE_AS_RANKUP_TOWN )
 				{
 					// The manual screen shows an apply label until every condition is met. The
 					// auto variant only offers an acknowledge button.
-					str2 = !all_ok ? "申请" : "排名上升！";
+					buttonLabel = !all_ok ? "申请" : "排名上升！";
 				}
 				else
 				{
-					str2 = "明白";
+					buttonLabel = "明白";
 				}
-				int str_w2 = g_arg.GetFont().StringWidth( str2 );
+				int str_w2 = g_arg.GetFont().StringWidth( buttonLabel );
 				c = 120;
 				d = b;
 				//---- カーソル
@@ -192,7 +192,7 @@ namespace form
 					g_arg.FillRect( c-(str_w2+16)/2,d,str_w2+16,16 );
 				}
 				g_arg.SetColor( SC_WINDOW_BLUE );
-				g_arg.DrawString( str2,c,d+2,2 );
+				g_arg.DrawString( buttonLabel,c,d+2,2 );
 				touch_op = TouchOption.Create().Margin( 20,20,10,10 );
 				surface.GameView.AddTouch( g_arg,10,c-(str_w2+16)/2,d,str_w2+16,16,131072,touch_op );
 				if( select_ == 0 )
@@ -278,10 +278,10 @@ namespace form
 						int vy = d+11;
 						// The guest count is followed by an image placed after its digits, at 8
 						// pixels per digit. For example, 12 guests gives an offset of 16+3.
-						int num = v.Size();
-						apdat_.DrawNumImage( g_arg,16,(long)num,vx,vy,0,1 );
+						int guestCount = v.Size();
+						apdat_.DrawNumImage( g_arg,16,(long)guestCount,vx,vy,0,1 );
 						//---- 数
-						int w = main.AppData.GetFig( num )*8;
+						int w = main.AppData.GetFig( guestCount )*8;
 						g_arg.DrawImage( apdat_.resCom_.img[265],vx+w+3,vy+3+1 );
 						//---- ゲストアイコン
 						int x2 = c+40+36;
@@ -434,13 +434,13 @@ namespace form
 					//
 					c = i != 0 ? 120+dist2 : 120-dist2;
 					bool b_select = select_ == 2+i;
-					string str2;
-					str2 = i != 0 ? "重新思考" : "召开";
+					string buttonLabel;
+					buttonLabel = i != 0 ? "重新思考" : "召开";
 					touch_op = TouchOption.Create();
 					touch_op.Margin( 30,30,30,30 );
 					touch_op.Flag( 256 );
 					// Button i is tied to select_ 2+i and reports 2+i when touched.
-					Draw_btmMsg_touch( g_arg,str2,c,d,b_select,b_select,SC_WINDOW_BLACK,2+i,touch_op );
+					Draw_btmMsg_touch( g_arg,buttonLabel,c,d,b_select,b_select,SC_WINDOW_BLACK,2+i,touch_op );
 				}
 			}
 			//---- ベースゲームを選択（ガシャ券使用）
@@ -579,8 +579,8 @@ namespace form
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					g_arg.DrawString( id.name_,c+20,d );
 					//---- 個数
-					int num = id.haveNum_;
-					apdat_.Draw_count_objNum( g_arg,210,d+1,num,9,4 );
+					int haveNum = id.haveNum_;
+					apdat_.Draw_count_objNum( g_arg,210,d+1,haveNum,9,4 );
 				}
 				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,scrollValue_,ary1.Size()-1,5 );
 				//---
@@ -738,16 +738,16 @@ namespace form
 						if( bd.playHow_ == 4 && i == select_ )
 						{
 							data.ItemData itemData = apdat_.itemData_[gm.GetUfoItem()];
-							int num = itemData.haveNum_;
-							int beamColorNo = num <= 0 ? 14 : 9;
+							int haveNum = itemData.haveNum_;
+							int beamColorNo = haveNum <= 0 ? 14 : 9;
 							int dispx = c-2-15;
 							int dispy = d-13-12+2;
-							int vv_size = 18+main.AppData.GetFig( num )*8+8;
+							int vv_size = 18+main.AppData.GetFig( haveNum )*8+8;
 							//
 							apdat_.Draw_fukidashiBack( g_arg,dispx+vv_size/2,dispy-3,vv_size,true );
 							itemData.Draw_icon( g_arg,dispx,dispy,0 );
 							apdat_.DrawSeb( g_arg,dispx-1,dispy-4,apdat_.resCom_.seb[97],apdat_.resCom_.img[381],itemData.isAutoStock_ ? 0 : 1 );
-							apdat_.Draw_count_objNum( g_arg,dispx+18,dispy+3,num,beamColorNo,1 );
+							apdat_.Draw_count_objNum( g_arg,dispx+18,dispy+3,haveNum,beamColorNo,1 );
 						}
 						g_arg.DrawImage( apdat_.resCom_.img[38],130,d+2 );
 						apdat_.DrawNumImage( g_arg,17,(long)(gm.gameDifficult_+1),151,d+1,0,4 );
@@ -827,16 +827,16 @@ namespace form
 					if( bd.playHow_ == 4 && i == select_ )
 					{
 						data.ItemData itemData = apdat_.itemData_[gm.GetUfoItem()];
-						int num = itemData.haveNum_;
-						int beamColorNo = num <= 0 ? 14 : 9;
+						int haveNum = itemData.haveNum_;
+						int beamColorNo = haveNum <= 0 ? 14 : 9;
 						int dispx = c-2-15;
 						int dispy = d-13-12+2;
-						int vv_size = 18+main.AppData.GetFig( num )*8+8;
+						int vv_size = 18+main.AppData.GetFig( haveNum )*8+8;
 						//
 						apdat_.Draw_fukidashiBack( g_arg,dispx+vv_size/2,dispy-3,vv_size,true );
 						itemData.Draw_icon( g_arg,dispx,dispy,0 );
 						apdat_.DrawSeb( g_arg,dispx-1,dispy-4,apdat_.resCom_.seb[97],apdat_.resCom_.img[381],itemData.isAutoStock_ ? 0 : 1 );
-						apdat_.Draw_count_objNum( g_arg,dispx+18,dispy+3,num,beamColorNo,1 );
+						apdat_.Draw_count_objNum( g_arg,dispx+18,dispy+3,haveNum,beamColorNo,1 );
 					}
 					//---- 数値表示
 					int bcx = 161;
@@ -1651,28 +1651,28 @@ namespace form
 					}
 					//
 					int msg_index = 0;
-					string str2 = string.Empty;
+					string bubbleText = string.Empty;
 					// The speech bubble depends on the friend count: none, 1 to 4, 5 to 9, or 10
 					// and more.
 					if( ary3.Size() == 0 )
 					{
 						msg_index = 0;
-						str2 = "・・・";
+						bubbleText = "・・・";
 					}
 					else if( ary3.Size() < 5 )
 					{
 						msg_index = 1;
-						str2 = "开心";
+						bubbleText = "开心";
 					}
 					else if( ary3.Size() < 10 )
 					{
 						msg_index = 2;
-						str2 = "开心";
+						bubbleText = "开心";
 					}
 					else
 					{
 						msg_index = 3;
-						str2 = "非常喜欢！！";
+						bubbleText = "非常喜欢！！";
 					}
 					c = a2;
 					d = b;
@@ -1687,7 +1687,7 @@ namespace form
 					game.UserData.SetDispPlayerData( char_type2,guestData,animeIndex2,1,frame2_ );
 					game.UserData.DrawDispPlayer( g_arg,c,d,0,animeIndex2 );
 					//---- 吹き出し
-					apdat_.Draw_fukidashi( g_arg,str2,c,d-52 );
+					apdat_.Draw_fukidashi( g_arg,bubbleText,c,d-52 );
 				}
 				//---- ボタン
 				if( page_ == -1 || page_ == 0 || page_ == 1 || page_ == 2 || page_ == 3 )
@@ -2098,26 +2098,26 @@ namespace form
 					}
 					//
 					int msg_index = 0;
-					string str2 = string.Empty;
+					string bubbleText = string.Empty;
 					if( ary3.Size() == 0 )
 					{
 						msg_index = 0;
-						str2 = "・・・";
+						bubbleText = "・・・";
 					}
 					else if( ary3.Size() < 5 )
 					{
 						msg_index = 1;
-						str2 = "请多关照！";
+						bubbleText = "请多关照！";
 					}
 					else if( ary3.Size() < 10 )
 					{
 						msg_index = 2;
-						str2 = "非常感谢！";
+						bubbleText = "非常感谢！";
 					}
 					else
 					{
 						msg_index = 3;
-						str2 = "真厉害！";
+						bubbleText = "真厉害！";
 					}
 					c = a2;
 					d = b;
@@ -2143,7 +2143,7 @@ namespace form
 					//---------------------------
 					game.UserData.DrawDispPlayer( g_arg,c,d,0,animeIndex2 );
 					//---- 吹き出し
-					apdat_.Draw_fukidashi( g_arg,str2,c,d-52 );
+					apdat_.Draw_fukidashi( g_arg,bubbleText,c,d-52 );
 				}
 				//
 				b = 199;

@@ -1022,16 +1022,16 @@ public partial class SubForm : MyFormBase
             if ((this.page_ == 0) || (this.page_ == 1))
             {
                 g.SetColor(SC_WINDOW_WHITE);
-                string str2 = string.Empty;
+                string statusText = string.Empty;
                 if (type == TYPE_GAMEROOM2_FINISH)
                 {
-                    str2 = "游戏交流会正在召开中";
+                    statusText = "游戏交流会正在召开中";
                 }
                 else if (type == TYPE_VACATION_P2_CAP_FINISH)
                 {
-                    str2 = this.activityData_.name_ + "执行中";
+                    statusText = this.activityData_.name_ + "执行中";
                 }
-                g.DrawStringBold(str2, 120f, (float) baseY, Graphics.GetColorOfRGB(0, 0, 0x99), 2);
+                g.DrawStringBold(statusText, 120f, (float) baseY, Graphics.GetColorOfRGB(0, 0, 0x99), 2);
                 g.SetColor(SC_WINDOW_BLACK);
                 int width = 150;
                 int height = 12;

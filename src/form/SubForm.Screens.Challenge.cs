@@ -173,10 +173,10 @@ namespace form
 			HscData hsc = hscData_;
 			BaseGameData bgd = apdat_.baseGameData_[hsc.game_];
 			int needId = bgd.GetHscNeedParamId();
-			int num = udat_.hscGuestAry_.Length;
-			int share = hsc.GetPurposeValue() / num;
-			hscValue_ = JTool.MakeArray<int[][]>(num, HSC_MAX);
-			for (int i = 0; i < num; i++)
+			int guestCount = udat_.hscGuestAry_.Length;
+			int share = hsc.GetPurposeValue() / guestCount;
+			hscValue_ = JTool.MakeArray<int[][]>(guestCount, HSC_MAX);
+			for (int i = 0; i < guestCount; i++)
 			{
 				GuestData gd = apdat_.guestData_[udat_.hscGuestAry_[i]];
 				int param = gd.GetParam(needId);

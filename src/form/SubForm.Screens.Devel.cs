@@ -669,9 +669,9 @@ namespace form
 		/// <summary>年齢層ごとの一般客の ID 一覧(人気グラフ用)。</summary>
 		public void SetGenerationGuestAry()
 		{
-			int num = apdat_.generationData_.Length;
-			generationGuestAry = new int[num][];
-			for (int gen = 0; gen < num; gen++)
+			int genCount = apdat_.generationData_.Length;
+			generationGuestAry = new int[genCount][];
+			for (int gen = 0; gen < genCount; gen++)
 			{
 				int count = 0;
 				for (int i = 0; i < apdat_.guestData_.Length; i++)

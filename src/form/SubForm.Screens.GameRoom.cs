@@ -54,8 +54,8 @@ namespace form
 				vec.SetElementAt(vec.ElementAt(rand), i);
 				vec.SetElementAt(tmp, rand);
 			}
-			int num = AppData.ClampMax(vec.Size(), eventInCnt);
-			for (int i = 0; i < num; i++)
+			int count = AppData.ClampMax(vec.Size(), eventInCnt);
+			for (int i = 0; i < count; i++)
 			{
 				udat_.activityCapList_.AddElement(vec.ElementAt(i));
 			}

@@ -29,17 +29,17 @@ namespace form {
 				if( udat_.tm_[0] == 9 || udat_.tm_[0] == 19 ) {
 					tmFlg = true;
 				}
-				int num = 1;
+				int steps = 1;
 				if( canvas_.CheckKeyState( UiCanvas.KEY_SKIP ) || 
 					Config.DEBUG_CMD && canvas_.CheckKeyState( UiCanvas.KEY_DEBUG ) ) {
 					if( !tmFlg ) {
-						num = 4;
+						steps = 4;
 					}
 				}
 
 				// Stop stepping once Update_tm reports finish, so the result block runs after the
 				// last step only.
-				for( int n = 0; n < num; n++ ) {
+				for( int n = 0; n < steps; n++ ) {
 					finish = udat_.Update_tm();
 					if( finish ) {
 						break;
@@ -203,22 +203,22 @@ namespace form {
 					this.Push( subF );
 				}
 			}else if( type_ == TYPE_TM_BATTLESCORE ) {
-				int num = 1;
+				int steps = 1;
 				if( canvas_.CheckKeyState( UiCanvas.KEY_SKIP ) ) {
-					num = 3;
+					steps = 3;
 					// value2_ counts the frames in a row that skip has been held. From the fifth
 					// such frame, on pages below 6, the steps per frame equal value2_, so the
 					// speed keeps rising while skip is held. For example, holding it for 7 frames
 					// on page 2 runs 7 steps. Releasing skip resets the count.
 					value2_++;
 					if( page_ < 6 && value2_ >= 5 ) {
-						num = value2_;
+						steps = value2_;
 					}
 				}else {
 					value2_ = 0;
 				}
 
-				for( int n = 0; n < num; n++ ) {
+				for( int n = 0; n < steps; n++ ) {
 					// Only the extra steps inside one call advance frame_ here.
 					if( n != 0 ) {
 						frame_++;
