@@ -349,7 +349,7 @@ namespace form
 				// This screen reads playerList_[0] without the null fallback used by type 39, so
 				// playerList_ and its first list must be filled before type 40 is shown.
 				int[] data2 = (int[])this.udat_.playerList_[0].ElementAt(0);
-				GuestData gd2 = this.apdat_.guestData_[data2[2]];
+				GuestData player = this.apdat_.guestData_[data2[2]];
 				int[] scList = new int[]
 				{
 					SC_WINDOW_BLUE,
@@ -373,7 +373,7 @@ namespace form
 					}
 					px7 = tsx;
 					py7 = tsy + 18 * j7;
-					this.Draw_icon(g, px7 - 50 - 8, py7 - 2, 24, gd2.id_);
+					this.Draw_icon(g, px7 - 50 - 8, py7 - 2, 24, player.id_);
 					if (j7 == 0)
 					{
 						if (wins >= 1)
@@ -432,8 +432,8 @@ namespace form
 							k2 = 0;
 						}
 					}
-					GuestData gd3 = this.apdat_.guestData_[tMData2.ntmGuestData_[k2]];
-					this.Draw_icon(g, px7 + 50 - 8, py7 - 2, 25, gd3.id_);
+					GuestData opponent = this.apdat_.guestData_[tMData2.ntmGuestData_[k2]];
+					this.Draw_icon(g, px7 + 50 - 8, py7 - 2, 25, opponent.id_);
 				}
 				px7 = 70;
 				py7 = 136;
@@ -880,16 +880,15 @@ namespace form
 				{
 					px7 = 120 - diffX2 / 2 + diffX2 * j7;
 					py7 = pointerY + 25 + 0;
-					int j8;
+					int charaType;
 					if (j7 == 0)
 					{
-						j8 = 0;
+						charaType = 0;
 					}
 					else
 					{
-						j8 = 1;
+						charaType = 1;
 					}
-					int type9 = j8;
 					int dType2 = 0;
 					int clerkDir = (j7 != 0) ? 2 : 1;
 					int frameIndex10 = 0;
@@ -905,7 +904,7 @@ namespace form
 						dType2 = 3;
 						frameIndex10 = this.frame_ % 12 / 6;
 					}
-					this.Draw_eventCharaFrame(g, px7, py7, type9, dType2, clerkDir, frameIndex10);
+					this.Draw_eventCharaFrame(g, px7, py7, charaType, dType2, clerkDir, frameIndex10);
 				}
 				g.PopClip();
 				if (this.page_ == 0)
