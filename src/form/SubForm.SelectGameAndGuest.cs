@@ -17,22 +17,22 @@ namespace form
             int dy = 3;
             int dy2 = dy * 5 - 2;
             bool arrow_situation = true;
-            string btl_swtch = string.Empty;
+            string windowTitle = string.Empty;
             if (type == TYPE_VACATION_P2_CAP_SELE_GAME)
             {
-                btl_swtch = "选择游戏机" + (page_ + 1) + "/2";
+                windowTitle = "选择游戏机" + (page_ + 1) + "/2";
             }
             else if (type == TYPE_DEVEL_NV_SELE_GAME)
             {
-                btl_swtch = "研发游戏机";
+                windowTitle = "研发游戏机";
                 arrow_situation = false;
             }
             else if (type == TYPE_GAMEROOM2_SELE_GAME)
             {
-                btl_swtch = "选择适用的游戏机吧";
+                windowTitle = "选择适用的游戏机吧";
                 arrow_situation = false;
             }
-            apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + dy2, 0, btl_swtch);
+            apdat_.DrawWindow(g, 220, DEF_WSIZE_H1 + dy2, 0, windowTitle);
             apdat_.DrawBox(g, 17, 74 - dy2 / 2, 219, 74 - dy2 / 2 + 110 + dy2);
             if (arrow_situation)
             {
@@ -215,7 +215,7 @@ namespace form
             {
                 data.GameData data2 = (GameData)this.GuestList.ElementAt(select_);
                 data.BaseGameData data3 = data2.GetBaseGameData();
-                kairo.unity.ui.Font objectContainer = g.GetFont(null);
+                kairo.unity.ui.Font font = g.GetFont(null);
                 x = 24;
                 for (int i = 0; i < 2; i++)
                 {
@@ -229,7 +229,7 @@ namespace form
                         g.SetColor(SC_WINDOW_BLACK);
                         g.DrawString2(kindLabel, (float)posX, (float)posY);
                         form.MyFormBase.PushFontSize(g, fontSize);
-                        g.DrawString2("<co=0064FF>" + name + "</co>", (float)(posX + objectContainer.StringWidth(kindLabel)), (float)(posY + (12 - fontSize) / 2));
+                        g.DrawString2("<co=0064FF>" + name + "</co>", (float)(posX + font.StringWidth(kindLabel)), (float)(posY + (12 - fontSize) / 2));
                         form.MyFormBase.BackFontSize(g);
                     }
                     else
@@ -448,31 +448,31 @@ namespace form
             {
                 for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
                 {
-                    data.GuestData data4 = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
-                    this.GuestList.AddElement(new java.lang.JInteger(data4.id_));
+                    data.GuestData guest = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
+                    this.GuestList.AddElement(new java.lang.JInteger(guest.id_));
                 }
             }
             else if (type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
             {
                 for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
                 {
-                    data.GuestData data5 = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
-                    this.GuestList.AddElement(data5);
+                    data.GuestData guest = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
+                    this.GuestList.AddElement(guest);
                 }
             }
             else if (this.type_ == TYPE_CHARA_INFO_GOODFRIEND_LIST)
             {
-                data.GuestData data6 = this.guestData_;
+                data.GuestData owner = this.guestData_;
                 for (int i = 0; i < this.apdat_.guestData_.Length; i++)
                 {
-                    data.GuestData data7 = this.apdat_.guestData_[i];
-                    if (((data7.charaType_ != 0) && (data7.charaType_ != 1)) || (data7.id_ == data6.id_))
+                    data.GuestData guest = this.apdat_.guestData_[i];
+                    if (((guest.charaType_ != 0) && (guest.charaType_ != 1)) || (guest.id_ == owner.id_))
                     {
                         continue;
                     }
-                    if (data7.state_ == 1)
+                    if (guest.state_ == 1)
                     {
-                        this.GuestList.AddElement(data7);
+                        this.GuestList.AddElement(guest);
                     }
                 }
             }
@@ -495,8 +495,8 @@ namespace form
             {
                 for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
                 {
-                    data.GuestData data8 = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
-                    this.GuestList.AddElement(data8);
+                    data.GuestData guest = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
+                    this.GuestList.AddElement(guest);
                 }
             }
             if ((type == TYPE_VACATION_P2_CAP_SELE_G) || (type == TYPE_GAMEROOM2_SELE_GUEST))
@@ -508,8 +508,8 @@ namespace form
             {
                 for (int i = 0; i < this.udat_.activityCapList_.Size(); i++)
                 {
-                    data.GuestData data9 = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
-                    this.GuestList.RemoveElement(data9);
+                    data.GuestData guest = (data.GuestData)this.udat_.activityCapList_.ElementAt(i);
+                    this.GuestList.RemoveElement(guest);
                 }
             }
             else if (type == TYPE_TM_P3_CHARASELECT)
@@ -518,59 +518,59 @@ namespace form
                 java.util.Vector vector2 = new java.util.Vector();
                 for (int i = 0; i < this.apdat_.guestData_.Length; i++)
                 {
-                    data.GuestData data10 = this.apdat_.guestData_[i];
-                    if (data10.state_ != 1)
+                    data.GuestData guest = this.apdat_.guestData_[i];
+                    if (guest.state_ != 1)
                     {
                         continue;
                     }
-                    if (!this.tmData_.IsEntryAble(data10))
+                    if (!this.tmData_.IsEntryAble(guest))
                     {
                         continue;
                     }
-                    if (data10.IsTmHoliday())
+                    if (guest.IsTmHoliday())
                     {
                         continue;
                     }
-                    vector2.Add(data10);
+                    vector2.Add(guest);
                 }
                 for (int i = 0; i < 2; i++)
                 {
                     java.util.Vector vector3 = (i == 0) ? vector : vector2;
                     for (int j = 0; j < vector3.Size(); j++)
                     {
-                        data.GuestData data2 = (data.GuestData)vector3.ElementAt(j);
-                        data2.tempPoint_ = data2.GetTmCharaEva();
+                        data.GuestData guest = (data.GuestData)vector3.ElementAt(j);
+                        guest.tempPoint_ = guest.GetTmCharaEva();
                     }
                     for (int j = 0; j < (vector3.Size() - 1); j++)
                     {
                         for (int k = vector3.Size() - 1; k > j; k--)
                         {
-                            data.GuestData data3 = (data.GuestData)vector3.ElementAt(j);
-                            data.GuestData data12 = (data.GuestData)vector3.ElementAt(k);
-                            if (data12.tempPoint_ > data3.tempPoint_)
+                            data.GuestData first = (data.GuestData)vector3.ElementAt(j);
+                            data.GuestData second = (data.GuestData)vector3.ElementAt(k);
+                            if (second.tempPoint_ > first.tempPoint_)
                             {
-                                vector3.SetElementAt(data12, j);
-                                vector3.SetElementAt(data3, k);
+                                vector3.SetElementAt(second, j);
+                                vector3.SetElementAt(first, k);
                             }
                         }
                     }
                 }
                 for (int i = 0; i < this.apdat_.guestData_.Length; i++)
                 {
-                    data.GuestData data13 = this.apdat_.guestData_[i];
-                    if (data13.state_ != 1)
+                    data.GuestData guest = this.apdat_.guestData_[i];
+                    if (guest.state_ != 1)
                     {
                         continue;
                     }
-                    if (!this.tmData_.IsEntryAble(data13))
+                    if (!this.tmData_.IsEntryAble(guest))
                     {
                         continue;
                     }
-                    if (!data13.IsTmHoliday())
+                    if (!guest.IsTmHoliday())
                     {
                         continue;
                     }
-                    vector2.Add(data13);
+                    vector2.Add(guest);
                 }
                 this.GuestList = new java.util.Vector();
                 for (int i = 0; i < vector.Size(); i++)
@@ -629,26 +629,26 @@ namespace form
             }
             else if (this.type_ == TYPE_CHARA_INFO_GOODFRIEND_LIST)
             {
-                data.GuestData data14 = this.guestData_;
+                data.GuestData owner = this.guestData_;
                 for (int i = 0; i < this.GuestList.Size(); i++)
                 {
-                    data.GuestData data15 = (data.GuestData)this.GuestList.ElementAt(i);
-                    data15.tempPoint_ = data14.goodFriend_[data15.id_];
-                    if (data14.goodFriend_appearWin_[data15.id_])
+                    data.GuestData guest = (data.GuestData)this.GuestList.ElementAt(i);
+                    guest.tempPoint_ = owner.goodFriend_[guest.id_];
+                    if (owner.goodFriend_appearWin_[guest.id_])
                     {
-                        data15.tempPoint_ += 0x3E8;
+                        guest.tempPoint_ += 0x3E8;
                     }
                 }
                 for (int i = 0; i < (this.GuestList.Size() - 1); i++)
                 {
                     for (int j = this.GuestList.Size() - 1; j > i; j--)
                     {
-                        data.GuestData data16 = (data.GuestData)this.GuestList.ElementAt(i);
-                        data.GuestData data17 = (data.GuestData)this.GuestList.ElementAt(j);
-                        if (data17.tempPoint_ > data16.tempPoint_)
+                        data.GuestData first = (data.GuestData)this.GuestList.ElementAt(i);
+                        data.GuestData second = (data.GuestData)this.GuestList.ElementAt(j);
+                        if (second.tempPoint_ > first.tempPoint_)
                         {
-                            this.GuestList.SetElementAt(data17, i);
-                            this.GuestList.SetElementAt(data16, j);
+                            this.GuestList.SetElementAt(second, i);
+                            this.GuestList.SetElementAt(first, j);
                         }
                     }
                 }
