@@ -558,43 +558,43 @@ namespace form
                     System.String str_u = "获得赠品";
                     System.String str = System.String.Empty;
                     System.String str_u2 = System.String.Empty;
-                    int he = 19;
-                    int yabai = 0;
+                    int iconSet = 19;
+                    int iconIndex = 0;
                     int teiin = itemData1_.ufoItemGetParam_[1];
                     int teikyu = itemData1_.ufoItemGetParam_[2];
-                    // ufoItemGetParam_[0] picks the stat shown (0 to 4). he selects icon 18 for
-                    // satisfaction points and 19 otherwise, and yabai picks the icon frame. Any
+                    // ufoItemGetParam_[0] picks the stat shown (0 to 4). iconSet selects icon 18 for
+                    // satisfaction points and 19 otherwise, and iconIndex picks the icon frame. Any
                     // other value leaves the name and suffix empty.
                     if (itemData1_.ufoItemGetParam_[0] == 0)
                     {
                         str = data.GuestData.PARAM_NAME[2];
                         str_u2 = "UP!";
-                        yabai = 2;
+                        iconIndex = 2;
                     }
                     else if (itemData1_.ufoItemGetParam_[0] == 1)
                     {
                         str = "满意点数";
                         str_u2 = "獲得!";
-                        he = 18;
-                        yabai = 0;
+                        iconSet = 18;
+                        iconIndex = 0;
                     }
                     else if (itemData1_.ufoItemGetParam_[0] == 2)
                     {
                         str = data.GuestData.PARAM_NAME[0];
                         str_u2 = "UP!";
-                        yabai = 0;
+                        iconIndex = 0;
                     }
                     else if (itemData1_.ufoItemGetParam_[0] == 3)
                     {
                         str = data.GuestData.PARAM_NAME[1];
                         str_u2 = "UP!";
-                        yabai = 1;
+                        iconIndex = 1;
                     }
                     else if (itemData1_.ufoItemGetParam_[0] == 4)
                     {
                         str = data.GuestData.PARAM_NAME[3];
                         str_u2 = "UP!";
-                        yabai = 3;
+                        iconIndex = 3;
                     }
                     // Total width is label + 2 + 16 px icon + 2 + stat name + suffix. The line is
                     // then centred on x = 120: widths 48, 36 and 18 give 122, so ix = 59. The
@@ -605,7 +605,7 @@ namespace form
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(str_u, ix, iy);
                     ix += fo.StringWidth(str_u) + 2;
-                    Draw_icon(g, ix, iy - 2, he, yabai);
+                    Draw_icon(g, ix, iy - 2, iconSet, iconIndex);
                     ix += 18;
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString2("<co=0064FF>" + str + "</co>" , ix, iy);
