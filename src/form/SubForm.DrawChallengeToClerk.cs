@@ -522,7 +522,7 @@ namespace form
 					g_arg.DrawString( gd2.name_,c+18,d );
 				}
 				// The scrollbar range is 0..Size()-1 with 5 rows visible.
-				apdat_.DrawVerticalScroll2( g_arg,221,85,4,111,scrollValue_,ary1.Size()-1,5 );
+				apdat_.DrawVerticalScroll( g_arg,221,85,4,111,scrollValue_,ary1.Size()-1,5 );
 			}
 			else if( type_ == TYPE_INFO_INCOME )
 			{
@@ -582,7 +582,7 @@ namespace form
 					int haveNum = id.haveNum_;
 					apdat_.Draw_count_objNum( g_arg,210,d+1,haveNum,9,4 );
 				}
-				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,scrollValue_,ary1.Size()-1,5 );
+				apdat_.DrawVerticalScroll( g_arg,221,85,4,110,scrollValue_,ary1.Size()-1,5 );
 				//---
 				b = 200;
 				// select_ indexes ary1 directly, so the explanation below follows the selected
@@ -774,7 +774,7 @@ namespace form
 					g_arg.SetColor( SC_WINDOW_BLACK );
 					g_arg.DrawString( s,120,97,2 );
 				}
-				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,scrollValue_,arys[page_].Size()-1,5 );
+				apdat_.DrawVerticalScroll( g_arg,221,85,4,110,scrollValue_,arys[page_].Size()-1,5 );
 				//--
 				b = 201;
 				g_arg.SetColor( SC_WINDOW_BLACK );
@@ -909,7 +909,7 @@ namespace form
 					int seb_frm = i > v2 ? 1 : 0;
 					apdat_.DrawSeb( g_arg,x2,y2,apdat_.resCom_.seb[80],apdat_.resCom_.img[202],seb_frm );
 				}
-				apdat_.DrawVerticalScroll2( g_arg,221,85-offset_y/2,4,110+offset_y,scrollValue_,ary1.Size()-1,5 );
+				apdat_.DrawVerticalScroll( g_arg,221,85-offset_y/2,4,110+offset_y,scrollValue_,ary1.Size()-1,5 );
 				//---- 画面情報表示
 				a = 26;
 				b = 201+offset_y/2;
@@ -1117,7 +1117,7 @@ namespace form
 						apdat_.resCom_.seb[21].Draw( g_arg,c-4-5,d+8,apdat_.resCom_.img,-1 );
 					}
 				}
-				apdat_.DrawVerticalScroll2( g_arg,221,85-offset_y/2,4,110+offset_y,scrollValue_,ary1.Size()-1,5 );
+				apdat_.DrawVerticalScroll( g_arg,221,85-offset_y/2,4,110+offset_y,scrollValue_,ary1.Size()-1,5 );
 				//---- 店内の数
 				int exist_num = 0;
 				// The footer count goes over the whole list, not only the visible rows.
@@ -1719,7 +1719,7 @@ namespace form
 					}
 				}
 				// The scrollbar shows which of the four info pages (0 to 3) is open.
-				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,page_,3,1,917504 );
+				apdat_.DrawVerticalScroll( g_arg,221,85,4,110,page_,3,1,917504 );
 			}
 			else if( type_ == TYPE_CHARA_INFO_ITEMSELECT || type_ == TYPE_CHARA_INFO_ITEMSELECT_UFO )
 			{
@@ -1761,7 +1761,7 @@ namespace form
 				{
 					Draw_titleBarArrow( g_arg,220,DEF_WSIZE_H1 );
 				}
-				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,0,0,1 );
+				apdat_.DrawVerticalScroll( g_arg,221,85,4,110,0,0,1 );
 				//
 				b = 70;
 				if( type_ == TYPE_CLERK_INFO )
@@ -2202,7 +2202,7 @@ namespace form
 				// Recruit view has one page, the staff info view has two; the scrollbar maximum is
 				// pages-1.
 				int vs = type_ != TYPE_CLERK_INFO2 ? 1 : 2;
-				apdat_.DrawVerticalScroll2( g_arg,221,85,4,110,scrollValue_,vs-1,1 );
+				apdat_.DrawVerticalScroll( g_arg,221,85,4,110,scrollValue_,vs-1,1 );
 			}
 			else
 			{

@@ -380,7 +380,7 @@ namespace form
                 }
 
                 // The scroll bar position is the page index, out of the page count minus one.
-                apdat_.DrawVerticalScroll2(g, 221, 85, 4, 110, page_, pageKinds.Size() - 1, 1, 917504);
+                apdat_.DrawVerticalScroll(g, 221, 85, 4, 110, page_, pageKinds.Size() - 1, 1, 917504);
 
                 baseY = 199;
                 bool drawBottomMessage = true;
@@ -976,7 +976,7 @@ namespace form
                         }
                     }
                 }
-                apdat_.DrawVerticalScroll2(g, 221, 85, 4, 110, scrollValue_, items.Size() - 1, 5);
+                apdat_.DrawVerticalScroll(g, 221, 85, 4, 110, scrollValue_, items.Size() - 1, 5);
                 // While the help counter is positive, the help line replaces the item explanation.
                 // It shows the quantity and the total, price times number, as a cost when buying
                 // or a gain when selling.

@@ -231,7 +231,7 @@ namespace form
 					apdat_.Draw_money(g, 210, y + 1, (long)cost, color, 4);
 				}
 			}
-			apdat_.DrawVerticalScroll2(g, 221, 85 - dy / 2, 4, 110 + dy, scrollValue_, GuestList.Size() - 1, 4);
+			apdat_.DrawVerticalScroll(g, 221, 85 - dy / 2, 4, 110 + dy, scrollValue_, GuestList.Size() - 1, 4);
 			if (select_ < GuestList.Size())
 			{
 				ActivityData act = (ActivityData)GuestList.ElementAt(select_);

@@ -155,7 +155,7 @@ namespace form
 				}
 			}
 			int rows = (list.Size() + 1) / 2;
-			apdat_.DrawVerticalScroll2(g, 221, 84, 4, 106, scrollValue_, AppData.ClampMin(rows - 1, 0), 3);
+			apdat_.DrawVerticalScroll(g, 221, 84, 4, 106, scrollValue_, AppData.ClampMin(rows - 1, 0), 3);
 			int by = 196;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (select_ < list.Size())

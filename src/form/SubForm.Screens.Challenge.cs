@@ -104,7 +104,7 @@ namespace form
 					g.DrawString(hsc.GetPurposeValue() + "分", 210, y, 4);
 				}
 			}
-			apdat_.DrawVerticalScroll2(g, 221, 85 - dy / 2, 4, 110 + dy, scrollValue_, GuestList.Size() - 1, 5);
+			apdat_.DrawVerticalScroll(g, 221, 85 - dy / 2, 4, 110 + dy, scrollValue_, GuestList.Size() - 1, 5);
 			y = 201 + dy / 2;
 			if (select_ < GuestList.Size())
 			{

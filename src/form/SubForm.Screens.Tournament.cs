@@ -123,7 +123,7 @@ namespace form
 				int color = apdat_.ChPayMoney(tmData.joinCost_) ? 11 : 14;
 				apdat_.Draw_money(g, 210, y + 1, (long)tmData.joinCost_, color, 4);
 			}
-			apdat_.DrawVerticalScroll2(g, 221, 85 - dy / 2, 4, 110 + dy, scrollValue_, GuestList.Size() - 1, 5);
+			apdat_.DrawVerticalScroll(g, 221, 85 - dy / 2, 4, 110 + dy, scrollValue_, GuestList.Size() - 1, 5);
 			y = 201 + dy / 2;
 			TMData sele = select_ < GuestList.Size() ? GuestList.ElementAt(select_) as TMData : null;
 			if (sele == null)
@@ -225,7 +225,7 @@ namespace form
 					apdat_.DrawSeb(g, 190, y + 6, apdat_.resEffect_.seb[3], apdat_.resEffect_.img[6], effectFrame);
 				}
 			}
-			apdat_.DrawVerticalScroll2(g, 221, 85, 4, 110, scrollValue_, GuestList.Size() - 1, 5);
+			apdat_.DrawVerticalScroll(g, 221, 85, 4, 110, scrollValue_, GuestList.Size() - 1, 5);
 			y = 201;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (type == TYPE_TM_BONUS_ACHIVE)

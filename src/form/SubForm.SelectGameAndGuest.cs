@@ -190,7 +190,7 @@ namespace form
                 }
                 
             }
-            this.apdat_.DrawVerticalScroll2(g, 221, 85 - dy2 / 2, 4, 110 + dy2, this.scrollValue_, this.GuestList.Size() - 1, 5);
+            this.apdat_.DrawVerticalScroll(g, 221, 85 - dy2 / 2, 4, 110 + dy2, this.scrollValue_, this.GuestList.Size() - 1, 5);
             y = 0xc9 + dy2 / 2;
             if (type == TYPE_DEVEL_NV_SELE_GAME)
             {
@@ -382,7 +382,7 @@ namespace form
                     this.apdat_.DrawNumImage(g, 11, (long)data3.gameFavor_[data2.id_], 210, posY + 1, 0, 4);
                 }
             }
-            this.apdat_.DrawVerticalScroll2(g, 221, 85 - n2 / 2, 4, 110 + n2, this.scrollValue_, this.GuestList.Size() - 1, 5);
+            this.apdat_.DrawVerticalScroll(g, 221, 85 - n2 / 2, 4, 110 + n2, this.scrollValue_, this.GuestList.Size() - 1, 5);
             y = 0xc9 + n2 / 2;
             g.SetColor(SC_WINDOW_BLACK);
             g.DrawString("就是挑战最高纪录的最高分", 120f, y, 2);

@@ -588,7 +588,7 @@ namespace form
 							int lose = gd.tmResult_[1];
 							
 							wposx = 158+45;
-							apdat_.Draw_count2(g,wposx,wposy+1,win+lose,9);
+							apdat_.Draw_count(g,wposx,wposy+1,win+lose,9);
 						}
 						else if(page_ == 2)
 						{
@@ -843,7 +843,7 @@ namespace form
 				   
 			// The last argument, 5, is the number of visible rows and matches the row limit in the
 			// loop. Size()-1 is passed as the final index.
-			apdat_.DrawVerticalScroll2(g,221,85 - h/2,4,110+h,scrollValue_,ary1.Size()-1,5); 
+			apdat_.DrawVerticalScroll(g,221,85 - h/2,4,110+h,scrollValue_,ary1.Size()-1,5); 
 			wposy = 201 + h/2;
 			if(type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
 			{

@@ -545,7 +545,7 @@ namespace form
             }
 
             // The scroll bar spans indices 0 to Size() - 1 with 5 visible.
-            apdat_.DrawVerticalScroll2(g, 221, 85 - size_h / 2, 4, 110 + size_h, scrollValue_, GuestList.Size() - 1, 5);
+            apdat_.DrawVerticalScroll(g, 221, 85 - size_h / 2, 4, 110 + size_h, scrollValue_, GuestList.Size() - 1, 5);
             
             ih = 201 + size_h / 2;
             if (type_ == TYPE_TENANT_INFO_ITEMSELECT_UFO)

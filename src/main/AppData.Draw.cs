@@ -94,7 +94,7 @@ namespace main
 		/// A vertical scroll bar for a list of maxIndex + 1 rows of which `visible` show from
 		/// row pos.
 		/// </summary>
-		public void DrawVerticalScroll2(Graphics g, int x, int y, int w, int h, int pos, int maxIndex, int visible)
+		public void DrawVerticalScroll(Graphics g, int x, int y, int w, int h, int pos, int maxIndex, int visible)
 		{
 			int rows = maxIndex + 1;
 			g.SetColor(COLOR_SCROLL);
@@ -108,9 +108,9 @@ namespace main
 		}
 
 		/// <summary>The same, and the bar is a touch area answering touchValue.</summary>
-		public void DrawVerticalScroll2(Graphics g, int x, int y, int w, int h, int pos, int maxIndex, int visible, int touchValue)
+		public void DrawVerticalScroll(Graphics g, int x, int y, int w, int h, int pos, int maxIndex, int visible, int touchValue)
 		{
-			DrawVerticalScroll2(g, x, y, w, h, pos, maxIndex, visible);
+			DrawVerticalScroll(g, x, y, w, h, pos, maxIndex, visible);
 			GameView.AddTouch(g, TOUCH_KIND_AREA, x - 4, y, w + 8, h, touchValue);
 		}
 
@@ -240,7 +240,7 @@ namespace main
 		}
 
 		/// <summary>A count of times, right-aligned at x.</summary>
-		public void Draw_count2(Graphics g, int x, int y, long value, int numSeb)
+		public void Draw_count(Graphics g, int x, int y, long value, int numSeb)
 		{
 			DrawNumText(g, numSeb, "" + value, "次", x, y, 4);
 		}
