@@ -19,10 +19,10 @@ namespace data
 		public const int STATE_ASSIGN = 1;
 
 		/** AddPlayMoney kind: a friendship bonus */
-		public const int PLAYMONEY = 0;
+		public const int PLAYMONEY_GOODFRIEND = 0;
 
 		/** AddPlayMoney kind: a generation bonus event */
-		public const int PLAYMONEY2 = 1;
+		public const int PLAYMONEY_GENERATION = 1;
 
 		/** Columns of an INIT_SELECT_FACEDATA row */
 		public const int FACEDATAIDX_00_GENDER = 0;
@@ -257,13 +257,13 @@ namespace data
 			gameFavor_[baseGameId] = AppData.Clamp(gameFavor_[baseGameId] + v, 0, 999);
 		}
 
-		/// <summary>Raises the money paid per play: kind PLAYMONEY by friendship, PLAYMONEY2 by a generation event.</summary>
+		/// <summary>Raises the money paid per play: kind PLAYMONEY_GOODFRIEND by friendship, PLAYMONEY_GENERATION by a generation event.</summary>
 		public void AddPlayMoney(int money, int kind)
 		{
-			if (kind == PLAYMONEY) {
+			if (kind == PLAYMONEY_GOODFRIEND) {
 				playMoneyAdd_goodFriend_ += money;
 			}
-			else if (kind == PLAYMONEY2) {
+			else if (kind == PLAYMONEY_GENERATION) {
 				playMoneyAdd_generation_ += money;
 			}
 		}

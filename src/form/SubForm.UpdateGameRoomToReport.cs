@@ -1805,8 +1805,8 @@ namespace form
 							upmoney += _upmoney;
 						}
 						if (upmoney > 0) {
-							gd.AddPlayMoney(upmoney, GuestData.PLAYMONEY);
-							gd2.AddPlayMoney(upmoney, GuestData.PLAYMONEY);
+							gd.AddPlayMoney(upmoney, GuestData.PLAYMONEY_GOODFRIEND);
+							gd2.AddPlayMoney(upmoney, GuestData.PLAYMONEY_GOODFRIEND);
 						}
 
 						return Pop();
@@ -1865,7 +1865,7 @@ namespace form
 							if (_guestData.generation_ != generaType) {
 								continue;
 							}
-							_guestData.AddPlayMoney(bonusUp, GuestData.PLAYMONEY2);
+							_guestData.AddPlayMoney(bonusUp, GuestData.PLAYMONEY_GENERATION);
 						}
 						return Pop();
 					}
