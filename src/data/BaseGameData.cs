@@ -15,7 +15,7 @@ namespace data
 		public const int PLAYHOW_SWITCH = 4;
 
 		/** GetInfoType(): a prize machine (prize and setting can be changed) */
-		public const int INFOTYPE_MEDALGAME = 2;
+		public const int INFOTYPE_PRIZEGAME = 2;
 
 		/** GetInfoType(): a facility with an explanation only (no setting) */
 		public const int INFOTYPE_FAIRYTALE = 3;

@@ -1076,7 +1076,7 @@ namespace form
 					int machineMode	= baseGameData.GetInfoType();
 
 					// メダルゲーム
-					if (machineMode == BaseGameData.INFOTYPE_MEDALGAME && select_ == 0 && page_ == 0 && gm != null) {
+					if (machineMode == BaseGameData.INFOTYPE_PRIZEGAME && select_ == 0 && page_ == 0 && gm != null) {
 						if (!apdat_.CheckAlreadyEvent(EVENTID_TENANTINFO_CHANGE)) {
 							apdat_.ExecEvent(EVENTID_TENANTINFO_CHANGE, apdat_.camera.subGameMachine_.GetGameData().name_);
 						}
