@@ -41,10 +41,10 @@ namespace data
 		public static string[] DATA_NAME = { "类型点数" };
 
 		/** Caption of the setting, per info type index */
-		public static string[] INFO_DIFFICULTSTR4 = { "难易度", "赠品难度", "勋章返还", "运转速度" };
+		public static string[] INFO_DIFFICULT_CAPTION = { "难易度", "赠品难度", "勋章返还", "运转速度" };
 
 		/** Names of the five setting levels, per info type index */
-		public static string[][] INFO_DIFFICULTSTR3 = new string[][] {
+		public static string[][] INFO_DIFFICULT_LEVEL = new string[][] {
 			new string[] { "非常简单", "简单", "普通", "难", "非常难" },
 			new string[] { "很容易拿", "容易拿", "普通", "难拿", "很难拿" },
 			new string[] { "很多", "较多", "普通", "较少", "很少" },

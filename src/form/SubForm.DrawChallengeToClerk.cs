@@ -895,9 +895,9 @@ namespace form
 				}
 				Draw_icon( g_arg,c,d-2,7,v1 );
 				g_arg.SetColor( SC_WINDOW_NEW_BLACK );
-				g_arg.DrawString( data.BaseGameData.INFO_DIFFICULTSTR4[index1],c+16+2,d,1 );
+				g_arg.DrawString( data.BaseGameData.INFO_DIFFICULT_CAPTION[index1],c+16+2,d,1 );
 				g_arg.SetColor( SC_WINDOW_NEW_BLUE );
-				g_arg.DrawString( data.BaseGameData.INFO_DIFFICULTSTR3[index1][v2],c+114-11+12,d,2 );
+				g_arg.DrawString( data.BaseGameData.INFO_DIFFICULT_LEVEL[index1][v2],c+114-11+12,d,2 );
 				int seb_dist = 6;
 				int seb_dist2 = 2;
 				for( int i = 0;i<5;i++ )
@@ -968,7 +968,7 @@ namespace form
 				//
 				int in1 = select_x;
 				{
-					string str = data.BaseGameData.INFO_DIFFICULTSTR3[0][in1];
+					string str = data.BaseGameData.INFO_DIFFICULT_LEVEL[0][in1];
 					//
 					int str_w = 18+f.StringWidth( str );
 					Draw_icon( g_arg,120-str_w/2-3,d-2+5,18,5 );
@@ -1029,9 +1029,9 @@ namespace form
 					}
 					Draw_icon( g_arg,c,d-2,7,v11 );
 					g_arg.SetColor( SC_WINDOW_NEW_BLACK );
-					g_arg.DrawString( data.BaseGameData.INFO_DIFFICULTSTR4[index1],c+16+2,d,1 );
+					g_arg.DrawString( data.BaseGameData.INFO_DIFFICULT_CAPTION[index1],c+16+2,d,1 );
 					g_arg.SetColor( SC_WINDOW_NEW_BLUE );
-					g_arg.DrawString( data.BaseGameData.INFO_DIFFICULTSTR3[index1][in2],c+114-11+12,d,2 );
+					g_arg.DrawString( data.BaseGameData.INFO_DIFFICULT_LEVEL[index1][in2],c+114-11+12,d,2 );
 					int seb_dist = 6;
 					int seb_dist2 = 2;
 					for( int j = 0; j<5;j++ )

@@ -541,7 +541,7 @@ namespace form
             }
             else if (type_ == TYPE_TENANT_SETUP_CHANGE)
             {
-                // The setting value indexes INFO_DIFFICULTSTR3 and fills five pips, so it is
+                // The setting value indexes INFO_DIFFICULT_LEVEL and fills five pips, so it is
                 // expected to lie in the range 0 to 4.
                 int setting = workI_[WORKI_SETTING_VALUE];
                 int extraW = 0;
@@ -575,9 +575,9 @@ namespace form
                     {
                         g.DrawImage(apdat_.resCom_.img[361], x, y);
                         g.SetColor(SC_WINDOW_NEW_BLACK);
-                        g.DrawString(data.BaseGameData.INFO_DIFFICULTSTR4[infoIndex], x + 8, y + 5, 1);
+                        g.DrawString(data.BaseGameData.INFO_DIFFICULT_CAPTION[infoIndex], x + 8, y + 5, 1);
                         g.SetColor(SC_WINDOW_NEW_BLUE);
-                        g.DrawString(data.BaseGameData.INFO_DIFFICULTSTR3[infoIndex][setting], x + 8 + 106, y + 5, 2);
+                        g.DrawString(data.BaseGameData.INFO_DIFFICULT_LEVEL[infoIndex][setting], x + 8 + 106, y + 5, 2);
                     }
                     else if (row == 1)
                     {

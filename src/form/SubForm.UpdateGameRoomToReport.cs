@@ -445,7 +445,7 @@ namespace form
 					if (select_ == 0) {
 					} else {
 						// 変更決定
-						apdat_.ExecEvent(EVENTID_TENANTINFO_CHANGESAVE, BaseGameData.INFO_DIFFICULTSTR3[0][workI_[WORKI_SETTING_VALUE]]);
+						apdat_.ExecEvent(EVENTID_TENANTINFO_CHANGESAVE, BaseGameData.INFO_DIFFICULT_LEVEL[0][workI_[WORKI_SETTING_VALUE]]);
 						for (int i = 0; i < udat_.gameMachineList_.Size(); i ++) {
 							GameMachine gameMachine = (GameMachine)udat_.gameMachineList_.ElementAt(i);
 							GameData gameData2	= gameMachine.GetGameData();
@@ -1218,7 +1218,7 @@ namespace form
 						GameData gameData2	= gm2.GetGameData();
 						int infotype = gameData2.GetBaseGameData().GetInfoTypeIndex();
 						// 変更決定
-						string _tmp				= gameMachine_.GetGameData().name_ + App.RN + BaseGameData.INFO_DIFFICULTSTR4[infotype] + App.RN + BaseGameData.INFO_DIFFICULTSTR3[infotype][workI_[WORKI_SETTING_VALUE]];
+						string _tmp				= gameMachine_.GetGameData().name_ + App.RN + BaseGameData.INFO_DIFFICULT_CAPTION[infotype] + App.RN + BaseGameData.INFO_DIFFICULT_LEVEL[infotype][workI_[WORKI_SETTING_VALUE]];
 						apdat_.ExecEvent(EVENTID_TENANTINFO_CHANGE2, _tmp);
 						Pop();
 					}
