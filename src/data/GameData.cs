@@ -160,11 +160,11 @@ namespace data
 			return develItemNum_;
 		}
 
-		/// <summary>Genre points given back when the title is recycled: RECYCLE_RATE per point of params 0..2 (with b, also per development item used).</summary>
-		public int GetGameRecycleGenrePoint(bool b)
+		/// <summary>Genre points given back when the title is recycled: RECYCLE_RATE per point of params 0..2 (withDevelItems: also per development item used).</summary>
+		public int GetGameRecycleGenrePoint(bool withDevelItems)
 		{
 			int point = (param_[0] + param_[1] + param_[2]) * RECYCLE_RATE / 10;
-			if (b) {
+			if (withDevelItems) {
 				point += develItemNum_ * RECYCLE_RATE;
 			}
 			return point;

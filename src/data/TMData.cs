@@ -74,11 +74,11 @@ namespace data
 			return ntmGuestData_.Length;
 		}
 
-		/// <summary>Strength of match i (0 first, 1 final); with b the gains of revenge matches are included.</summary>
-		public int GetTMLv(int i, bool b)
+		/// <summary>Strength of match i (0 first, 1 final); withRevenge adds the gains of revenge matches.</summary>
+		public int GetTMLv(int i, bool withRevenge)
 		{
 			int lv = lv_[AppData.Clamp(i, 0, lv_.Length - 1)];
-			if (b) {
+			if (withRevenge) {
 				lv += tm_[TM_LVUP_TOTAL];
 			}
 			return AppData.Clamp(lv, 0, UserData.EVA_MAX);
