@@ -118,7 +118,7 @@ namespace game
 		/// <summary>A new year: the year's books and each machine's year records start again.</summary>
 		public void NewYear()
 		{
-			records_ = java.util.JTool.MakeArray<int[][][]>(12, RECORD_ID_END, 2);
+			records_ = java.util.JTool.MakeArray<int[][][]>(form.GameForm.YEAR_MONTH, RECORD_ID_END, 2);
 			for (int i = 0; i < gameMachineList_.Size(); i++) {
 				((GameMachine)gameMachineList_.ElementAt(i)).NewYear();
 			}

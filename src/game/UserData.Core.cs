@@ -183,7 +183,7 @@ namespace game
 			monthDispDataHigh_	= new int[MDISP_MAX];
 			monthDispDataHighFlg_	= new bool[MDISP_MAX];
 			animeData_			= new int[ANIME_MAX];
-			records_			= JTool.MakeArray<int[][][]>(12, RECORD_ID_END, 2);
+			records_			= JTool.MakeArray<int[][][]>(GameForm.YEAR_MONTH, RECORD_ID_END, 2);
 			clear_point			= JTool.MakeArray<long[][]>(CP_MAX, 2);
 
 			uniformFlag_		= 1;

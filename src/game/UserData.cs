@@ -255,10 +255,10 @@ namespace game
 		public int[] actMeter_;	// 活動メーター
 
 		/// <summary>
-		/// Jagged array of 12 by 5 by 2 ints, all zero at creation. The middle size, 5, matches
+		/// Jagged array of 12 (months) by 5 by 2 ints, all zero at creation. The middle size, 5, matches
 		/// RECORD_ID_GAMEMACHINE to RECORD_ID_ELSE (0 to 4).
 		/// </summary>
-		public int[][][] records_ = java.util.JTool.MakeArray<int[][][]>(12, RECORD_ID_END, 2);
+		public int[][][] records_ = java.util.JTool.MakeArray<int[][][]>(GameForm.YEAR_MONTH, RECORD_ID_END, 2);
 
 		/// <summary>
 		/// RECORD_ID_END 5 is the count of record kinds, one past the last id, and equals the
