@@ -1,10 +1,11 @@
 /*
- * UserData: the tournament as it runs on the stage screen (SubForm type 38). tm_ holds the run state
- * (TM_* slots), playerList_ the two teams (rows of PL_* slots). The state machine walks the
+ * UserData: the tournament as it runs on the stage screen (SubForm.TYPE_TM). tm_ holds the run
+ * state (TM_* slots), playerList_ the two teams (rows of PL_* slots). The state machine walks the
  * TMSTATE_* values in order: curtain, introductions, both teams, the match (played by
- * TournamentManager), its result screen (SubForm 39), the curtain again; the final repeats the match
- * at an offset of 10; a champion gets the award ceremony. Update_tm reports the end: after a lost
- * match, after the only match of a one-match tournament, or after the award.
+ * TournamentManager), its result screen (SubForm.TYPE_TM_BATTLESCORE), the curtain again; the
+ * final repeats the match at an offset of 10; a champion gets the award ceremony. Update_tm
+ * reports the end: after a lost match, after the only match of a one-match tournament, or after
+ * the award.
  */
 
 using kairo.unity.form;
@@ -23,7 +24,7 @@ namespace game
 		/// <summary>Tournament points (tmTotalData_[TTD_DATA_POINT]) per result: 0 lost the first match, 1 lost the final, 2 won.</summary>
 		private static readonly int[] TM_DATAPOINT = new int[]{ 1, 3, 10 };
 
-		/// <summary>Match results shown by SubForm 39 (its value1_).</summary>
+		/// <summary>Match results shown by SubForm.TYPE_TM_BATTLESCORE (its value1_).</summary>
 		private const int TMRESULT_LOSE1 = 0;
 		private const int TMRESULT_LOSE2 = 1;
 		private const int TMRESULT_WIN1 = 2;
@@ -187,9 +188,9 @@ namespace game
 		}
 
 		/// <summary>
-		/// Result of the match just played, as SubForm 39 shows it (TMRESULT_*): won or lost, in
-		/// the first match or the final. The only match of a one-match tournament counts as a first
-		/// match (SubForm 39 labels its prize as the winner's).
+		/// Result of the match just played, as SubForm.TYPE_TM_BATTLESCORE shows it (TMRESULT_*):
+		/// won or lost, in the first match or the final. The only match of a one-match tournament
+		/// counts as a first match (SubForm.TYPE_TM_BATTLESCORE labels its prize as the winner's).
 		/// </summary>
 		private int GetTmMatchResult()
 		{
