@@ -331,7 +331,7 @@ namespace form
 							GameMachine gm = (GameMachine)arys[page_].ElementAt(select_);
 							apdat_.frmGame_.ChangeState(Game.VIEW_GAMEMACHINE);
 							apdat_.camera.subGameMachine_ = gm;
-							apdat_.camera.ChangeState(Camera.STATE_KNOCKDOWN);
+							apdat_.camera.ChangeState(Camera.STATE_GAMEMACHINE);
 						}
 					}
 					else if (apdat_.IsPushSoftLabel(50)) {	// ルール

@@ -15,7 +15,7 @@ namespace game
 		/** Follows subPlayer_ */
 		public const int STATE_CHASE = 1;
 		/** Rests on subGameMachine_ */
-		public const int STATE_KNOCKDOWN = 2;
+		public const int STATE_GAMEMACHINE = 2;
 
 		/** Global size of one map tile */
 		public const int TILE_SIZE = 32;
@@ -26,7 +26,7 @@ namespace game
 		public int posZ_;
 		/** The character followed in STATE_CHASE */
 		public Human subPlayer_;
-		/** The machine shown in STATE_KNOCKDOWN */
+		/** The machine shown in STATE_GAMEMACHINE */
 		public GameMachine subGameMachine_;
 
 		public Camera()
@@ -66,7 +66,7 @@ namespace game
 				}
 				LookAt(subPlayer_.address_);
 			}
-			else if (state_ == STATE_KNOCKDOWN) {
+			else if (state_ == STATE_GAMEMACHINE) {
 				if (subGameMachine_ == null) {
 					state_ = STATE_NORMAL;
 					return;
