@@ -4033,12 +4033,12 @@ namespace main
 		public bool alphaRectPossible_;
 		#endregion
 
-		#region Player（AppBody -> Player）
+		#region Player
 		/** Camera Object */
 		public Camera camera = null;
 		#endregion
 
-		#region Map (AppBody -> GameForm)
+		#region Map
 		/**  MAP */
 		public Map map_ = null;
 
@@ -4055,7 +4055,7 @@ namespace main
 		public java.util.Vector groups_ = null;
 		#endregion
 
-		#region Data (AppData -> AppBody)
+		#region Data
 		/** BaseGameData Data base of base game  */
 		public data.BaseGameData[] baseGameData_ = null;
 
