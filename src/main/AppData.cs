@@ -3064,7 +3064,7 @@ namespace main
 		public const int CHARA_CUSTOMER_START = 4;
 
 		#endregion
-		#region Map (Route Searh)
+		#region Map (Route Search)
 
 		/** Route Node-Cost */
 		public const int NODE_COST = 0;
