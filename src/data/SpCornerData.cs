@@ -46,7 +46,7 @@ namespace data
 		}
 
 		/// <summary>The frame (direction) a machine built on mc takes: the layout pattern of the tile.</summary>
-		public static int GetSetMathDirectInfo(Mapchip mc)
+		public static int GetSetTileDirectInfo(Mapchip mc)
 		{
 			return mc.GetMapchipData().buildLayoutPattern_;
 		}

@@ -311,7 +311,7 @@ namespace form{
 										// with the same gd and frame.
 										data.BaseGameData.buildGameDataIndex = ii;
 										data.BaseGameData.buildGameData = gd;
-										data.BaseGameData.buildMapchipFrame = data.SpCornerData.GetSetMathDirectInfo(map);
+										data.BaseGameData.buildMapchipFrame = data.SpCornerData.GetSetTileDirectInfo(map);
 										data.BaseGameData.Build(new int[] { x, y }, gd, data.BaseGameData.buildMapchipFrame, false, false);
 									}
 								}

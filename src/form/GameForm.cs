@@ -285,7 +285,7 @@ namespace form
 					GameData gd = BaseGameData.buildGameData;
 					if (gd != null && buildable_[cursor_[1]][cursor_[0]]) {
 						Mapchip mc = map[cursor_[1]][cursor_[0]];
-						BaseGameData.buildMapchipFrame = SpCornerData.GetSetMathDirectInfo(mc);
+						BaseGameData.buildMapchipFrame = SpCornerData.GetSetTileDirectInfo(mc);
 						// A copy of the title from stock goes into the machine.
 						BaseGameData.Build(new int[] { cursor_[0], cursor_[1] }, gd, BaseGameData.buildMapchipFrame, true, false);
 						BaseGameData.buildGameData = null;
