@@ -184,7 +184,7 @@ namespace form
 					return null;
 				}
 			}
-			if (apdat_.IsPushSoftLabel(3)) {
+			if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 				Pop();
 			}
 			return null;

@@ -252,9 +252,9 @@ namespace form
 					}
 				}
 				else {
-					if (apdat_.IsPushSoftLabel(3)) { Pop(); return; }
+					if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) { Pop(); return; }
 
-					if (apdat_.IsPushSoftLabel(49)) {
+					if (apdat_.IsPushSoftLabel(AppData.SOFT_BATTLE)) {
 
 						SubForm frm = new SubForm(TYPE_TM_P3ENEMYINFO);
 						frm.tmData_ = tmData_;
@@ -315,7 +315,7 @@ namespace form
 					}
 				}
 				else {
-					if (apdat_.IsPushSoftLabel(3)) {
+					if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 						Pop();
 						return;
 					}

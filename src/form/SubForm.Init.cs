@@ -246,7 +246,7 @@ public partial class SubForm : MyFormBase
 					TouchEffectManager.GetInstance().Clear();
 					if (Config.DEBUG_CMD)
 					{
-						this.SetSoftLabel(AppData.softLabels_[37], AppData.softLabels_[17], null, null);
+						this.SetSoftLabel(AppData.softLabels_[AppData.SOFT_DEBUG], AppData.softLabels_[AppData.SOFT_HINT], null, null);
 					}
 				}
 				else if (this.type_ == TYPE_TM_BATTLESCORE)

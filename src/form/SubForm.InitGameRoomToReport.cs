@@ -357,7 +357,7 @@ namespace form {
             }
             //キャラクターインフォ
             else if (type_ == TYPE_CHARA_INFO) {
-                if(charaInfoChase_==0) SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3], null, null);
+                if(charaInfoChase_==0) SetSoftLabel(AppData.softLabels_[AppData.SOFT_NONE], AppData.softLabels_[AppData.SOFT_MODORU], null, null);
                 //お気に入りゲームを表示
                 GuestList = new Vector();
                 GuestData gdat1 = guestData_;
@@ -459,7 +459,7 @@ namespace form {
             }
             else if (type_ == TYPE_CLERK_INFO) {
                 //店舗制服一覧
-                if(charaInfoChase_==0) SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3], null, null);
+                if(charaInfoChase_==0) SetSoftLabel(AppData.softLabels_[AppData.SOFT_NONE], AppData.softLabels_[AppData.SOFT_MODORU], null, null);
                 GuestParamList = new Vector();
                 for (int i=0; i<UserData.UNIFORM_NAME.Length; i++) {
                     // Bit i of uniformFlag_ marks uniform i as owned. Entries here are JInteger,
@@ -496,7 +496,7 @@ namespace form {
                 //店員インフォ 店員選択
                 GuestData gdat1 = guestData_;
                 if (type_ == TYPE_CLERK_INFO2) {
-                    if(charaInfoChase_==0) SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3], null, null);
+                    if(charaInfoChase_==0) SetSoftLabel(AppData.softLabels_[AppData.SOFT_NONE], AppData.softLabels_[AppData.SOFT_MODORU], null, null);
                     //制服所持一覧
                     GuestList = new Vector();
                     for (int i=0; i<UserData.UNIFORM_NAME.Length; i++) {
@@ -643,7 +643,7 @@ namespace form {
                 SetGenerationGuestAry();
 
                 if (gadat1.IsDevelopGameData()) {
-                    SetSoftLabel(AppData.softLabels_[56], AppData.softLabels_[3], null, null);
+                    SetSoftLabel(AppData.softLabels_[AppData.SOFT_RECYCLE], AppData.softLabels_[AppData.SOFT_MODORU], null, null);
                     //テナント情報NEW初回
                     if (!apdat_.CheckAlreadyEvent(172)) {
                         apdat_.ExecEvent(172, null, null);
@@ -652,7 +652,7 @@ namespace form {
                 else {
                     //故障修理中の場合変更
                     if (isConfirm_) {
-                        SetSoftLabel(AppData.softLabels_[57], AppData.softLabels_[3], null, null);
+                        SetSoftLabel(AppData.softLabels_[AppData.SOFT_SPCORNER], AppData.softLabels_[AppData.SOFT_MODORU], null, null);
                     }
                 }
             }

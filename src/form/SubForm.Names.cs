@@ -1,14 +1,6 @@
-// Small constant holders that SubForm.UpdateGameRoomToReport.cs names: soft-key ids, dialog results and random-choice counts.
+// Small constant holders that SubForm.UpdateGameRoomToReport.cs names: dialog results and random-choice counts.
 namespace form
 {
-	/// <summary>Soft-key ids of SubForm.UpdateGameRoomToReport.cs, indices into AppData.softLabels_ like the literal ids elsewhere.</summary>
-	public static class SmpLabel
-	{
-		public const int OK_MENU	= 1;		// 决定
-		public const int LEFT_U		= 1;		// 决定 on the left key of a confirm screen
-		public const int BACK_L		= 3;		// 返回
-	}
-
 	/// <summary>Results of a yes/no dialog (SubForm.result_): the first button is yes.</summary>
 	public static class PopupSelectDialog
 	{

@@ -63,7 +63,7 @@ namespace form
 				frm.activityData_ = act;
 				Push(frm);
 			}
-			else if (apdat_.IsPushSoftLabel(3))
+			else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 			{
 				Pop();
 			}
@@ -151,7 +151,7 @@ namespace form
 				subForm_.activityData_ = (ActivityData)GuestList.ElementAt(select_);
 				Push(subForm_);
 			}
-			else if (apdat_.IsPushSoftLabel(3))
+			else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 			{
 				dialog_ = MakeDialog("结束季节事件吗？", BUTTONSTR_HAI_IIE, 1);
 				Push(dialog_);

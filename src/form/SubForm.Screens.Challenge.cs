@@ -63,7 +63,7 @@ namespace form
 				frm.hscData_ = hsc;
 				Push(frm);
 			}
-			else if (apdat_.IsPushSoftLabel(3))
+			else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 			{
 				Pop();
 			}
@@ -272,7 +272,7 @@ namespace form
 				Push(frm);
 				Pop();
 			}
-			else if (apdat_.IsPushSoftLabel(3))
+			else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 			{
 				Pop();
 			}

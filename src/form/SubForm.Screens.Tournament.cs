@@ -72,7 +72,7 @@ namespace form
 				frm.tmData_ = sele;
 				Push(frm);
 			}
-			else if (apdat_.IsPushSoftLabel(3))
+			else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 			{
 				Pop();
 			}

@@ -313,7 +313,7 @@ namespace form
                     base.Pop();
                 }
             }
-            else if (this.apdat_.IsPushSoftLabel(3))
+            else if (this.apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
             {
                 base.Pop();
             }

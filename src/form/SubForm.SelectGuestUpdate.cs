@@ -344,7 +344,7 @@ public partial class SubForm : MyFormBase
 		}
 		else
 		{
-			if (apdat_.IsPushSoftLabel(3))
+			if (apdat_.IsPushSoftLabel(main.AppData.SOFT_MODORU))
 			{
 				udat_.RefreshNewGuest();
 				if (type == TYPE_VACATION_P2_CAP_FINISH_BONUS)
@@ -362,7 +362,7 @@ public partial class SubForm : MyFormBase
 				Pop();
 				return;
 			}
-			if (apdat_.IsPushSoftLabel(19))
+			if (apdat_.IsPushSoftLabel(main.AppData.SOFT_REMOVE))
 			{
 				if (type == TYPE_VACATION_P2_CAP_SELE_G || type == TYPE_GAMEROOM2_SELE_GUEST)
 				{
@@ -376,7 +376,7 @@ public partial class SubForm : MyFormBase
 					}
 				}
 			}
-			else if (apdat_.IsPushSoftLabel(21))
+			else if (apdat_.IsPushSoftLabel(main.AppData.SOFT_INFO))
 			{
 				if (type == TYPE_VACATION_P2_CAP_SELE_GADD || type == TYPE_GAMEROOM2_SELE_GUESTADD)
 				{
@@ -387,7 +387,7 @@ public partial class SubForm : MyFormBase
 					Push(subForm6);
 				}
 			}
-			else if (apdat_.IsPushSoftLabel(49))
+			else if (apdat_.IsPushSoftLabel(main.AppData.SOFT_BATTLE))
 			{
 				SubForm subForm7 = new SubForm(TYPE_TM_P3ENEMYINFO);
 				subForm7.tmData_ = tmData_;

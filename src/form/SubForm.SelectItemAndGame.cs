@@ -28,10 +28,10 @@ namespace form
             {
                 ItemData itemData1_ = ((ItemData) GuestList.ElementAt(select_));
                 
-                // The left soft label shows softLabels_[55] only when the
+                // The left soft label shows softLabels_[AppData.SOFT_AUTOSTOCK] only when the
                 // selected prize's auto-stock can be toggled. It is re-set only when its text
                 // differs.
-                System.String t1 = (!itemData1_.IsAutoStockChangeAble())?AppData.softLabels_[m]:AppData.softLabels_[55];
+                System.String t1 = (!itemData1_.IsAutoStockChangeAble())?AppData.softLabels_[m]:AppData.softLabels_[AppData.SOFT_AUTOSTOCK];
                 
                 if (!GetLeftSoftLabel().Equals(t1))
                 {
@@ -122,8 +122,8 @@ namespace form
 
             // Both soft labels are read every frame, but they only act when the decide key is not
             // pressed this frame.
-            bool create = apdat_.IsPushSoftLabel(3);
-            bool back = apdat_.IsPushSoftLabel(1);
+            bool create = apdat_.IsPushSoftLabel(AppData.SOFT_MODORU);
+            bool back = apdat_.IsPushSoftLabel(AppData.SOFT_KETTEI);
 
             if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT) || (Config.DEBUG_CMD && canvas_.CheckKeyState(Canvas.KEY_DEBUG)))
             {
@@ -229,7 +229,7 @@ namespace form
                 }
                 // Auto-stock flips only for items that allow the change; pressing the label on
                 // other items does nothing.
-                if (apdat_.IsPushSoftLabel(55))
+                if (apdat_.IsPushSoftLabel(AppData.SOFT_AUTOSTOCK))
                 {
                     ItemData t4 = ((ItemData) GuestList.ElementAt(select_));
                     
@@ -799,7 +799,7 @@ namespace form
             }
             else
             {
-                if (apdat_.IsPushSoftLabel(3))
+                if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
                 {
                     Pop();
                     return ;

@@ -96,7 +96,7 @@ namespace form
 						Canvas.OpenBrowser(AppData.SITE_URL);
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(3)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					formMan.Pop();
 				}
 			} else if (type_ == TYPE_MAIN_MENU) {
@@ -294,7 +294,7 @@ namespace form
 					}
 					return apdat_.RemoveAllMenuForms ();
 					
-				} else if (apdat_.IsPushSoftLabel(13)) {//その他のメニュー、アプランTOPに戻る。
+				} else if (apdat_.IsPushSoftLabel(AppData.SOFT_SITE)) {//その他のメニュー、アプランTOPに戻る。
 					
 					dialog_ = MakeDialog ((Config.APPLI_TYPE == 0 ? "结束游戏<br>" : "") 
 					                      + "连接星光乐园", BUTTONSTR_HAI_IIE);
@@ -436,7 +436,7 @@ namespace form
 						formMan.Pop();
 					}
 				}
-                else if (apdat_.IsPushSoftLabel(3))
+                else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
                 {
                     formMan.Pop();
                 }
@@ -503,7 +503,7 @@ namespace form
 						textLay_.Flush();
 					}
 				}				
-				if (apdat_.IsPushSoftLabel(3, Canvas.KEY_ACCEPT)) {
+				if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU, Canvas.KEY_ACCEPT)) {
 					return formMan.Pop ();
 				}
 				
@@ -536,7 +536,7 @@ namespace form
 					}
 					saveState_ = 2;
 				} else if (saveState_ == 2) {
-					if (apdat_.IsPushSoftLabel(3, Canvas.KEY_ACCEPT)) {
+					if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU, Canvas.KEY_ACCEPT)) {
 						return formMan.Pop ();
 					}
 				}
@@ -558,7 +558,7 @@ namespace form
 						return formMan.Pop ();
 					}
 				}
-				if (apdat_.IsPushSoftLabel(3)) {
+				if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					return formMan.Pop();
 				}
 				
@@ -581,7 +581,7 @@ namespace form
 					{
 						return Pop();
 					}
-					else if (apdat_.IsPushSoftLabel(3)) {
+					else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 						return Pop ();
 					}
 				}
@@ -695,7 +695,7 @@ namespace form
 						udat_.RefreshNewGameData ();
 						Pop ();
 
-					} else if (apdat_.IsPushSoftLabel(21) && buildIdx >= 0) {//建造物情報フォームから　機種・距離・広告効果　詳細へ　
+					} else if (apdat_.IsPushSoftLabel(AppData.SOFT_INFO) && buildIdx >= 0) {//建造物情報フォームから　機種・距離・広告効果　詳細へ　
 						//----------------------------------------------- 建造物インフォメーション強化ポイント
 						GameData gd_Select = (GameData)udat_.gameDataList_.ElementAt (buildIdx);
 						BaseGameData ad_Select = gd_Select.GetBaseGameData ();
@@ -773,7 +773,7 @@ namespace form
 							return Pop ();
 						}
 					}
-				} else if (apdat_.IsPushSoftLabel(3)) {
+				} else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					result_ = 1;
 					return Pop ();
 				}
@@ -791,7 +791,7 @@ namespace form
 					} else {
 						Pop ();
 					}
-				} else if (apdat_.IsPushSoftLabel(3)) {
+				} else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					return Pop ();
 				}
 			} else if (type_ == TYPE_INFO_GUESTLIST) {//社長室
@@ -804,7 +804,7 @@ namespace form
 				if (canvas_.CheckKeyPulse (Canvas.KEY_ACCEPT) || Config.DEBUG_CMD && canvas_.CheckKeyState (Canvas.KEY_DEBUG)) {
 					Pop ();
 					
-				} else if (apdat_.IsPushSoftLabel(3)) {
+				} else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					Pop ();
 				}	
 			} else if (type_ == TYPE_TM_TOP) {//クブラク室

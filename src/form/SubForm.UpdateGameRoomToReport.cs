@@ -153,11 +153,11 @@ namespace form
 						Push(subForm);
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L))
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 				{
 					Pop();
 				}
-				else if (apdat_.IsPushSoftLabel(54)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_SHUFFLE)) {
 					Proc_activityCapListSuffle();
 				}
             }
@@ -213,7 +213,7 @@ namespace form
 						staff.new_ = false;
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					Pop();
 				}
 			}
@@ -230,7 +230,7 @@ namespace form
 				{
 					return Pop();
 				}				
-				if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					return Pop();
 				}
 			}
@@ -238,7 +238,7 @@ namespace form
 				// The label uses the selection from before this frame's cursor keys and catches up
 				// on the next frame. It is only reset when it differs, not every frame.
 				ItemData itemData	= (ItemData)GuestList.ElementAt(select_);
-				string leftLabel = (!itemData.IsAutoStockChangeAble()) ? AppData.softLabels_[0]: AppData.softLabels_[55];
+				string leftLabel = (!itemData.IsAutoStockChangeAble()) ? AppData.softLabels_[AppData.SOFT_NONE]: AppData.softLabels_[AppData.SOFT_AUTOSTOCK];
 				if (!GetLeftSoftLabel().Equals(leftLabel)) {
 					SetSoftLabel(leftLabel, GetRightSoftLabel(), null, null);
 				}
@@ -259,12 +259,12 @@ namespace form
 				if (scrollValue_ + MAX <= select_) {
 					scrollValue_ = select_ -MAX+1;
 				}
-				if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L))
+				if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 				{
 					udat_.RefreshNewItem();
 					Pop();
 				}
-				else if (apdat_.IsPushSoftLabel(55)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_AUTOSTOCK)) {
 					ItemData _itemData = (ItemData)GuestList.ElementAt(select_);
 					// The toggle uses the same test that chose the label, so items that cannot
 					// change are left as they are.
@@ -321,11 +321,11 @@ namespace form
 					}
 				}
 				else {
-					if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L))
+					if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 					{
 						return Pop();
 					}
-					if (apdat_.IsPushSoftLabel(58)) {
+					if (apdat_.IsPushSoftLabel(AppData.SOFT_MOVE)) {
 						if (arys[page_].Size() > 0) {
 							formMan_.ChangeCurrentForm(apdat_.frmGame_);
 							GameMachine gm = (GameMachine)arys[page_].ElementAt(select_);
@@ -334,7 +334,7 @@ namespace form
 							apdat_.camera.ChangeState(Camera.STATE_GAMEMACHINE);
 						}
 					}
-					else if (apdat_.IsPushSoftLabel(50)) {	// ルール
+					else if (apdat_.IsPushSoftLabel(AppData.SOFT_SETUP)) {	// ルール
 						SubForm subForm = new SubForm(TYPE_GAMEMACHINE_SSTATUS);
 						Push(subForm);
 					}
@@ -391,11 +391,11 @@ namespace form
 				{
 				}
 				else {
-					if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L))
+					if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 					{
 						return Pop();
 					}
-					if (apdat_.IsPushSoftLabel(SmpLabel.OK_MENU)) {
+					if (apdat_.IsPushSoftLabel(AppData.SOFT_KETTEI)) {
 						SubForm subForm = new SubForm(TYPE_GAMEMACHINE_PINSTANCE_PLAY);
 						oldSelect_ = -1;
 						Push(subForm);
@@ -440,7 +440,7 @@ namespace form
 				}
 				// Soft label 1 also confirms. On row 0, confirming does nothing. Only row 1
 				// applies the setting to every machine.
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG) || apdat_.IsPushSoftLabel(1)))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG) || apdat_.IsPushSoftLabel(AppData.SOFT_KETTEI)))
 				{
 					if (select_ == 0) {
 					} else {
@@ -459,7 +459,7 @@ namespace form
 						return Pop();
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					return Pop();
 				}
 			}
@@ -488,7 +488,7 @@ namespace form
 					subForm.spCornerData_ = spD2;
 					Push(subForm);
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					// New-corner flags are cleared before leaving. Returning false ends this
 					// update.
 					udat_.RefreshNew_spCornerData();
@@ -522,7 +522,7 @@ namespace form
 					}
 					Pop();
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					if (type_ == TYPE_AREAINFO) {
 						// 新スポットのフラグOFF
 						udat_.RefreshNew_spCornerData();
@@ -651,7 +651,7 @@ namespace form
                     }
                     return Pop();
                 }
-                if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L))
+                if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
                 {
                     return Pop();
                 }
@@ -807,7 +807,7 @@ namespace form
 						Push(dialog_);
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					if (type_ == TYPE_CLERK_INFO) {
 						return Pop();
 					}
@@ -981,7 +981,7 @@ namespace form
 						Push(dialog_);
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					if (type_ == TYPE_CLERK_INFO2) {
 						return Pop();
 					}
@@ -992,7 +992,7 @@ namespace form
 					}
 				}
 				// 解雇
-				else if (apdat_.IsPushSoftLabel(53)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_DISMISSAL)) {
 					GuestData _guestData = guestData_;
 
 					if (udat_.clerkList_.Size() == 1) {
@@ -1104,13 +1104,13 @@ namespace form
 						return Pop();
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L))
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 				{
 					return Pop();
 				}
-				else if (apdat_.IsPushSoftLabel(18)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_CHANGE)) {
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.LEFT_U)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_KETTEI)) {
 					// LEFT_U closes the screen only when value1_ is 1 or in confirm mode.
 					// Otherwise it does nothing.
 					if (value1_ == 1 || isConfirm_)
@@ -1118,13 +1118,13 @@ namespace form
 						return Pop();
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(56)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_RECYCLE)) {
 					// 開発作業
 					subForm_ = new SubForm(TYPE_GAMEADD);
 					subForm_.gameData_ = gameData2;
 					return Push(subForm_);
 				}
-				else if (apdat_.IsPushSoftLabel(57)) {	// 一覧
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_SPCORNER)) {	// 一覧
 					Push(new SubForm(TYPE_GAMEMACHINE_SWITCH));
 				}
 			}
@@ -1210,7 +1210,7 @@ namespace form
 					}
 				}
 
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG) || apdat_.IsPushSoftLabel(1)))
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(IKeyState.KEY_DEBUG) || apdat_.IsPushSoftLabel(AppData.SOFT_KETTEI)))
 				{
 					if (select_ == 0) {
 					} else {
@@ -1223,7 +1223,7 @@ namespace form
 						Pop();
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					gameMachine_.gameDifficult_ = workI_[WORKI_SETTING_VALUE_INIT];
 					gameMachine_.UpdateParam();
 					return Pop();
@@ -1256,13 +1256,13 @@ namespace form
 					else if (select_ == 2) {
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					return Pop();
 				}
 			}
 			else if (type_ == TYPE_ITEM_BUY) {
 				ItemData itemData	= (ItemData)GuestList.ElementAt(select_);
-				string leftLabel = (!itemData.IsAutoStockChangeAble()) ? AppData.softLabels_[0]: AppData.softLabels_[55];
+				string leftLabel = (!itemData.IsAutoStockChangeAble()) ? AppData.softLabels_[AppData.SOFT_NONE]: AppData.softLabels_[AppData.SOFT_AUTOSTOCK];
 				if (!GetLeftSoftLabel().Equals(leftLabel)) {
 					SetSoftLabel(leftLabel, GetRightSoftLabel(), null, null);
 				}
@@ -1338,7 +1338,7 @@ namespace form
 					}
 					return true;
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					// Leaving marks every listed item as seen and not new before the shared
 					// new-item state is refreshed.
 					int n2 = GuestList.Size();
@@ -1350,7 +1350,7 @@ namespace form
 					udat_.RefreshNewItem();
 					Pop();
 				}
-				else if (apdat_.IsPushSoftLabel(55)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_AUTOSTOCK)) {
 					ItemData itemData2		= (ItemData)GuestList.ElementAt(select_);
 					if (itemData2.IsAutoStockChangeAble()) {
 						itemData2.isAutoStock_ = !itemData2.isAutoStock_;
@@ -1394,7 +1394,7 @@ namespace form
 					}
 					return Pop();
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					return Pop();
 				}
 			}
@@ -1528,7 +1528,7 @@ namespace form
 						frame_	= 0;
 					}
 				}
-				else if (apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				else if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					// result_ tells the opener how this screen ended: 0 on back, 1 when it
 					// finishes through page 1.
 					result_ = 0;
@@ -1896,7 +1896,7 @@ namespace form
 				if (frame_ == 1) {
 					apdat_.PlaySe(SE_STRAIGHT_HEAVY);
 				}
-				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || apdat_.IsPushSoftLabel(SmpLabel.BACK_L)) {
+				if (canvas_.CheckKeyPulse(IKeyState.STATE_PAUSE) || apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 					// Closing presses are ignored during the first 10 frames.
 					if (frame_ > 10) {
 						return Pop();

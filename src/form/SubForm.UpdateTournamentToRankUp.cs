@@ -191,13 +191,13 @@ namespace form {
 					return this.Pop();
 				}
 
-				if( apdat_.IsPushSoftLabel( 3 ) ) {
+				if( apdat_.IsPushSoftLabel( main.AppData.SOFT_MODORU ) ) {
 					return this.Pop();
-				}else if( apdat_.IsPushSoftLabel( 37 ) ) {
+				}else if( apdat_.IsPushSoftLabel( main.AppData.SOFT_DEBUG ) ) {
 					SubForm subF = new SubForm( TYPE_MATCH_MENU );
 					this.Push( subF );
 				}
-				if( apdat_.IsPushSoftLabel( 17 ) ) {
+				if( apdat_.IsPushSoftLabel( main.AppData.SOFT_HINT ) ) {
 					SubForm subF = new SubForm( TYPE_MANUAL );
 					subF.value1_ = 1;
 					this.Push( subF );
@@ -335,7 +335,7 @@ namespace form {
 				}
 				if( canvas_.CheckKeyPulse( UiCanvas.KEY_SKIP ) ) {
 					this.Pop();
-				}else if( apdat_.IsPushSoftLabel( 3 ) ) {
+				}else if( apdat_.IsPushSoftLabel( main.AppData.SOFT_MODORU ) ) {
 					this.Pop();
 				}
 			}else if( type_ == TYPE_TM_BONUS_ACHIVE ) {
@@ -459,9 +459,9 @@ namespace form {
 					if( aSubF != null ) {
 						this.Push( aSubF );
 					}
-				}else if( apdat_.IsPushSoftLabel( 3 ) ) {
+				}else if( apdat_.IsPushSoftLabel( main.AppData.SOFT_MODORU ) ) {
 					this.Pop();
-				}else if( apdat_.IsPushSoftLabel( 54 ) ) {
+				}else if( apdat_.IsPushSoftLabel( main.AppData.SOFT_SHUFFLE ) ) {
 					Proc_activityCapListSuffle();
 				}
 			}else if( type_ == TYPE_VACATION_P2_CAP_SELE_GAME ) {
@@ -535,9 +535,9 @@ namespace form {
 							this.Pop();
 						}
 					}
-				}else if( apdat_.IsPushSoftLabel( 3 ) ) {
+				}else if( apdat_.IsPushSoftLabel( main.AppData.SOFT_MODORU ) ) {
 					return this.Pop();
-				}else if( apdat_.IsPushSoftLabel( 19 ) ) {
+				}else if( apdat_.IsPushSoftLabel( main.AppData.SOFT_REMOVE ) ) {
 				}
 			}else if( type_ == TYPE_DEVEL_NV_SELE_DEVELOPER ) {
 				Update_guestSelectCommon( type_ );
@@ -767,7 +767,7 @@ namespace form {
 							return this.Pop();
 						}
 					}
-				}else if( apdat_.IsPushSoftLabel( 3 ) ) {
+				}else if( apdat_.IsPushSoftLabel( main.AppData.SOFT_MODORU ) ) {
 					if( type_ == TYPE_DEVEL_NV_NEWGAME ) {
 						apdat_.ExecEvent( 142, null, null );
 						return this.Pop();
@@ -935,7 +935,7 @@ namespace form {
 							this.Pop();
 						}
 					}
-				}else if( apdat_.IsPushSoftLabel( 3 ) ) {
+				}else if( apdat_.IsPushSoftLabel( main.AppData.SOFT_MODORU ) ) {
 					this.Pop();
 				}
 			}else if( type_ == TYPE_AS_RANKUP_TOWN_ANIME ) {
