@@ -13,8 +13,6 @@ using kfw.panel;
 using kairo.common.cfg;
 using kfw;
 using IKeyState = kairo.unity.ui.Canvas;
-using App = main.AppData;
-using Updata = game.UserData;
 
 
 
@@ -1218,7 +1216,7 @@ namespace form
 						GameData gameData2	= gm2.GetGameData();
 						int infotype = gameData2.GetBaseGameData().GetInfoTypeIndex();
 						// 変更決定
-						string _tmp				= gameMachine_.GetGameData().name_ + App.RN + BaseGameData.INFO_DIFFICULT_CAPTION[infotype] + App.RN + BaseGameData.INFO_DIFFICULT_LEVEL[infotype][workI_[WORKI_SETTING_VALUE]];
+						string _tmp				= gameMachine_.GetGameData().name_ + AppData.RN + BaseGameData.INFO_DIFFICULT_CAPTION[infotype] + AppData.RN + BaseGameData.INFO_DIFFICULT_LEVEL[infotype][workI_[WORKI_SETTING_VALUE]];
 						apdat_.ExecEvent(EVENTID_TENANTINFO_CHANGE2, _tmp);
 						Pop();
 					}
@@ -1550,7 +1548,7 @@ namespace form
 					else if (frame_ >= 40) {
 						// お金をもらう
 						if (getObjType_ == GETMONEY) {
-							apdat_.AddMoney(getObjValue_, App.MVALUE_TYPE_SHOPPING);
+							apdat_.AddMoney(getObjValue_, AppData.MVALUE_TYPE_SHOPPING);
 						}
 						// スタッフをもらう
 						else if (getObjType_ == GETGUEST_CLERK) {
@@ -1608,7 +1606,7 @@ namespace form
 						}
 						// お金をもらう
 						else if (getObjType_ == GETMONEY) {
-							apdat_.AddMoney(getObjValue_, App.MVALUE_TYPE_SHOPPING);
+							apdat_.AddMoney(getObjValue_, AppData.MVALUE_TYPE_SHOPPING);
 						}
 						// スタッフをもらう
 						else if (getObjType_ == GETGUEST_CLERK) {
@@ -1627,7 +1625,7 @@ namespace form
 							// a single unit.
 							if (type_ == TYPE_GET_OBJ_FROM_AWARD_MANY) {
 								apdat_.itemData_[getObjValue_].AddItem(getObjValue2_);
-								apdat_.AddPopupMessage(24, "" + apdat_.itemData_[getObjValue_].name_ + App.RN + getObjValue2_);
+								apdat_.AddPopupMessage(24, "" + apdat_.itemData_[getObjValue_].name_ + AppData.RN + getObjValue2_);
 							}
 							else {
 								apdat_.itemData_[getObjValue_].AddItem();
@@ -1649,8 +1647,8 @@ namespace form
 						}
 						// おくりもの
 						else if (getObjType_ == GETOKURIMONO) {
-							udat_.OnEventFlg(Updata.SHOPFLG_EVENT_SPENDMONEY1);
-							udat_.OnEventFlg(Updata.SHOPFLG_EVENT_SPENDMONEY2);							
+							udat_.OnEventFlg(UserData.SHOPFLG_EVENT_SPENDMONEY1);
+							udat_.OnEventFlg(UserData.SHOPFLG_EVENT_SPENDMONEY2);							
 							apdat_.AddPopupMessage(27);
 						}
 						return Pop();
@@ -1661,7 +1659,7 @@ namespace form
 				// This type grants its reward on its first update and closes, with no animation
 				// and no key wait.
 				if (getObjType_ == GETMONEY) {
-					apdat_.AddMoney(getObjValue_, App.MVALUE_TYPE_SHOPPING);
+					apdat_.AddMoney(getObjValue_, AppData.MVALUE_TYPE_SHOPPING);
 				}
 				else if (getObjType_ == GETGUEST_CLERK) {
 					apdat_.guestData_[getObjValue_].ChangeState(GuestData.STATE_ASSIGN);
@@ -1793,7 +1791,7 @@ namespace form
 						GuestData gd	= apdat_.guestData_[value1_];
 						GuestData gd2	= apdat_.guestData_[value2_];
 						if (!apdat_.CheckAlreadyEvent(EVENTID_FRIEND)) {
-							apdat_.ExecEvent(EVENTID_FRIEND, gd.name_ + App.RN + gd2.name_);
+							apdat_.ExecEvent(EVENTID_FRIEND, gd.name_ + AppData.RN + gd2.name_);
 						}
 						// upmoney is the sum of GetGoodFriendBonusUpMoney over every entry, not
 						// only the ones shown. Both guests get the same total. For example,
