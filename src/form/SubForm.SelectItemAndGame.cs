@@ -122,8 +122,8 @@ namespace form
 
             // Both soft labels are read every frame, but they only act when the decide key is not
             // pressed this frame.
-            bool create = apdat_.IsPushSoftLabel(AppData.SOFT_MODORU);
-            bool back = apdat_.IsPushSoftLabel(AppData.SOFT_KETTEI);
+            bool backPushed = apdat_.IsPushSoftLabel(AppData.SOFT_MODORU);
+            bool decidePushed = apdat_.IsPushSoftLabel(AppData.SOFT_KETTEI);
 
             if (canvas_.CheckKeyPulse(Canvas.KEY_ACCEPT) || (Config.DEBUG_CMD && canvas_.CheckKeyState(Canvas.KEY_DEBUG)))
             {
@@ -207,14 +207,14 @@ namespace form
             }
             else
             {
-                if (create || back)
+                if (backPushed || decidePushed)
                 {
                     if (type == TYPE_DEVEL_NV_SELE_ITEM)
                     {
-                        // In the develop selector, the create label takes back the last added road
+                        // In the develop selector, the back label takes back the last added road
                         // item instead of closing. With one entry left, it falls through to Pop,
                         // so this key never removes that entry.
-                        if (create)
+                        if (backPushed)
                         {
                             if (udat_.develRoadItemList.Size() > 1)
                             {
