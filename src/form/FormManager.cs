@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 
+using kairo.unity.surface;
 using kairo.unity.ui;
 using kairo.unity.form;
 
@@ -189,8 +190,10 @@ namespace form
 			}
 			lock (lock_) {
 				foreach (FormBase f in forms_.ToArray()) {
+					GameView.GetInstance().drawing_ = f;
 					f.Draw(graphics_);
 				}
+				GameView.GetInstance().drawing_ = null;
 			}
 		}
 	}

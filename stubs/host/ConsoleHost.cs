@@ -3,7 +3,7 @@
 // then runs frames driven by commands read one a line from stdin, and prints what each frame shows.
 //
 // Commands: up down left right ok debug (that key for one frame), key N (raw key bit N), softl softr
-// (a soft key), touch V (the touch area of the last frame with value V: a key, or a list row), text S (answers the open
+// (a soft key), touch V (the touch area of the last frame with value V: a key, or a list row the top form drew), text S (answers the open
 // text-entry panel; text alone cancels it), buy N (buys row N of the billing table from the store),
 // wait N (N frames without input), quit.
 using System;
@@ -127,7 +127,7 @@ namespace host
 
 		/// <summary>
 		/// A touch area of the last frame whose value is a key (16..20, or 0x10000 | bit) presses that key;
-		/// one whose value is a list row (0x20000 | row) is handed to the top form.
+		/// one whose value is a list row (0x20000 | row) is handed to the top form, when the top form drew it.
 		/// </summary>
 		private static void Touch(string arg)
 		{
@@ -149,9 +149,14 @@ namespace host
 			if (bit >= 0) {
 				Frame(1 << bit, 0);
 			} else if ((value & ~0xFFFF) == 0x20000) {
-				// A list row: the form is told which one; when it answers that the touch chooses
-				// the row, the frame has the accept key down.
-				Frame(forms_.GetTopForm().OnTouch(value) ? Canvas.KEY_ACCEPT : 0, 0);
+				// A list row: the top form is told which one, when it drew that row itself; when it
+				// answers that the touch chooses the row, the frame has the accept key down.
+				FormBase top = forms_.GetTopForm();
+				if (!lastTouches_.Exists(t => t.value_ == value && t.form_ == top)) {
+					Console.WriteLine("touch " + value + ": only a form under the top one drew this row");
+					return;
+				}
+				Frame(top.OnTouch(value) ? Canvas.KEY_ACCEPT : 0, 0);
 			} else {
 				Console.WriteLine("touch " + value + ": this value presses no key");
 			}

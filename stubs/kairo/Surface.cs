@@ -31,11 +31,12 @@ namespace kairo.unity.surface
 		public TouchOption Collision(int mask) { collision_ = mask; return this; }
 	}
 
-	/// <summary>One touch area of a frame. A kind without a rectangle covers the whole view.</summary>
+	/// <summary>One touch area of a frame, and the form that drew it. A kind without a rectangle covers the whole view.</summary>
 	public class TouchArea
 	{
 		public int kind_, x_, y_, w_, h_, value_;
 		public TouchOption option_;
+		public kairo.unity.form.FormBase form_;
 	}
 
 	public class TouchEffect
@@ -62,6 +63,9 @@ namespace kairo.unity.surface
 		private static readonly GameView instance_ = new GameView();
 
 		public readonly List<TouchArea> touches_ = new List<TouchArea>();
+
+		/// <summary>The form being drawn: the touch areas added meanwhile are its own.</summary>
+		public kairo.unity.form.FormBase drawing_;
 
 		public static GameView GetInstance() { return instance_; }
 
@@ -109,7 +113,7 @@ namespace kairo.unity.surface
 
 		private static void Add(int kind, int x, int y, int w, int h, int value, TouchOption opt)
 		{
-			instance_.touches_.Add(new TouchArea { kind_ = kind, x_ = x, y_ = y, w_ = w, h_ = h, value_ = value, option_ = opt });
+			instance_.touches_.Add(new TouchArea { kind_ = kind, x_ = x, y_ = y, w_ = w, h_ = h, value_ = value, option_ = opt, form_ = instance_.drawing_ });
 		}
 	}
 }

@@ -36,6 +36,15 @@ namespace ArcadeGame.Tests
 		}
 
 		[Fact]
+		public void ATouchOnAMainMenuRowBesideTheSubMenuLeavesTheSubMenuAsItWas()
+		{
+			string output = Host.Run(Host.NEW_GAME + INFO_MENU + "touch 131078\nok");
+			Assert.Contains(") 特别角落", Host.Frame(output, "touch 131078"));
+			// The sub-menu's cursor stayed on its first row, which the accept key opens.
+			Assert.Contains("店铺信息1/4", Host.Last(output));
+		}
+
+		[Fact]
 		public void AFirstTimeTalkFillsItsTextAndTheQuitDialogAnswersNoThenYes()
 		{
 			string output = Host.Run(Host.NEW_GAME + "softl\ntouch 131076\ntouch 131076\nwait 1\nok\nwait 2\nok\nwait 3\nok\nwait 4\nok\nwait 5\nsoftr\n"
